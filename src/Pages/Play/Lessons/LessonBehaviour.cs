@@ -1,0 +1,94 @@
+using System.Linq;
+using Lib.Behaviours;
+using Cysharp.Threading.Tasks;
+using IZ.Core.Contexts;
+using Pages.Play.Chordle;
+using Veldetro.Core.Grading.Training.Trainers;
+using Veldetro.Core.Grading.Training.Trainers.PlayableTrainers;
+using Veldetro.Core.Lessons;
+using Veldetro.Core.Sitemap;
+using Veldetro.Core.Songs.Scores.Segmentation;
+using Veldetro.Core.Skills.Patterns;
+using Veldetro.Core.Songs.Scores.Signatures;
+using Veldetro.Core.Sounds.Notes;
+using Veldetro.Core.Grading.Training;
+using Zenject;
+
+namespace Pages.Play.Lessons;
+
+/// <summary>
+/// Runs a lesson's steps in order, resuming from the student's saved step.
+/// </summary>
+public class LessonBehaviour : TuneBehaviour, IPlayBehaviourDelegate
+{
+    private PlayBehaviour _play;
+    private Pages.Play.Chordle.ChordlePrompt _introducer;
+    private AppFlow _appFlow;
+    
+    public Lesson? CurrentLesson { get; private set; }
+
+    private IUserTrainingState? _userTrainingState;
+    
+    [Inject]
+    public void Constructor([Inject] AppFlow appFlow, [Inject] PlayBehaviour playBehaviour, [Inject] Pages.Play.Chordle.ChordlePrompt introducer)
+    {
+        _appFlow = appFlow;
+        _play = playBehaviour;
+        _introducer = introducer;
+    }
+    
+    public async UniTask StartLesson(string lessonId, string partId = null)
+    {
+        var id = lessonId + (string.IsNullOrWhiteSpace(partId)?"":"/" + partId);
+
+        Tune.Navigator.SetCurrentPage(TuneDeepLink.FromCategory(Context, TuneSiteCategory.CreateMusic, lessonId, id));
+
+        // CurrentLesson is never assigned in this class, so it must be set elsewhere before the
+        // lesson can run.
+        if (CurrentLesson == null)
+        {
+            ZContexts.Warning(Log, "[LESSON] missing: {id} {part}", lessonId, partId);
+            return;
+        }
+        
+        // The training state comes from the instrument of the first step that has a score part;
+        // this throws if no step has one.
+        _userTrainingState = await Tune.Me.GetInstrumentTrainingState(CurrentLesson.Steps.First(s => s.ScorePart != null).ScorePart!.Instrument);
+        if (_userTrainingState != null)
+        {
+            var studentLesson = Tune.Me.UserData?.Lessons.FirstOrDefault(s => s.LessonId.Equals(lessonId));
+            // With no saved progress the lesson starts at step 0. Steps run one after another,
+            // each awaited to completion.
+            var stepOrder = (studentLesson?.CurrentStepOrder) ?? 0;
+            for (;stepOrder <  CurrentLesson.Steps.Count;stepOrder++)
+            {
+                await StartLessonStep(CurrentLesson.Steps[stepOrder]);
+            }
+           
+            ZContexts.Information(Log, "[LESSON] ALL COMPLETE");
+        }
+    }
+
+    async UniTask StartLessonStep(LessonStep step)
+    {
+        if (step.ScorePart != null)
+        {
+            // A step without its own segment gets one built from the pattern matcher. Either way,
+            // it is bound to the step's score part.
+            var segment =  step.ScoreSegment ?? ScorePatternMatcher.WithChunk(ScorePatternMatcher.CreateSegment(step.ScorePart));
+            segment.ScorePart = step.ScorePart;
+            ZContexts.Information(Log, "[LESSON] segment {segment} vs {beat}", segment, step.ScorePart.BeatDuration);
+
+            // Every step with a score part starts key-signature training in E major, whatever the
+            // segment.
+            await _play.Train(this, TrainingSessions.TrainKeySignature(_userTrainingState!, new KeySignature(NoteProperName.E,SongKeyMode.Major)));
+            ZContexts.Information(Log, "[LESSON] BEGINNER COMPLETE");
+        }
+    }
+
+    public void OnBeginningToPlay(IPlayableTrainer trainer)
+    {
+        
+    }
+
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using Veldetro.Xml.MusicXml.BaseClasses;
+
+namespace Veldetro.Xml.MeiXml;
+
+/// <summary>
+/// MEI elements use their own type map, kept apart from the MusicXML one.
+/// </summary>
+public abstract class MeiXml : XmlObject
+{
+    private static Dictionary<string, Type> _types;
+    private static Dictionary<string, Type> MXmlTypes => _types ??= GetTypeMap<MeiXml>();
+    protected override Dictionary<string, Type> XmlTypes => MXmlTypes;
+
+    [MusicXmlAttribute("xml:id")]
+    public string? Id { get; set; }
+}

@@ -1,0 +1,74 @@
+using Veldetro.Xml.MusicXml.BaseClasses;
+using IZ.Core.Data.Attributes;
+
+namespace Veldetro.Xml.MusicXml.Generated
+{
+    /// <summary>
+    /// Each child is a single object, so one arrow holds at most one of each kind; a null child is
+    /// one that has not been set.
+    /// </summary>
+    public class Arrow : MXml
+    {
+        /// <summary>
+        /// In the standard the children form one choice: a direction with an optional style and
+        /// arrowhead, or a circular arrow on its own. This class does not check which combination
+        /// is set.
+        /// </summary>
+        [MusicXmlContent("arrow-direction")]
+        public ArrowDirection ArrowDirection { get; set; }
+        [MusicXmlContent("arrow-style")]
+        public ArrowStyle ArrowStyle { get; set; }
+        [MusicXmlContent("arrowhead")]
+        public Arrowhead Arrowhead { get; set; }
+        [MusicXmlContent("circular-arrow")]
+        public CircularArrow CircularArrow { get; set; }
+        [MusicXmlAttribute("color")]
+        [ApiDocs("Indicates the color of an element.")]
+        public string Color { get; set; }
+        /// <summary>
+        /// Nullable, so an unset position stays distinct from 0. Positions are measured in tenths
+        /// of a staff space.
+        /// </summary>
+        [MusicXmlAttribute("default-x")]
+        [ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultX { get; set; }
+        [MusicXmlAttribute("default-y")]
+        [ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultY { get; set; }
+        /// <summary>
+        /// Font values are plain strings and are not parsed here, so FontSize can hold "12" or a
+        /// CSS word such as "large".
+        /// </summary>
+        [MusicXmlAttribute("font-family")]
+        [ApiDocs("A comma-separated list of font names.")]
+        public string FontFamily { get; set; }
+        [MusicXmlAttribute("font-size")]
+        [ApiDocs("One of the CSS sizes or a numeric point size.")]
+        public string FontSize { get; set; }
+        [MusicXmlAttribute("font-style")]
+        [ApiDocs("Normal or italic style.")]
+        public string FontStyle { get; set; }
+        [MusicXmlAttribute("font-weight")]
+        [ApiDocs("Normal or bold weight.")]
+        public string FontWeight { get; set; }
+        [MusicXmlAttribute("placement")]
+        [ApiDocs("Indicates whether something is above or below another element, such as a note or a notation.")]
+        public string Placement { get; set; }
+        /// <summary>
+        /// An offset from the default position or from DefaultX. With DefaultX 10 and RelativeX -3,
+        /// the arrow sits at 7 tenths.
+        /// </summary>
+        [MusicXmlAttribute("relative-x")]
+        [ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+        public decimal? RelativeX { get; set; }
+        [MusicXmlAttribute("relative-y")]
+        [ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+        public decimal? RelativeY { get; set; }
+        /// <summary>
+        /// A glyph name kept as text; nothing here checks it against a font.
+        /// </summary>
+        [MusicXmlAttribute("smufl")]
+        [ApiDocs("Indicates a particular Standard Music Font Layout (SMuFL) character using its canonical glyph name. Sometimes this is a formatting choice, and sometimes this is a refinement of the semantic meaning of an element.")]
+        public string Smufl { get; set; }
+    }
+}

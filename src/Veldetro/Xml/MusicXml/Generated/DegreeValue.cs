@@ -1,0 +1,81 @@
+namespace Veldetro.Xml.MusicXml.Generated
+{
+    using System.Xml;
+    using System.Xml.Schema;
+    using System.Xml.Serialization;
+    using Veldetro.Xml.MusicXml.BaseClasses;
+    using IZ.Core.Data.Attributes;
+
+    /// <summary>
+    /// Maps a chord degree value element. The number is the element's text content, while the
+    /// symbol and text attributes control how that number is drawn.
+    /// </summary>
+    public class DegreeValue : MXml
+    {
+        /// <summary>
+        /// This is a non-nullable uint, so a missing or empty body cannot be told apart from zero.
+        /// Negative text will not fit this type, and how such input fails depends on the reader
+        /// that fills the property.
+        /// </summary>
+        [MusicXmlContent("#text")] public uint Value { get; set; }
+
+        /// <summary>
+        /// Indicates the color of an element.
+        /// </summary>
+        [MusicXmlAttribute("color")] [ApiDocs("Indicates the color of an element.")] public string Color { get; set; }
+
+        /// <summary>
+        /// Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.
+        ///
+        /// This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.
+        /// </summary>
+        [MusicXmlAttribute("default-x")] [ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")] public decimal? DefaultX { get; set; }
+
+        /// <summary>
+        /// Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.
+        ///
+        /// This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.
+        /// </summary>
+        [MusicXmlAttribute("default-y")] [ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")] public decimal? DefaultY { get; set; }
+
+        /// <summary>
+        /// A comma-separated list of font names.
+        /// </summary>
+        [MusicXmlAttribute("font-family")] [ApiDocs("A comma-separated list of font names.")] public string FontFamily { get; set; }
+
+        /// <summary>
+        /// One of the CSS sizes or a numeric point size.
+        /// </summary>
+        [MusicXmlAttribute("font-size")] [ApiDocs("One of the CSS sizes or a numeric point size.")] public string FontSize { get; set; }
+
+        /// <summary>
+        /// Normal or italic style.
+        /// </summary>
+        [MusicXmlAttribute("font-style")] [ApiDocs("Normal or italic style.")] public string FontStyle { get; set; }
+
+        /// <summary>
+        /// Normal or bold weight.
+        /// </summary>
+        [MusicXmlAttribute("font-weight")] [ApiDocs("Normal or bold weight.")] public string FontWeight { get; set; }
+
+        /// <summary>
+        /// Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.
+        /// </summary>
+        [MusicXmlAttribute("relative-x")] [ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")] public decimal? RelativeX { get; set; }
+
+        /// <summary>
+        /// Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.
+        /// </summary>
+        [MusicXmlAttribute("relative-y")] [ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")] public decimal? RelativeY { get; set; }
+
+        /// <summary>
+        /// Indicates that a symbol should be used in specifying the degree.
+        /// </summary>
+        [MusicXmlAttribute("symbol")] [ApiDocs("Indicates that a symbol should be used in specifying the degree.")] public string Symbol { get; set; }
+
+        /// <summary>
+        /// Specifies how the value of the degree should be displayed. If the symbol attribute is present, the value of the text attribute follows the symbol.
+        /// </summary>
+        [MusicXmlAttribute("text")] [ApiDocs("Specifies how the value of the degree should be displayed. If the symbol attribute is present, the value of the text attribute follows the symbol.")] public string Text { get; set; }
+    }
+}

@@ -1,0 +1,62 @@
+using IZ.Core.Data.Attributes;
+using Veldetro.Xml.MusicXml.BaseClasses;
+
+namespace Veldetro.Xml.MusicXml.Generated {
+/// <summary>
+/// Maps the dot element, an empty element that has only position, font and placement attributes.
+/// </summary>
+public class Dot : MXml {
+    /// <summary>
+    /// Nullable so that an absent attribute differs from zero; the origin is the note's left side.
+    /// </summary>
+    [MusicXmlAttribute(new string[] {"default-x"})]
+    [ApiDocs(@"Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+    public decimal? DefaultX { get; set; }
+
+    [MusicXmlAttribute(new string[] {"default-y"})]
+    [ApiDocs(@"Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+    public decimal? DefaultY { get; set; }
+
+    [MusicXmlAttribute(new string[] {"relative-x"})]
+    [ApiDocs(@"Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+    public decimal? RelativeX { get; set; }
+
+    /// <summary>
+    /// A null value means there is no vertical nudge from the default position.
+    /// </summary>
+    [MusicXmlAttribute(new string[] {"relative-y"})]
+    [ApiDocs(@"Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+    public decimal? RelativeY { get; set; }
+
+    [MusicXmlAttribute(new string[] {"font-family"})]
+    [ApiDocs(@"A comma-separated list of font names.")]
+    public string FontFamily { get; set; }
+
+    [MusicXmlAttribute(new string[] {"font-style"})]
+    [ApiDocs(@"Normal or italic style.")]
+    public string FontStyle { get; set; }
+
+    /// <summary>
+    /// A string, since the value may be a CSS size name or a numeric point size.
+    /// </summary>
+    [MusicXmlAttribute(new string[] {"font-size"})]
+    [ApiDocs(@"One of the CSS sizes or a numeric point size.")]
+    public string FontSize { get; set; }
+
+    [MusicXmlAttribute(new string[] {"font-weight"})]
+    [ApiDocs(@"Normal or bold weight.")]
+    public string FontWeight { get; set; }
+
+    [MusicXmlAttribute(new string[] {"color"})]
+    [ApiDocs(@"Indicates the color of an element.")]
+    public string Color { get; set; }
+
+    /// <summary>
+    /// Applies only to notes on a staff line; a renderer should ignore it for notes in a space.
+    /// </summary>
+    [MusicXmlAttribute(new string[] {"placement"})]
+    [ApiDocs(@"Specifies whether the dot should appear above or below the staff line. It is ignored for notes that appear on a staff space.")]
+    public string Placement { get; set; }
+
+}
+}

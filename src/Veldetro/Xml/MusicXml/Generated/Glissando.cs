@@ -1,0 +1,123 @@
+using IZ.Core.Data.Attributes;
+using Veldetro.Xml.MusicXml;
+using Veldetro.Xml.MusicXml.BaseClasses;
+namespace Veldetro.Xml.MusicXml.Generated
+{
+    /// <summary>
+    /// Glissando and Slide are two variations of the same idea. In many applications, a glissando sounds the intervening notes between the two marked notes, while a slide only applies the effect directly to the two marked notes.
+    /// </summary>
+    public class Glissando : MXml, ISlipXml, IBracketXml
+    {
+        [MusicXmlContent("#text")]
+        public string Value { get; set; }
+        /// <summary>
+        /// Indicates if this is the start or stop of the glissando.
+        /// </summary>
+        [MusicXmlAttribute("type")]
+        [ApiDocs("Indicates if this is the start or stop of the glissando.")]
+        public string Type { get; set; }
+
+        /// <summary>
+        /// Indicates the color of an element.
+        /// </summary>
+        [MusicXmlAttribute("color")]
+        [ApiDocs("Indicates the color of an element.")]
+        public string Color { get; set; }
+
+        /// <summary>
+        /// The length of dashes in a dashed line. Ignored if the corresponding line-type attribute is not dashed.
+        /// </summary>
+        [MusicXmlAttribute("dash-length")]
+        [ApiDocs("The length of dashes in a dashed line. Ignored if the corresponding line-type attribute is not dashed.")]
+        public decimal? DashLength { get; set; }
+
+        /// <summary>
+        /// Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.
+        ///
+        /// This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.
+        /// </summary>
+        [MusicXmlAttribute("default-x")]
+        [ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultX { get; set; }
+
+        /// <summary>
+        /// Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.
+        ///
+        /// This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.
+        /// </summary>
+        [MusicXmlAttribute("default-y")]
+        [ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultY { get; set; }
+
+        /// <summary>
+        /// A comma-separated list of font names.
+        /// </summary>
+        [MusicXmlAttribute("font-family")]
+        [ApiDocs("A comma-separated list of font names.")]
+        public string FontFamily { get; set; }
+
+        /// <summary>
+        /// One of the CSS sizes or a numeric point size.
+        /// </summary>
+        [MusicXmlAttribute("font-size")]
+        [ApiDocs("One of the CSS sizes or a numeric point size.")]
+        public string FontSize { get; set; }
+
+        /// <summary>
+        /// Normal or italic style.
+        /// </summary>
+        [MusicXmlAttribute("font-style")]
+        [ApiDocs("Normal or italic style.")]
+        public string FontStyle { get; set; }
+
+        /// <summary>
+        /// Normal or bold weight.
+        /// </summary>
+        [MusicXmlAttribute("font-weight")]
+        [ApiDocs("Normal or bold weight.")]
+        public string FontWeight { get; set; }
+
+        /// <summary>
+        /// Specifies an ID that is unique to the entire document.
+        /// </summary>
+        [MusicXmlAttribute("id")]
+        [ApiDocs("Specifies an ID that is unique to the entire document.")]
+        public string Id { get; set; }
+
+        /// <summary>
+        /// Specifies if the line is solid, dashed, dotted, or wavy.
+        /// </summary>
+        [MusicXmlAttribute("line-type")]
+        [ApiDocs("Specifies if the line is solid, dashed, dotted, or wavy.")]
+        public string LineType { get; set; }
+
+        /// <summary>
+        /// Distinguishes multiple glissandos when they overlap in MusicXML document order. The default value is 1.
+        /// </summary>
+        [MusicXmlAttribute("number")]
+        [ApiDocs("Distinguishes multiple glissandos when they overlap in MusicXML document order. The default value is 1.")]
+        public uint? Number { get; set; }
+
+        /// <summary>
+        /// Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.
+        /// </summary>
+        [MusicXmlAttribute("relative-x")]
+        [ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+        public decimal? RelativeX { get; set; }
+
+        /// <summary>
+        /// Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.
+        /// </summary>
+        [MusicXmlAttribute("relative-y")]
+        [ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+        public decimal? RelativeY { get; set; }
+
+        /// <summary>
+        /// The length of spaces in a dashed line. Ignored if the corresponding line-type attribute is not dashed.
+        /// </summary>
+        [MusicXmlAttribute("space-length")]
+        [ApiDocs("The length of spaces in a dashed line. Ignored if the corresponding line-type attribute is not dashed.")]
+        public decimal? SpaceLength { get; set; }
+
+    }
+}

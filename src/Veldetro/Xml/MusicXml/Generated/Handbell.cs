@@ -1,0 +1,109 @@
+namespace Veldetro.Xml.MusicXml.Generated {
+    using System.ComponentModel.DataAnnotations;
+    using System.Xml.Serialization;
+
+    using Veldetro.Xml.MusicXml.Interfaces;
+    using Veldetro.Xml.MusicXml.Constants;
+    using Veldetro.Xml.MusicXml.Generated;
+    using Veldetro.Xml.MusicXml.Helpers;
+    using Veldetro.Xml.MusicXml.Interfaces;
+    using Veldetro.Xml.MusicXml.BaseClasses;
+    using Veldetro.Xml.MusicXml.Validation;
+
+    using IZ.Core.Data.Attributes;
+
+
+    /// <summary>
+    /// Maps the MusicXML handbell element: its text plus colour, position, font and placement
+    /// attributes, with no type or number attribute unlike the hammer-on.
+    /// </summary>
+    public class Handbell :
+        MXml {
+
+        /// <summary>
+        /// The element's text content, written as the node's text rather than as a child element.
+        /// </summary>
+        [MusicXmlContent("#text")]
+        public string Value {
+			get;
+			set;
+		}
+
+        /// <summary>
+        /// Colour is an unchecked string; whatever is set is written as the attribute value.
+        /// </summary>
+        [MusicXmlAttribute("color")]
+        [IZ.Core.Data.Attributes.ApiDocs("Indicates the color of an element.")]
+        public string Color {
+			get;
+			set;
+		}
+        /// <summary>
+        /// Nullable so an unset position is omitted from the output instead of being written as 0.
+        /// </summary>
+        [MusicXmlAttribute("default-x")]
+        [IZ.Core.Data.Attributes.ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultX {
+			get;
+			set;
+		}
+        [MusicXmlAttribute("default-y")]
+        [IZ.Core.Data.Attributes.ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultY {
+			get;
+			set;
+		}
+        [MusicXmlAttribute("font-family")]
+        [IZ.Core.Data.Attributes.ApiDocs("A comma-separated list of font names.")]
+        public string FontFamily {
+			get;
+			set;
+		}
+        /// <summary>
+        /// A string rather than a number because the attribute may carry a CSS size keyword as well
+        /// as a point size.
+        /// </summary>
+        [MusicXmlAttribute("font-size")]
+        [IZ.Core.Data.Attributes.ApiDocs("One of the CSS sizes or a numeric point size.")]
+        public string FontSize {
+			get;
+			set;
+		}
+        [MusicXmlAttribute("font-style")]
+        [IZ.Core.Data.Attributes.ApiDocs("Normal or italic style.")]
+        public string FontStyle {
+			get;
+			set;
+		}
+        [MusicXmlAttribute("font-weight")]
+        [IZ.Core.Data.Attributes.ApiDocs("Normal or bold weight.")]
+        public string FontWeight {
+			get;
+			set;
+		}
+        /// <summary>
+        /// Plain string; this class does not restrict it to above or below.
+        /// </summary>
+        [MusicXmlAttribute("placement")]
+        [IZ.Core.Data.Attributes.ApiDocs("Indicates whether something is above or below another element, such as a note or a notation.")]
+        public string Placement {
+			get;
+			set;
+		}
+        /// <summary>
+        /// Null and 0 both leave the mark at its default position, but only 0 is written out.
+        /// </summary>
+        [MusicXmlAttribute("relative-x")]
+        [IZ.Core.Data.Attributes.ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+        public decimal? RelativeX {
+			get;
+			set;
+		}
+        [MusicXmlAttribute("relative-y")]
+        [IZ.Core.Data.Attributes.ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+        public decimal? RelativeY {
+			get;
+			set;
+		}
+    }
+}

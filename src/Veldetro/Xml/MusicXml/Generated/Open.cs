@@ -1,0 +1,60 @@
+using Veldetro.Xml.MusicXml.BaseClasses;
+using IZ.Core.Serialization; using MessagePack;using IZ.Core.Logging;using IZ.Core.Data.Attributes;using IZ.Core.Extensions; using System; using System.Collections.Generic;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Veldetro.Xml.MusicXml.Generated
+{
+	public partial class Open : MXml
+	{
+		[MusicXmlAttribute("color")]
+		[ApiDocs("Indicates the color of an element.")]
+		public string Color { get; set; }
+		/// <summary>
+		/// The origin is the note's left side, not the measure start used by directions. Copying a
+		/// position between the two kinds of element needs the offset between those origins.
+		/// </summary>
+		[MusicXmlAttribute("default-x")]
+		[ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+		public decimal? DefaultX { get; set; }
+		[MusicXmlAttribute("default-y")]
+		[ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+		public decimal? DefaultY { get; set; }
+		[MusicXmlAttribute("font-family")]
+		[ApiDocs("A comma-separated list of font names.")]
+		public string FontFamily { get; set; }
+		[MusicXmlAttribute("font-size")]
+		[ApiDocs("One of the CSS sizes or a numeric point size.")]
+		public string FontSize { get; set; }
+		[MusicXmlAttribute("font-style")]
+		[ApiDocs("Normal or italic style.")]
+		public string FontStyle { get; set; }
+		[MusicXmlAttribute("font-weight")]
+		[ApiDocs("Normal or bold weight.")]
+		public string FontWeight { get; set; }
+		/// <summary>
+		/// Placement is a plain string, and nothing here limits it to above or below. Null leaves
+		/// the choice to the renderer.
+		/// </summary>
+		[MusicXmlAttribute("placement")]
+		[ApiDocs("Indicates whether something is above or below another element, such as a note or a notation.")]
+		public string Placement { get; set; }
+		/// <summary>
+		/// This is added to the default position. With default-x 5 and relative-x 2, the mark sits
+		/// at 7.
+		/// </summary>
+		[MusicXmlAttribute("relative-x")]
+		[ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+		public decimal? RelativeX { get; set; }
+		[MusicXmlAttribute("relative-y")]
+		[ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+		public decimal? RelativeY { get; set; }
+		/// <summary>
+		/// Null keeps the element's standard glyph, while a glyph name narrows which symbol is
+		/// drawn. OpenString has no such attribute.
+		/// </summary>
+		[MusicXmlAttribute("smufl")]
+		[ApiDocs("Indicates a particular Standard Music Font Layout (SMuFL) character using its canonical glyph name. Sometimes this is a formatting choice, and sometimes this is a refinement of the semantic meaning of an element.")]
+		public string Smufl { get; set; }
+	}
+}

@@ -1,0 +1,85 @@
+using IZ.Core.Data.Attributes;
+using Veldetro.Xml.MusicXml.BaseClasses;
+
+namespace Veldetro.Xml.MusicXml.Generated {
+    /// <summary>
+    /// Each kind of percussion content has its own property. A reader finds the chosen kind by
+    /// looking for the non-null one.
+    /// </summary>
+    public class Percussion : MXml {
+        /// <summary>
+        /// All eleven content properties start as null. The class itself does not limit how many
+        /// are set.
+        /// </summary>
+        [MusicXmlContent("glass")] public Glass Glass { get; set; }
+        [MusicXmlContent("metal")] public Metal Metal { get; set; }
+        [MusicXmlContent("wood")] public Wood Wood { get; set; }
+        [MusicXmlContent("pitched")] public Pitched Pitched { get; set; }
+        [MusicXmlContent("membrane")] public Membrane Membrane { get; set; }
+        [MusicXmlContent("effect")] public Effect Effect { get; set; }
+        [MusicXmlContent("timpani")] public Timpani Timpani { get; set; }
+        [MusicXmlContent("beater")] public Beater Beater { get; set; }
+        [MusicXmlContent("stick")] public Stick Stick { get; set; }
+        [MusicXmlContent("stick-location")] public StickLocation StickLocation { get; set; }
+        [MusicXmlContent("other-percussion")] public OtherPercussion OtherPercussion { get; set; }
+        /// <summary>
+        /// Color is a raw string and is not parsed.
+        /// </summary>
+        [MusicXmlAttribute("color")]
+        [ApiDocs("Indicates the color of an element.")]
+        public string Color { get; set; }
+        /// <summary>
+        /// Position values are decimal so that they round-trip exactly. For this element, default-x
+        /// is measured from the measure start.
+        /// </summary>
+        [MusicXmlAttribute("default-x")]
+        [ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the start of the entire current measure, at either the left barline or the start of the system. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultX { get; set; }
+        [MusicXmlAttribute("default-y")]
+        [ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultY { get; set; }
+        /// <summary>
+        /// The enclosure shape is kept as written and is not validated.
+        /// </summary>
+        [MusicXmlAttribute("enclosure")]
+        [ApiDocs("Formatting of an enclosure around text or symbols.")]
+        public string Enclosure { get; set; }
+        [MusicXmlAttribute("font-family")]
+        [ApiDocs("A comma-separated list of font names.")]
+        public string FontFamily { get; set; }
+        [MusicXmlAttribute("font-size")]
+        [ApiDocs("One of the CSS sizes or a numeric point size.")]
+        public string FontSize { get; set; }
+        [MusicXmlAttribute("font-style")]
+        [ApiDocs("Normal or italic style.")]
+        public string FontStyle { get; set; }
+        [MusicXmlAttribute("font-weight")]
+        [ApiDocs("Normal or bold weight.")]
+        public string FontWeight { get; set; }
+        /// <summary>
+        /// There is no justify attribute on this class, so a null halign cannot fall back to
+        /// justify. Its effect is left to the renderer.
+        /// </summary>
+        [MusicXmlAttribute("halign")]
+        [ApiDocs("In cases where text extends over more than one line, horizontal alignment and justify values can be different. The most typical case is for credits, such as:<br><br><pre>Words and music by<br>  Pat Songwriter</pre><br>Typically this type of credit is aligned to the right, so that the position information refers to the right-most part of the text. But in this example, the text is center-justified, not right-justified.<br><br>The halign attribute is used in these situations. If it is not present, its value is the same as for the justify attribute. For elements where a justify attribute is not allowed, the default is implementation-dependent.")]
+        public string Halign { get; set; }
+        /// <summary>
+        /// The id is stored as given. Uniqueness across the document is not checked here.
+        /// </summary>
+        [MusicXmlAttribute("id")]
+        [ApiDocs("Specifies an ID that is unique to the entire document.")]
+        public string Id { get; set; }
+        [MusicXmlAttribute("relative-x")]
+        [ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+        public decimal? RelativeX { get; set; }
+        [MusicXmlAttribute("relative-y")]
+        [ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+        public decimal? RelativeY { get; set; }
+        /// <summary>
+        /// Valign is a free string. Null leaves vertical alignment to the implementation.
+        /// </summary>
+        [MusicXmlAttribute("valign")]
+        [ApiDocs("Indicates vertical alignment to the top, middle, bottom, or baseline of the text. The default is implementation-dependent.")]
+        public string Valign { get; set; }
+    }
+}

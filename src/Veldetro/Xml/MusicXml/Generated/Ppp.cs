@@ -1,0 +1,14 @@
+#pragma warning disable 1591
+using Veldetro.Xml.MusicXml.BaseClasses;
+using IZ.Core.Data.Attributes;
+
+namespace Veldetro.Xml.MusicXml.Generated
+{
+	/// <summary>
+	/// MusicXML v4.0
+	/// </summary>
+	public class Ppp : Veldetro.Xml.MusicXml.BaseClasses.MXml
+	{
+	}
+}
+#pragma warning restore 1591

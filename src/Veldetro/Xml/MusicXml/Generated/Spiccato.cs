@@ -1,0 +1,57 @@
+using IZ.Core.Data.Attributes;
+using Veldetro.Xml.MusicXml.BaseClasses;
+
+namespace Veldetro.Xml.MusicXml.Generated
+{
+    /// <summary>
+    /// Spiccato mark. It carries the same position, font and color attributes as staccato and
+    /// staccatissimo.
+    /// </summary>
+    public class Spiccato : MXml
+    {
+        [ApiDocs("Indicates the color of an element."), MusicXmlAttribute("color")]
+        public string Color { get; set; }
+
+        /// <summary>
+        /// For this mark, the origin is the note's left side or its position in the bar, not the
+        /// measure start.
+        /// </summary>
+        [ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy."), MusicXmlAttribute("default-x")]
+        public decimal? DefaultX { get; set; }
+
+        /// <summary>
+        /// Null means unset, which is different from 0, the top staff line.
+        /// </summary>
+        [ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy."), MusicXmlAttribute("default-y")]
+        public decimal? DefaultY { get; set; }
+
+        [ApiDocs("A comma-separated list of font names."), MusicXmlAttribute("font-family")]
+        public string FontFamily { get; set; }
+
+        /// <summary>
+        /// This is a string because it may be a CSS size name as well as a point number.
+        /// </summary>
+        [ApiDocs("One of the CSS sizes or a numeric point size."), MusicXmlAttribute("font-size")]
+        public string FontSize { get; set; }
+
+        [ApiDocs("Normal or italic style."), MusicXmlAttribute("font-style")]
+        public string FontStyle { get; set; }
+
+        [ApiDocs("Normal or bold weight."), MusicXmlAttribute("font-weight")]
+        public string FontWeight { get; set; }
+
+        [ApiDocs("Indicates whether something is above or below another element, such as a note or a notation."), MusicXmlAttribute("placement")]
+        public string Placement { get; set; }
+
+        /// <summary>
+        /// This is added on top of DefaultX when that is set, and on top of the computed position
+        /// otherwise.
+        /// </summary>
+        [ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present."), MusicXmlAttribute("relative-x")]
+        public decimal? RelativeX { get; set; }
+
+        [ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present."), MusicXmlAttribute("relative-y")]
+        public decimal? RelativeY { get; set; }
+
+    }
+}

@@ -1,0 +1,69 @@
+using IZ.Core.Data.Attributes;
+using Veldetro.Xml.MusicXml.BaseClasses;
+
+namespace Veldetro.Xml.MusicXml.Generated {
+    /// <summary>
+    /// Nullable value types keep an omitted attribute apart from an explicit zero or false.
+    /// </summary>
+    public class Toe : MXml {
+
+        [MusicXmlAttribute("color")]
+        [ApiDocs("Indicates the color of an element.")]
+        public string Color { get; set; }
+
+        [MusicXmlAttribute("default-x")]
+        [ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultX { get; set; }
+
+        [MusicXmlAttribute("default-y")]
+        [ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultY { get; set; }
+
+        [MusicXmlAttribute("font-family")]
+        [ApiDocs("A comma-separated list of font names.")]
+        public string FontFamily { get; set; }
+
+        /// <summary>
+        /// Text, because it can be a CSS size name or a numeric point size.
+        /// </summary>
+        [MusicXmlAttribute("font-size")]
+        [ApiDocs("One of the CSS sizes or a numeric point size.")]
+        public string FontSize { get; set; }
+
+        [MusicXmlAttribute("font-style")]
+        [ApiDocs("Normal or italic style.")]
+        public string FontStyle { get; set; }
+
+        [MusicXmlAttribute("font-weight")]
+        [ApiDocs("Normal or bold weight.")]
+        public string FontWeight { get; set; }
+
+        /// <summary>
+        /// Placement only gives above or below. DefaultY, when present, is the more precise
+        /// vertical position and should be preferred.
+        /// </summary>
+        [MusicXmlAttribute("placement")]
+        [ApiDocs("Indicates whether something is above or below another element, such as a note or a notation.")]
+        public string Placement { get; set; }
+
+        /// <summary>
+        /// RelativeX shifts from DefaultX when that is set, otherwise from the computed position.
+        /// For example, default-x 4 plus relative-x 2 gives 6.
+        /// </summary>
+        [MusicXmlAttribute("relative-x")]
+        [ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+        public decimal? RelativeX { get; set; }
+
+        [MusicXmlAttribute("relative-y")]
+        [ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+        public decimal? RelativeY { get; set; }
+
+        /// <summary>
+        /// Null means no. Keep it null rather than false when the source omitted it, so that the
+        /// two cases stay distinct on write-back.
+        /// </summary>
+        [MusicXmlAttribute("substitution")]
+        [ApiDocs("Indicates that this is a substitution in the middle of a note. It is no if not present.")]
+        public bool? Substitution { get; set; }
+    }
+}

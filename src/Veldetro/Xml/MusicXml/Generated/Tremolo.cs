@@ -1,0 +1,77 @@
+using IZ.Core.Data.Attributes;
+using Veldetro.Xml.MusicXml.BaseClasses;
+
+namespace Veldetro.Xml.MusicXml.Generated {
+    /// <summary>
+    /// Value and Type are read together: Value gives the stroke count, and Type says whether the
+    /// tremolo spans one note or two.
+    /// </summary>
+    public class Tremolo : MXml, IOrnamentXml {
+
+        /// <summary>
+        /// Read from the element text as an int with no null, so a missing count reads as 0.
+        /// </summary>
+        [MusicXmlContent("#text")]
+        public int Value { get; set; }
+
+        [MusicXmlAttribute("color")]
+        [ApiDocs("Indicates the color of an element.")]
+        public string Color { get; set; }
+
+        [MusicXmlAttribute("default-x")]
+        [ApiDocs("Changes the computation of the default horizontal position. The origin is changed relative to the left-hand side of the note or the musical position within the bar. Positive x is right and negative x is left.<br><br>This attribute provides higher-resolution positioning data than the &lt;offset&gt; element. Applications reading a MusicXML file that can understand both features should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultX { get; set; }
+
+        [MusicXmlAttribute("default-y")]
+        [ApiDocs("Changes the computation of the default vertical position. The origin is changed relative to the top line of the staff. Positive y is up and negative y is down.<br><br>This attribute provides higher-resolution positioning data than the placement attribute. Applications reading a MusicXML file that can understand both attributes should generally rely on this attribute for its greater accuracy.")]
+        public decimal? DefaultY { get; set; }
+
+        [MusicXmlAttribute("font-family")]
+        [ApiDocs("A comma-separated list of font names.")]
+        public string FontFamily { get; set; }
+
+        [MusicXmlAttribute("font-size")]
+        [ApiDocs("One of the CSS sizes or a numeric point size.")]
+        public string FontSize { get; set; }
+
+        [MusicXmlAttribute("font-style")]
+        [ApiDocs("Normal or italic style.")]
+        public string FontStyle { get; set; }
+
+        [MusicXmlAttribute("font-weight")]
+        [ApiDocs("Normal or bold weight.")]
+        public string FontWeight { get; set; }
+
+        /// <summary>
+        /// Placement only says above or below. DefaultY, when present, gives the precise vertical
+        /// position and should be preferred.
+        /// </summary>
+        [MusicXmlAttribute("placement")]
+        [ApiDocs("Indicates whether something is above or below another element, such as a note or a notation.")]
+        public string Placement { get; set; }
+
+        [MusicXmlAttribute("relative-x")]
+        [ApiDocs("Changes the horizontal position relative to the default position, either as computed by the individual program, or as overridden by the default-x attribute.  Positive x is right and negative x is left. It should be interpreted in the context of the &lt;offset&gt; element or directive attribute if those are present.")]
+        public decimal? RelativeX { get; set; }
+
+        [MusicXmlAttribute("relative-y")]
+        [ApiDocs("Changes the vertical position relative to the default position, either as computed by the individual program, or as overridden by the default-y attribute. Positive y is up and negative y is down. It should be interpreted in the context of the placement attribute if that is present.")]
+        public decimal? RelativeY { get; set; }
+
+        /// <summary>
+        /// Names a SMuFL glyph by its canonical name; this may only restyle the mark or may refine
+        /// its meaning.
+        /// </summary>
+        [MusicXmlAttribute("smufl")]
+        [ApiDocs("Indicates a particular Standard Music Font Layout (SMuFL) character using its canonical glyph name. Sometimes this is a formatting choice, and sometimes this is a refinement of the semantic meaning of an element.")]
+        public string Smufl { get; set; }
+
+        /// <summary>
+        /// Null is read as single. Double-note tremolos need start on the first note and stop on
+        /// the second; unmeasured tremolos use unmeasured.
+        /// </summary>
+        [MusicXmlAttribute("type")]
+        [ApiDocs("Single-note tremolos use single, double-note tremolos use start or stop, and unmeasured tremolos use unmeasured. The default value is single for compatibility with Version 1.1.")]
+        public string Type { get; set; }
+    }
+}
