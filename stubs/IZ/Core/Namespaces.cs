@@ -3,3 +3,11 @@
 namespace IZ.Core.Extensions { internal static class NamespaceMarker { } }
 namespace IZ.Core.Logging { internal static class NamespaceMarker { } }
 namespace IZ.Core.Serialization { internal static class NamespaceMarker { } }
+namespace IZ.Core.IO { internal static class NamespaceMarker { } }
+namespace IZ.Core.Revisions { internal static class NamespaceMarker { } }
+namespace IZ.Core.Api.Exec { internal static class NamespaceMarker { } }
+namespace IZ.Core.Data.Validation { internal static class NamespaceMarker { } }
+namespace IZ.Core.Data.Indexing { internal static class NamespaceMarker { } }
+namespace IZ.Core.Identity { internal static class NamespaceMarker { } }
+namespace ZCore.Data { internal static class NamespaceMarker { } }
+namespace ZCore.Auth { internal static class NamespaceMarker { } }

@@ -1,5 +1,5 @@
 // Stand-in for the maker's IZ framework (IZ.Core.ZEnv), which can't be had: the process-wide
-// environment, here its global logger.
+// environment: its global logger and clock.
 using Serilog;
 
 namespace IZ.Core;
@@ -7,4 +7,6 @@ namespace IZ.Core;
 public static class ZEnv
 {
     public static ILogger Log => Serilog.Log.Logger;
+
+    public static DateTime Now => DateTime.UtcNow;
 }

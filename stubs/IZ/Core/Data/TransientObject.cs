@@ -1,5 +1,6 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Data), which can't be had: an object that lives
 // only in memory and belongs to a context.
+using System.Text.Json.Serialization;
 using IZ.Core.Contexts;
 using Serilog;
 
@@ -7,9 +8,10 @@ namespace IZ.Core.Data;
 
 public abstract class TransientObject : IHaveLogger, IDisposable
 {
-    public IZContext Context { get; set; }
-    public virtual ILogger Log => Context?.Log ?? ZEnv.Log;
+    [JsonIgnore] public IZContext Context { get; set; }
+    [JsonIgnore] public virtual ILogger Log => Context?.Log ?? ZEnv.Log;
 
+    protected TransientObject() { }
     protected TransientObject(IZContext context) { Context = context; }
 
     public virtual void Dispose() { }

@@ -1,0 +1,44 @@
+// Stand-in for the maker's IZ framework (IZ.Core.Api), which can't be had: one operation of a
+// request, run when executed. Execute enforces the operation's [ApiAuthorize] against the caller's
+// role, then runs the resolver's work in-process.
+using System.Reflection;
+using IZ.Core.Auth;
+using IZ.Core.Contexts;
+using IZ.Core.Data.Attributes;
+
+namespace IZ.Core.Api;
+
+public interface IZResult<T>
+{
+    ZRequestPlan Plan { get; }
+    Task<T> Execute(string tag = null);
+}
+
+/// <summary>The operation's name and the arguments it was called with.</summary>
+public record ZRequestPlan(string Name, object[] Args);
+
+public class ZResult<T> : IZResult<T>
+{
+    private readonly ZResolverBase _resolver;
+    private readonly Func<ZRequestPlan, Task<T>> _resolve;
+    public ZRequestPlan Plan { get; }
+
+    public ZResult(ZResolverBase resolver, ZRequestPlan plan, Func<ZRequestPlan, Task<T>> resolve)
+    {
+        _resolver = resolver;
+        Plan = plan;
+        _resolve = resolve;
+    }
+
+    public async Task<T> Execute(string tag = null)
+    {
+        var type = _resolver.GetType();
+        var auth = type.GetMethods().Where(m => m.Name == Plan.Name).Select(m => m.GetCustomAttribute<ApiAuthorizeAttribute>()).FirstOrDefault(a => a != null)
+                   ?? type.GetCustomAttribute<ApiAuthorizeAttribute>();
+        var identity = _resolver.Context.CurrentIdentity;
+        if (auth != null && !auth.Policy.Admits(identity))
+            throw new UnauthorizedAccessException($"{type.Name}.{Plan.Name} needs {auth.Policy}; caller is {identity?.Role ?? ZUserRole.Visitor}");
+        ZContexts.Debug(_resolver.Log, "[API] {type}.{op} {tag}", type.Name, Plan.Name, tag);
+        return await _resolve(Plan);
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's IZ framework (IZ.Core.Auth), which can't be had: who a context acts as.
+namespace IZ.Core.Auth;
+
+public interface IZIdentity
+{
+    ZUserRole Role { get; }
+}

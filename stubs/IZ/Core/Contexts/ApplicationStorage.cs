@@ -1,0 +1,15 @@
+// Stand-in for the maker's IZ framework (IZ.Core.Contexts), which can't be had: where the app keeps
+// its temporary files and reads its assets.
+using IZ.Core.Assets;
+
+namespace IZ.Core.Contexts;
+
+public class ApplicationStorage
+{
+    private readonly string _tmpDir = Path.Combine(Path.GetTempPath(), "tune");
+
+    /// <summary>Created on first use, so callers can write into it straight away.</summary>
+    public string TmpDir => Directory.CreateDirectory(_tmpDir).FullName;
+
+    public BaseAssetProvider Assets { get; init; } = new();
+}
