@@ -45,4 +45,9 @@ public static class StringUtils
 
     public static bool IsNumeric(string str) =>
         !string.IsNullOrWhiteSpace(str) && double.TryParse(str, NumberStyles.Any, CultureInfo.InvariantCulture, out _);
+
+    /// <summary>A name as words: "PreChorus" or "pre_chorus" gives "Pre Chorus".</summary>
+    public static string ToProperTitle(object value) =>
+        string.Join(" ", (value?.ToString() ?? "").ToKebabCase().Split('-', StringSplitOptions.RemoveEmptyEntries)
+            .Select(w => char.ToUpperInvariant(w[0]) + w.Substring(1)));
 }

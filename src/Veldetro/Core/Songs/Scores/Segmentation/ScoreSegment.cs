@@ -379,7 +379,7 @@ namespace Veldetro.Core.Songs.Scores.Segmentation
                 Chunks[i - 1].BeatDuration = Chunks[i].BeatNumber - Chunks[i - 1].BeatNumber;
             }
 
-            Chunks.Last().BeatDuration = GetBeatEndNumber() - Chunks.Last().BeatNumber;
+            Chunks.Last().BeatDuration = this.GetBeatEndNumber() - Chunks.Last().BeatNumber;
 
             var currentChunk = 0;
             var curChunks = new List<ScoreChunk>();
@@ -418,7 +418,7 @@ namespace Veldetro.Core.Songs.Scores.Segmentation
             }
 
             // The last kept chunk is extended to the segment end so chunk spans stay contiguous.
-            curChunks.Last().BeatDuration = GetBeatEndNumber() - curChunks.Last().BeatNumber;
+            curChunks.Last().BeatDuration = this.GetBeatEndNumber() - curChunks.Last().BeatNumber;
 
             Chunks = curChunks;
         }

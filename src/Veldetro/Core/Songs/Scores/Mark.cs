@@ -1,0 +1,40 @@
+using System.Text.Json.Serialization;
+using IZ.Core.Data;
+using Veldetro.Core.Songs.Scores.Notations;
+using Veldetro.Core.Songs.Scores.Segmentation;
+using Veldetro.Core.Songs.Scores.Signatures;
+using Veldetro.Core.Time;
+
+namespace Veldetro.Core.Songs.Scores;
+
+/// <summary>The notes of one voice that start together; its id is its beat.</summary>
+public class Mark : ApiObject, IHaveId<long>, IBeatSpan
+{
+    public long Id { get; set; }
+    public ushort Voice { get; set; }
+    public List<Note> Notes { get; set; } = new();
+    public BeamFlags Beams { get; set; }
+    public MusicClef Clef { get; set; }
+    public MarkFlag Flags { get; set; }
+    public DynamicSymbol Dynamics { get; set; }
+    public string ChunkId { get; set; }
+
+    [JsonIgnore] public Measure Measure { get; set; }
+    [JsonIgnore] public ScoreChunk Chunk { get; set; }
+
+    public override void SetParent(ApiObject parent) => Measure = parent as Measure;
+
+    public long BeatNumber => Id;
+
+    /// <summary>The longest of its notes; grace notes take no time.</summary>
+    public long BeatDuration => Notes.Where(n => !n.Flags.IsGraceNote()).Select(n => n.BeatDuration).DefaultIfEmpty(0).Max();
+
+    public long MeasureId => Measure?.Id ?? 0;
+
+    /// <summary>The notes that sound: all but rests.</summary>
+    public List<Note> PlayedNotes => Notes.Where(n => !n.Flags.HasFlag(NoteFlag.Rest)).ToList();
+
+    public string GetScoreUuid() => ModelId.CreateChildId(Measure?.GetScoreUuid(), Id.ToString());
+
+    public override string ToString() => $"<Mark @{BeatNumber}+{BeatDuration} v{Voice} {string.Join(" ", Notes)}>";
+}

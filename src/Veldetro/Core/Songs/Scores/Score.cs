@@ -1,0 +1,34 @@
+using IZ.Core.Data;
+using Veldetro.Core.Songs.SongCredits;
+
+namespace Veldetro.Core.Songs.Scores;
+
+/// <summary>One version of a song's sheet music: its credits and parts.</summary>
+public class Score : ModelId
+{
+    public string Title { get; set; }
+    public string Subtitle { get; set; }
+    public string ArtistSlug { get; set; }
+    public Credits Credits { get; set; }
+    public List<ScorePart> Parts { get; set; } = new();
+
+    /// <summary>A new part for the instrument, numbered after the existing ones; the caller adds it to Parts.</summary>
+    public ScorePart CreatePart(InstrumentType instrument = InstrumentType.Unknown)
+    {
+        var part = CreateChildModelId<ScorePart, string>(Parts.Count.ToString());
+        part.Instrument = instrument;
+        return part;
+    }
+
+    /// <summary>Restores the links from each child to its parent, as after loading.</summary>
+    public void AssignParents()
+    {
+        foreach (var part in Parts)
+        {
+            part.SetParent(this);
+            part.AssignParents();
+        }
+    }
+
+    public override string ToString() => $"<Score {Id} '{Title}' x{Parts.Count}>";
+}

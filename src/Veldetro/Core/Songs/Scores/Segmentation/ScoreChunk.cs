@@ -1,0 +1,68 @@
+using System.Text.Json.Serialization;
+using IZ.Core.Data;
+using Veldetro.Core.Skills.Chords;
+using Veldetro.Core.Time;
+
+namespace Veldetro.Core.Songs.Scores.Segmentation;
+
+/// <summary>A stretch of a segment under one harmony, about a measure long: the smallest thing practised.</summary>
+public class ScoreChunk : ModelId, IBeatSpan, IHarmony
+{
+    public long BeatNumber { get; set; }
+    public long BeatDuration { get; set; }
+    public string SegmentId { get; set; }
+    public long PlayableIndex { get; set; }
+    public KeyedChord Root { get; set; }
+    public KeyedChord Bass { get; set; }
+    public KeyedChord Chord { get; set; }
+    public List<HarmonicAlteration> HarmonicAlterations { get; set; } = new();
+
+    [JsonIgnore] public ScoreSegment Segment { get; set; }
+    [JsonIgnore] public List<Mark> Marks { get; set; } = new();
+    [JsonIgnore] public ChordMarks ChordMarks { get; set; }
+
+    /// <summary>A chunk's id is its segment's id and its own.</summary>
+    public override void SetParent(ApiObject parent)
+    {
+        Segment = parent as ScoreSegment;
+        if (Segment?.Id != null) Id = CreateChildId(Segment.Id, Id);
+    }
+
+    /// <summary>Full once its marks last a whole measure.</summary>
+    public bool IsFull => Marks.Any() && Segment?.ScorePart != null &&
+                          Marks.Max(m => m.GetBeatEndNumber()) - BeatNumber >= Segment.ScorePart.GetTempoAtBeatNumber(BeatNumber).MeasureBeatDuration;
+
+    /// <summary>Adds the marks it doesn't hold yet and makes them its own.</summary>
+    public void AddMarks(params Mark[] marks)
+    {
+        foreach (var mark in marks)
+        {
+            if (!Marks.Contains(mark)) Marks.Add(mark);
+            mark.Chunk = this;
+            mark.ChunkId = Id;
+        }
+    }
+
+    /// <summary>Chunks count up from 1 by their beat, so they never meet a segment's negative index.</summary>
+    internal bool AssignPlayableHash()
+    {
+        PlayableIndex = BeatNumber + 1;
+        return true;
+    }
+
+    internal void AssignParents(List<Mark> allMarks)
+    {
+        Marks = allMarks.Where(m => m.ChunkId == Id).ToList();
+        foreach (var mark in Marks) mark.Chunk = this;
+    }
+
+    /// <summary>Every mark starts inside the chunk.</summary>
+    internal bool Validate()
+    {
+        var outside = Marks.Where(m => !this.ContainsBeatNumber(m.BeatNumber)).ToList();
+        foreach (var m in outside) IZ.Core.Contexts.ZContexts.Warning(Log, "[CHUNK] {chunk} does not hold {mark}", this, m);
+        return !outside.Any();
+    }
+
+    public override string ToString() => $"<Chunk {Id} @{BeatNumber}+{BeatDuration} {Root} x{Marks.Count}>";
+}

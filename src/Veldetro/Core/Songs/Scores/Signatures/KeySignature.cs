@@ -1,0 +1,51 @@
+using Veldetro.Core.Sounds.Notes;
+
+namespace Veldetro.Core.Songs.Scores.Signatures;
+
+/// <summary>A key: its tonic and mode, from which its sharps or flats follow.</summary>
+public class KeySignature
+{
+    private static readonly NoteLetter[] SharpOrder =
+        { NoteLetter.F, NoteLetter.C, NoteLetter.G, NoteLetter.D, NoteLetter.A, NoteLetter.E, NoteLetter.B };
+
+    public NoteProperName NoteName { get; set; }
+    public SongKeyMode Mode { get; set; }
+
+    public KeySignature() : this(NoteProperName.C, SongKeyMode.Major) { }
+
+    public KeySignature(NoteProperName noteName, SongKeyMode mode)
+    {
+        NoteName = noteName;
+        Mode = mode;
+    }
+
+    /// <summary>Sharps in the signature, or minus the number of flats.</summary>
+    public int Fifths => CircleOfFifths.GetPosition(NoteName) - CircleOfFifths.GetModeOffset(Mode);
+
+    public NoteName Tonic => NoteProperNames.ToNoteName(NoteName);
+
+    /// <summary>What the signature does to a letter: +1 sharp, -1 flat, 0 none.</summary>
+    public int GetAlteration(NoteLetter letter)
+    {
+        var idx = Fifths >= 0 ? Array.IndexOf(SharpOrder, letter) : 6 - Array.IndexOf(SharpOrder, letter);
+        return idx < Math.Abs(Fifths) ? Math.Sign(Fifths) : 0;
+    }
+
+    /// <summary>
+    /// How the key spells a pitch class: its own scale note if it has one, otherwise a sharp in
+    /// sharp keys and a flat in flat keys.
+    /// </summary>
+    public NoteProperName GetNoteProperName(NoteName name)
+    {
+        var options = NoteNames.GetPossibleNoteProperNames(name);
+        var diatonic = options.Where(o => NoteProperNames.GetAlteration(o) == GetAlteration(NoteProperNames.ToNoteLetter(o))).ToList();
+        if (diatonic.Any()) return diatonic.First();
+        var plain = options.Where(o => o is not (NoteProperName.ESharp or NoteProperName.BSharp or NoteProperName.CFlat or NoteProperName.FFlat)).ToList();
+        var dir = Fifths < 0 ? -1 : 1;
+        return plain.FirstOrDefault(o => NoteProperNames.GetAlteration(o) == dir, plain.First());
+    }
+
+    public bool IsSameKey(KeySignature other) => other != null && other.Tonic == Tonic && other.Fifths == Fifths;
+
+    public override string ToString() => $"{NoteProperNames.ToNoteString(NoteName)} {Mode}";
+}
