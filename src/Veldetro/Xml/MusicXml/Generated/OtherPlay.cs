@@ -1,0 +1,6 @@
+using Veldetro.Xml.MusicXml.BaseClasses;
+
+namespace Veldetro.Xml.MusicXml.Generated;
+
+/// <summary>A playing technique not covered by other elements; its content is not read.</summary>
+public class OtherPlay : MXml { }
