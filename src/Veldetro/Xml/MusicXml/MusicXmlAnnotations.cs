@@ -10,6 +10,7 @@ using Veldetro.Core.Sounds.Notes;
 using Veldetro.Core.Time;
 using Veldetro.Xml.MusicXml.BaseClasses;
 using Veldetro.Xml.MusicXml.Generated;
+using Note = Veldetro.Core.Songs.Scores.Note;
 
 namespace Veldetro.Xml.MusicXml
 {

@@ -16,6 +16,7 @@ using Veldetro.Core.Time;
 using Veldetro.Xml.MusicXml.Exceptions;
 using Veldetro.Xml.MusicXml.Generated;
 using Note = Veldetro.Core.Songs.Scores.Note;
+using ScorePart = Veldetro.Core.Songs.Scores.ScorePart;
 using Staff = Veldetro.Core.Songs.Scores.Staff;
 using XmlNote = Veldetro.Xml.MusicXml.Generated.Note;
 

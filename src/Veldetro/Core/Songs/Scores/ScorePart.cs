@@ -62,7 +62,7 @@ public class ScorePart : ModelId, IAmPlayable
     {
         var tempo = GetTempo(beat);
         tempo.Bpm = bpm;
-        if (qpb != null) tempo.Qpb = qpb.Value;
+        if (qpb != null) tempo.Qpb = (decimal)qpb.Value;
         return tempo;
     }
 

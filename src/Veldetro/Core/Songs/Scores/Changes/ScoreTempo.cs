@@ -10,19 +10,19 @@ public class ScoreTempo
 {
     public long BeatNumber { get; set; }
     public double Bpm { get; set; } = TuneEnv.BpmDefault;
-    public double Qpb { get; set; } = 1;
+    public decimal Qpb { get; set; } = 1;
     public long Divisions { get; set; } = 1;
     public TimeSignature TimeSignature { get; set; } = new();
 
-    public double QuartersPerMinute => Bpm * Qpb;
+    public decimal QuartersPerMinute => (decimal)Bpm * Qpb;
 
     public long MeasureBeatDuration => TimeSignature.GetMeasureBeatDuration(Divisions);
 
     /// <summary>Seconds that a number of beat numbers take at this tempo.</summary>
-    public decimal GetTimeDuration(long beats) => beats * 60m / (Divisions * (decimal)QuartersPerMinute);
+    public decimal GetTimeDuration(long beats) => beats * 60m / (Divisions * QuartersPerMinute);
 
     /// <summary>Beat numbers that pass in the seconds at this tempo.</summary>
-    public long GetBeatDuration(decimal seconds) => GetBeatNumber(seconds, (decimal)QuartersPerMinute, Divisions);
+    public long GetBeatDuration(decimal seconds) => GetBeatNumber(seconds, QuartersPerMinute, Divisions);
 
     public static long GetBeatNumber(decimal seconds, decimal quartersPerMinute, long divisions) =>
         (long)Math.Round(seconds * quartersPerMinute / 60m * divisions);
