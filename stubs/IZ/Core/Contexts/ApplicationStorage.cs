@@ -6,10 +6,14 @@ namespace IZ.Core.Contexts;
 
 public class ApplicationStorage
 {
-    private readonly string _tmpDir = Path.Combine(Path.GetTempPath(), "tune");
+    private string _tmpDir = Path.Combine(Path.GetTempPath(), "tune");
 
     /// <summary>Created on first use, so callers can write into it straight away.</summary>
-    public string TmpDir => Directory.CreateDirectory(_tmpDir).FullName;
+    public string TmpDir
+    {
+        get => Directory.CreateDirectory(_tmpDir).FullName;
+        set => _tmpDir = value;
+    }
 
     public BaseAssetProvider Assets { get; init; } = new();
 }
