@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Seeds;
+using Veldetro.Core.Lessons.Seed;
 using Veldetro.Core.WebPages.Seed;
 
 namespace Lib
@@ -13,7 +14,7 @@ namespace Lib
     /// </summary>
     public static class TuneLib
     {
-        private static readonly List<DataSeed> Seeds = new() { new WebPageSeed() };
+        private static readonly List<DataSeed> Seeds = new() { new WebPageSeed(), new LessonsSeed() };
 
         public static T Find<T>() where T : class => Seeds.OfType<T>().First();
 

@@ -9,6 +9,7 @@ public class Score : ModelId
     public string Title { get; set; }
     public string Subtitle { get; set; }
     public string ArtistSlug { get; set; }
+    public string Slug { get; set; }
     public Credits Credits { get; set; }
     public List<ScorePart> Parts { get; set; } = new();
 
@@ -19,6 +20,9 @@ public class Score : ModelId
         part.Instrument = instrument;
         return part;
     }
+
+    /// <summary>The score's path under sheet music: "artist/score".</summary>
+    public string GetFullSlug() => $"{ArtistSlug}/{Slug}";
 
     /// <summary>Restores the links from each child to its parent, as after loading.</summary>
     public void AssignParents()

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using IZ.Core.Data;
+using Veldetro.Core.Files;
+using Veldetro.Core.WebPages;
+
+namespace Veldetro.Core.Lessons
+{
+    /// <summary>
+    /// A lesson: its page, shown while it is published, and its steps in order.
+    /// </summary>
+    public class Lesson : ModelId
+    {
+        public string Title { get; set; }
+        public string WebPageContentId { get; set; }
+        public WebPageContent WebPageContent { get; set; }
+        public List<LessonStep> Steps { get; set; } = new();
+        public DataFile CoverImageFile { get; set; }
+    }
+}

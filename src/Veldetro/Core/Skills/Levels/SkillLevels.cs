@@ -1,0 +1,16 @@
+namespace Veldetro.Core.Skills.Levels;
+
+/// <summary>Sets of skill levels, and the packing of intro levels into one stored number.</summary>
+public static class SkillLevels
+{
+    /// <summary>Every intro level, easiest first.</summary>
+    public static readonly SkillLevel[] DefaultIntros =
+        [SkillLevel.MelodyIntro, SkillLevel.MelodyOnly, SkillLevel.SimplifiedBass, SkillLevel.Minimal];
+
+    /// <summary>One decimal digit per intro level, in order: [MelodyIntro, Minimal] gives 41.</summary>
+    public static int PackIntroductionLevels(SkillLevel[] levels) =>
+        levels.Aggregate(0, (packed, level) => packed * 10 - (int)level);
+
+    public static SkillLevel[] UnpackIntroductionLevels(int packed) =>
+        packed == 0 ? [] : packed.ToString().Select(d => (SkillLevel)(-(d - '0'))).ToArray();
+}
