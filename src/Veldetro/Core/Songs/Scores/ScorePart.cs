@@ -49,9 +49,9 @@ public class ScorePart : ModelId, IAmPlayable
     /// <summary>The change at exactly this beat, made from the tempo in force if there is none yet.</summary>
     public ScoreTempo GetTempo(long beat)
     {
-        var existing = Tempos.FirstOrDefault(t => t.BeatNumber == beat);
-        if (existing != null) return existing;
-        var tempo = GetTempoAtBeatNumber(beat).CloneAt(beat);
+        var current = GetTempoAtBeatNumber(beat);
+        if (current.BeatNumber == beat) return current;
+        var tempo = current.CloneAt(beat);
         Tempos.Add(tempo);
         Tempos.Sort((a, b) => a.BeatNumber.CompareTo(b.BeatNumber));
         return tempo;

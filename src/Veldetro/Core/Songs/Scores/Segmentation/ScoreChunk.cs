@@ -28,9 +28,17 @@ public class ScoreChunk : ModelId, IBeatSpan, IHarmony
         if (Segment?.Id != null) Id = CreateChildId(Segment.Id, Id);
     }
 
-    /// <summary>Full once its marks last a whole measure.</summary>
-    public bool IsFull => Marks.Any() && Segment?.ScorePart != null &&
-                          Marks.Max(m => m.GetBeatEndNumber()) - BeatNumber >= Segment.ScorePart.GetTempoAtBeatNumber(BeatNumber).MeasureBeatDuration;
+    /// <summary>Full once the shortest of its latest marks ends a whole measure after its start.</summary>
+    public bool IsFull
+    {
+        get
+        {
+            if (!Marks.Any() || Segment?.ScorePart == null) return false;
+            var latest = Marks.Max(m => m.BeatNumber);
+            var end = Marks.Where(m => m.BeatNumber == latest).Min(m => m.GetBeatEndNumber());
+            return end - BeatNumber >= Segment.ScorePart.GetTempoAtBeatNumber(BeatNumber).MeasureBeatDuration;
+        }
+    }
 
     /// <summary>Adds the marks it doesn't hold yet and makes them its own.</summary>
     public void AddMarks(params Mark[] marks)
