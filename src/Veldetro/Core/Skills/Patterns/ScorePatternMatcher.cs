@@ -88,7 +88,7 @@ namespace Veldetro.Core.Skills.Patterns
 
         public static ScoreSegment WithChunk(this ScoreSegment segment, ScoreChunk chunk)
         {
-            segment.Chunks.Add(chunk);
+            if (!segment.Chunks.Contains(chunk)) segment.Chunks.Add(chunk);
             // Grows the segment to cover the chunk but never shrinks it; durations are measured
             // from the segment's own start beat.
             segment.BeatDuration = Math.Max(segment.BeatDuration, chunk.GetBeatEndNumber() - segment.BeatNumber);
