@@ -1,5 +1,6 @@
-// Stand-in for the maker's IZ framework (IZ.Core.Assets), which can't be had: reads the app's
-// assets, by default from the Assets folder beside the program.
+// Stand-in for the maker's IZ framework (IZ.Core.Assets), which can't be had: where the app's
+// assets are: the asset folder the seeds read (Assets beside the program) and the bundled
+// resources (the Resources folder beside it).
 using Serilog;
 
 namespace IZ.Core.Assets;
@@ -10,10 +11,10 @@ public class BaseAssetProvider
     public virtual ILogger Log => ZEnv.Log;
     public string AssetDirectory { get; init; } = Path.Combine(AppContext.BaseDirectory, "Assets");
 
-    /// <summary>The named asset's bytes, or null when there is none.</summary>
+    /// <summary>The named resource's bytes, or null when there is none.</summary>
     public virtual byte[] GetResourceContents(string name)
     {
-        var fp = Path.Combine(AssetDirectory, name);
+        var fp = Path.Combine(AppContext.BaseDirectory, "Resources", name);
         return File.Exists(fp) ? File.ReadAllBytes(fp) : null;
     }
 
