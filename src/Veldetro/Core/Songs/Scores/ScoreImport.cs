@@ -1,15 +1,13 @@
 using IZ.Core.Contexts;
 using IZ.Core.Data;
 using Veldetro.Core.Skills.Chords;
-using Veldetro.Core.Time;
 
 namespace Veldetro.Core.Songs.Scores;
 
 /// <summary>Something noted at a beat while importing: a chord, a reason to start a chunk, or a segment start.</summary>
-public class ChunkEvent : IBeatSpan
+public class ChunkEvent
 {
     public long BeatNumber { get; set; }
-    public long BeatDuration => 0;
     public KeyedHarmony Chord { get; set; }
     public string Reason { get; set; }
     public SongSection? Section { get; set; }

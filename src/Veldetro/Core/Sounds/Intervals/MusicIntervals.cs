@@ -52,10 +52,6 @@ public static class MusicIntervals
     public static List<int> ToSemitones(this MusicInterval interval) =>
         Enumerable.Range(0, SingleNotes.Count).Where(i => interval.HasFlag(SingleNotes[i])).ToList();
 
-    /// <summary>The pitch classes above the root, folded into one octave.</summary>
-    public static MusicInterval ToSingleOctave(this MusicInterval interval) =>
-        interval.ToSemitones().Aggregate(MusicInterval.None, (a, s) => a | SingleNotes[s % 12]);
-
     /// <summary>"Major", "Minor 7", "Perfect Fifth": the member names split into words.</summary>
     public static string GetIntervalName(this MusicInterval interval) =>
         Enum.IsDefined(interval)

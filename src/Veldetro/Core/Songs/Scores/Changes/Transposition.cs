@@ -16,8 +16,5 @@ public class Transposition
         Doubled = doubled;
     }
 
-    /// <summary>Semitones to add to a written note to get the sounding one.</summary>
-    public decimal Semitones => Chromatic + 12 * OctaveChange;
-
-    public override string ToString() => $"{Semitones:+0.##;-0.##;0} st{(Doubled ? " (doubled)" : "")}";
+    public override string ToString() => $"{Chromatic:+0.##;-0.##;0}st {Diatonic:+0;-0;0}d {OctaveChange:+0;-0;0}o{(Doubled ? " doubled" : "")}";
 }

@@ -14,8 +14,7 @@ public enum MeasureBarStyle
     LightSecond = 1 << 6,
     HeavySecond = 1 << 7,
     Repeat = 1 << 8,
-    LightLight = Light | LightSecond,
-    LightHeavy = Light | HeavySecond
+    LightLight = Light | LightSecond
 }
 
 public static class MeasureBarStyles
