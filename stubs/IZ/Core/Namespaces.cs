@@ -9,5 +9,8 @@ namespace IZ.Core.Api.Exec { internal static class NamespaceMarker { } }
 namespace IZ.Core.Data.Validation { internal static class NamespaceMarker { } }
 namespace IZ.Core.Data.Indexing { internal static class NamespaceMarker { } }
 namespace IZ.Core.Identity { internal static class NamespaceMarker { } }
+namespace IZ.Core.Queries.Data { internal static class NamespaceMarker { } }
+namespace IZ.Core.Random { internal static class NamespaceMarker { } }
+namespace IZ.Core.Tasks { internal static class NamespaceMarker { } }
 namespace ZCore.Data { internal static class NamespaceMarker { } }
 namespace ZCore.Auth { internal static class NamespaceMarker { } }

@@ -54,5 +54,7 @@ public class MeasureRange
         MeasureStop = measureStop;
     }
 
+    public bool ContainsValue(long measure) => measure >= MeasureStart && measure <= MeasureStop;
+
     public override string ToString() => $"[m{MeasureStart}-m{MeasureStop}]";
 }

@@ -41,6 +41,9 @@ public static class StringUtils
         return string.Concat(words.Select(w => char.ToUpperInvariant(w[0]) + w.Substring(1)));
     }
 
+    /// <summary>"SimplifiedBass" gives "simplified_bass".</summary>
+    public static string ToSnakeCase(this string str) => str.ToKebabCase().Replace('-', '_');
+
     public static string GetAbsolutePath(this string path) => Path.GetFullPath(path);
 
     public static bool IsNumeric(string str) =>

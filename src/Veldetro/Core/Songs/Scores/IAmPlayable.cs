@@ -6,6 +6,7 @@ namespace Veldetro.Core.Songs.Scores;
 public interface IAmPlayable
 {
     ScorePart PracticeScorePart { get; }
+    string PlayableId { get; }
     List<KeySignature> PracticeKeySignatures { get; }
     long PlayableIndex { get; }
     short Difficulty { get; }

@@ -48,6 +48,8 @@ public class Note : ApiObject, IHaveId<long>, IBeatSpan
 
     public ushort Voice => Mark?.Voice ?? 0;
 
+    public long MarkMeasureId => Mark?.Measure?.Id ?? 0;
+
     public long MarkMeasureStaffId => Mark?.Measure?.Staff?.Id ?? 0;
 
     /// <summary>How far the part moves on after this note: chord and grace notes don't move it.</summary>

@@ -65,7 +65,7 @@ public static class NoteFlags
     public static bool IsGraceNote(this NoteFlag flags) => (flags & (NoteFlag.Acciacatura | NoteFlag.Appoggiatura)) != 0;
 
     /// <summary>The note continues the one before it rather than sounding again.</summary>
-    public static bool IsTiedToPriorNote(NoteFlag flags) => flags.HasFlag(NoteFlag.TieStop);
+    public static bool IsTiedToPriorNote(this NoteFlag flags) => flags.HasFlag(NoteFlag.TieStop);
 }
 
 public enum SongSection

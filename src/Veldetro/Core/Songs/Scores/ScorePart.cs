@@ -1,5 +1,7 @@
 using System.Text.Json.Serialization;
 using IZ.Core.Data;
+using Veldetro.Core.Grading.Training.Trainers;
+using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs.Scores.Changes;
 using Veldetro.Core.Songs.Scores.Segmentation;
 using Veldetro.Core.Songs.Scores.Signatures;
@@ -41,6 +43,21 @@ public class ScorePart : ModelId, IAmPlayable
     [JsonIgnore] public ScorePart PracticeScorePart => this;
     [JsonIgnore] public List<KeySignature> PracticeKeySignatures => GetKeySignatures(new BeatRange(0, BeatDuration));
     public long PlayableIndex => 0;
+    [JsonIgnore] public string PlayableId => GetScoreUuid();
+
+    /// <summary>The part, then each segment followed by its chunks.</summary>
+    [JsonIgnore] public IEnumerable<IAmPlayable> AllPlayables =>
+        new IAmPlayable[] { this }.Concat(Segments.SelectMany(s => new IAmPlayable[] { s }.Concat(s.Chunks)));
+    #endregion
+
+    #region Training
+    public ScorePartTrainingPlan TrainingPlan { get; set; }
+
+    /// <summary>The plan's intro levels, else every intro level.</summary>
+    public SkillLevel[] IntroLevels => TrainingPlan?.IntroLevels ?? SkillLevels.DefaultIntros;
+
+    /// <summary>Its intro levels, then every level from total beginner up, easiest first.</summary>
+    public SkillLevel[] AllowedLevels => IntroLevels.Concat(Enumerable.Range(0, (int)SkillLevel.Virtuoso + 1).Select(l => (SkillLevel)l)).ToArray();
     #endregion
 
     #region Tempo

@@ -31,7 +31,7 @@ public static class NoteProperNames
     public static int GetAlteration(NoteProperName name) =>
         name.ToString().EndsWith("Sharp") ? 1 : name.ToString().EndsWith("Flat") ? -1 : 0;
 
-    public static NoteName ToNoteName(NoteProperName name) =>
+    public static NoteName ToNoteName(this NoteProperName name) =>
         NoteNames.AddSemitones(NoteLetters.ToNoteName(ToNoteLetter(name)), GetAlteration(name));
 
     public static NoteProperName? FromLetter(NoteLetter letter, int alteration) =>

@@ -69,7 +69,7 @@ namespace Veldetro.Core.Grading.Training.Trainers
 
         protected virtual IPlayableTrainer GetTrainer(WeightedPlayable w)
         {
-            return new TrainPlayablePastLevel(Context, UserState, 1, w.Playable);
+            return new TrainPlayablePastLevel(Context, UserState, SkillLevel.Beginner, w.Playable);
         }
 
         /// <summary>

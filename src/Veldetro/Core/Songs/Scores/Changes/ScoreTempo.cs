@@ -18,6 +18,8 @@ public class ScoreTempo
 
     public long MeasureBeatDuration => TimeSignature.GetMeasureBeatDuration(Divisions);
 
+    public decimal MeasureTimeDuration => GetTimeDuration(MeasureBeatDuration);
+
     /// <summary>Seconds that a number of beat numbers take at this tempo.</summary>
     public decimal GetTimeDuration(long beats) => beats * 60m / (Divisions * QuartersPerMinute);
 

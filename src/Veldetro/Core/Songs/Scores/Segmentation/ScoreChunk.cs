@@ -1,12 +1,14 @@
 using System.Text.Json.Serialization;
 using IZ.Core.Data;
 using Veldetro.Core.Skills.Chords;
+using Veldetro.Core.Songs.Scores.Signatures;
+using Veldetro.Core.Sounds.Notes;
 using Veldetro.Core.Time;
 
 namespace Veldetro.Core.Songs.Scores.Segmentation;
 
 /// <summary>A stretch of a segment under one harmony, about a measure long: the smallest thing practised.</summary>
-public class ScoreChunk : ModelId, IBeatSpan, IHarmony
+public class ScoreChunk : ModelId, IBeatSpan, IHarmony, IAmPlayable
 {
     public long BeatNumber { get; set; }
     public long BeatDuration { get; set; }
@@ -18,6 +20,14 @@ public class ScoreChunk : ModelId, IBeatSpan, IHarmony
     public List<HarmonicAlteration> HarmonicAlterations { get; set; } = new();
 
     [JsonIgnore] public ScoreSegment Segment { get; set; }
+    [JsonIgnore] public ScorePart PracticeScorePart => Segment?.ScorePart;
+    [JsonIgnore] public string PlayableId => Id;
+    [JsonIgnore] public List<KeySignature> PracticeKeySignatures => PracticeScorePart.GetKeySignatures(this.GetBeatRange());
+    public short Difficulty => Segment?.Difficulty ?? 0;
+    public short Popularity => Segment?.Popularity ?? 0;
+
+    /// <summary>The bass of the harmony: a slash chord's bass, else the root.</summary>
+    public NoteProperName? BassNote => (Bass ?? Root)?.RootNote;
     [JsonIgnore] public List<Mark> Marks { get; set; } = new();
     [JsonIgnore] public ChordMarks ChordMarks { get; set; }
 

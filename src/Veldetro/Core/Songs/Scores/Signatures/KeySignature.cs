@@ -1,3 +1,4 @@
+using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Sounds.Notes;
 
 namespace Veldetro.Core.Songs.Scores.Signatures;
@@ -44,6 +45,16 @@ public class KeySignature
         var dir = Fifths < 0 ? -1 : 1;
         return plain.FirstOrDefault(o => NoteProperNames.GetAlteration(o) == dir, plain.First());
     }
+
+    /// <summary>The key as one number, never 0 (which stands for no key).</summary>
+    public ushort Numeric => (ushort)(((int)NoteName << 4 | (int)Mode) + 1);
+
+    /// <summary>The level a key's reading asks for: one more for each two sharps or flats.</summary>
+    public SkillLevel GetBaseSkillLevel() => (SkillLevel)((Math.Abs(Fifths) + 1) / 2);
+
+    public override bool Equals(object obj) => obj is KeySignature k && k.NoteName == NoteName && k.Mode == Mode;
+
+    public override int GetHashCode() => Numeric;
 
     public bool IsSameKey(KeySignature other) => other != null && other.Tonic == Tonic && other.Fifths == Fifths;
 

@@ -1,0 +1,37 @@
+using IZ.Core;
+using IZ.Core.Auth;
+using IZ.Core.Contexts;
+using IZ.Core.Data;
+using Veldetro.Core.Grading.PracticePlanning;
+using Veldetro.Core.Skills;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Users.Instruments;
+
+namespace Veldetro.Core.Users;
+
+/// <summary>A user of the app; a context signed in as the user acts with this identity. Holds their skills, practice plans and instruments.</summary>
+public class TuneUser : ModelId, IZIdentity
+{
+    public ZUserRole Role { get; set; }
+
+    /// <summary>One skill set per instrument.</summary>
+    public List<UserSkillSet> Skills { get; set; } = new();
+
+    /// <summary>Practice is kept for virtual users and up; a visitor's is refused.</summary>
+    public Task EnsureUsageCaps() =>
+        Role >= ZUserRole.Ika ? Task.CompletedTask : throw new UnauthorizedAccessException($"{Role} can't keep practice records");
+
+    /// <summary>The user's practice plan for the instrument type, made when there is none.</summary>
+    public async Task<UserPracticePlan> EnsureActivePracticePlanForInstrument(InstrumentType instrumentType)
+    {
+        var plan = await Context.QueryFor<UserPracticePlan>().Filter(p => p.UserId == Id && p.InstrumentType == instrumentType).LoadDataModelAsync();
+        if (plan != null) return plan;
+        plan = Context.CreateModelId<UserPracticePlan>();
+        plan.UserId = Id;
+        plan.InstrumentType = instrumentType;
+        return Context.Data.Save(plan, DataState.Created);
+    }
+
+    public Task<List<UserInstrument>> GetInstruments() =>
+        Context.QueryFor<UserInstrument>().Filter(i => i.UserId == Id).LoadDataModelsAsync();
+}
