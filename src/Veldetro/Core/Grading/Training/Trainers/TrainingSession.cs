@@ -87,8 +87,8 @@ namespace Veldetro.Core.Grading.Training.Trainers
             ScorePart scorePart,
             PlayableIdentifier? playId = null)
         {
-            // A null playId still yields a one-element array holding null.
-            return new(user, new ScorePartTrainer(user, scorePart, new[] { playId }));
+            // A null playId trains the whole part.
+            return new(user, new ScorePartTrainer(user, scorePart, playId == null ? [] : new[] { playId }));
         }
 
     }

@@ -1,0 +1,45 @@
+using System.Globalization;
+using Veldetro.Core.Grading;
+using Veldetro.Core.Recording;
+using Veldetro.Core.Skills.Levels;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Xml.MusicXml;
+using Xunit;
+
+namespace Tune.Tests;
+
+/// <summary>Grading played notes against scale.xml: 16 quarter notes at 60 bpm, one a second, C4 up to C5 and back.</summary>
+public class GradingTests
+{
+    private static readonly int[] Scale = [60, 62, 64, 65, 67, 69, 71, 72, 72, 71, 69, 67, 65, 64, 62, 60];
+    private readonly TestContext _ctx = new();
+
+    internal static async Task<ScorePart> LoadScale(IZ.Core.Contexts.IZContext ctx) =>
+        (await ctx.ScoreFromMusicXmlFile(Path.Combine(AppContext.BaseDirectory, "Data", "scale.xml"))).Score.Parts[0];
+
+    /// <summary>Notes packed as "semitone|start|end"; each pressed for the given length.</summary>
+    private PlayedNote[] Play(IEnumerable<(int semitone, decimal start)> notes, decimal held = 1) =>
+        notes.Select(n => new PlayedNote(_ctx, string.Create(CultureInfo.InvariantCulture, $"{n.semitone}|{n.start}|{n.start + held}"), "attempt")).ToArray();
+
+    [Theory]
+    [InlineData("all right", 16, 0, 10000, 10000, 10000, 6625)]
+    [InlineData("some wrong", 12, 4, 6000, 7500, 6750, 3250)]
+    [InlineData("late", 16, 0, 10000, 6522, 8261, 4320)]
+    [InlineData("missing", 8, 0, 5000, 5000, 5000, 2700)]
+    public async Task GradeScoresAnAttemptByTheNotesPlayed(string played, uint hit, uint extra, short accuracy, short timing, short score, ulong points)
+    {
+        var part = await LoadScale(_ctx);
+        var notes = played switch
+        {
+            "some wrong" => Scale.Select((s, i) => (i % 4 == 2 ? s + 1 : s, (decimal)i)),
+            "late" => Scale.Select((s, i) => (s, i + 0.1m)),
+            "missing" => Scale.Take(8).Select((s, i) => (s, (decimal)i)),
+            _ => Scale.Select((s, i) => (s, (decimal)i)),
+        };
+
+        var attempt = part.Grade(SkillLevel.Expert, Play(notes));
+
+        Assert.Equal((hit, 16u, extra), (attempt.NotesHit, attempt.NoteCount, attempt.NotesExtra));
+        Assert.Equal((accuracy, timing, score, points), (attempt.Accuracy, attempt.Timing, attempt.Score, attempt.Points));
+    }
+}
