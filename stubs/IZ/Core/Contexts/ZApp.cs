@@ -32,5 +32,11 @@ public class ZApp : IZContext, IDisposable
         Services = services ?? new ServiceCollection().BuildServiceProvider();
     }
 
+    /// <summary>With the app's own services, which may take the app (as ZApp or IZContext).</summary>
+    public ZApp(IServiceCollection services, IZAppSettings settings = null) : this(settings)
+    {
+        Services = services.AddSingleton(this).AddSingleton<IZContext>(this).BuildServiceProvider();
+    }
+
     public virtual void Dispose() => (Services as IDisposable)?.Dispose();
 }

@@ -16,8 +16,13 @@ public static partial class ZContexts
     public static IZQueryable<T> QueryForModelId<T, TK>(this IZContext context, TK id) where T : class, IHaveId<TK> =>
         context.QueryFor<T>().Filter(m => EqualityComparer<TK>.Default.Equals(m.Id, id));
 
-    public static Task<T> LoadRequiredModelId<T>(this IZContext context, string id, bool tracked = false) where T : ModelId =>
-        context.QueryForModelId<T, string>(id).LoadRequiredDataModelAsync();
+    /// <summary>The model, now acting in this context (the store holds one copy: the last loader's).</summary>
+    public static async Task<T> LoadRequiredModelId<T>(this IZContext context, string id, bool tracked = false) where T : ModelId
+    {
+        var model = await context.QueryForModelId<T, string>(id).LoadRequiredDataModelAsync();
+        model.Context = context;
+        return model;
+    }
 
     /// <summary>A new model in this context with a new unique id; it is stored only when saved.</summary>
     public static T CreateModelId<T>(this IZContext context) where T : ModelId, new() =>

@@ -37,7 +37,7 @@ public class ModelId : ApiObject, IHaveId<string>, IItemizable
         new(navName, () => Task.FromResult((Context?.Data.Resolve(this, navName) ?? GetType().GetProperty(navName)?.GetValue(this)) as T));
 
     /// <summary>The models of a list property: the ones held, else those in the store whose
-    /// foreign key is the id; the query may filter or order them.</summary>
+    /// foreign key is the id; the query may filter or order them. They act in this model's context.</summary>
     protected Task<T[]> ResolveArray<T>(string id, string property, string foreignKey, Func<IZQueryable<T>, IZQueryable<T>> query = null) where T : class
     {
         var held = GetType().GetProperty(property)?.GetValue(this) as IList;
@@ -45,7 +45,9 @@ public class ModelId : ApiObject, IHaveId<string>, IItemizable
         var source = held is { Count: > 0 } ? held.Cast<T>().ToList()
             : Context?.Data.All<T>().Where(m => Equals(fk?.GetValue(m), id)).ToList() ?? [];
         var q = new ZQueryable<T, object>(Context?.Data, source.AsQueryable());
-        return Task.FromResult((query?.Invoke(q) ?? q).ToArray());
+        var ret = (query?.Invoke(q) ?? q).ToArray();
+        if (Context != null) foreach (var m in ret.OfType<ApiObject>()) m.Context = Context;
+        return Task.FromResult(ret);
     }
 
     /// <summary>As above, ordered by the named property when one is given.</summary>

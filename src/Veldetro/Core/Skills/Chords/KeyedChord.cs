@@ -1,3 +1,4 @@
+using Veldetro.Core.Skills.Scales;
 using Veldetro.Core.Songs.Scores.Signatures;
 using Veldetro.Core.Sounds.Intervals;
 using Veldetro.Core.Sounds.Notes;
@@ -29,6 +30,10 @@ public class KeyedChord
         KeySignature = keySignature;
         Inversion = inversion;
     }
+
+    /// <summary>The chord the key's scale stacks on the root at the given degrees.</summary>
+    public KeyedChord(NoteProperName rootNote, ScaleDegree degrees, KeySignature keySignature, int inversion = 0)
+        : this(rootNote, degrees.ToChordInterval(rootNote, keySignature), keySignature, inversion) { }
 
     public NoteName Root => NoteProperNames.ToNoteName(RootNote);
 

@@ -7,6 +7,12 @@ public static class SkillLevels
     public static readonly SkillLevel[] DefaultIntros =
         [SkillLevel.MelodyIntro, SkillLevel.MelodyOnly, SkillLevel.SimplifiedBass, SkillLevel.Minimal];
 
+    /// <summary>The hands introduced one at a time: the melody hand alone, then with a simplified bass.</summary>
+    public static readonly SkillLevel[] LeftRightHandIntros = [SkillLevel.MelodyOnly, SkillLevel.SimplifiedBass];
+
+    /// <summary>Difficulty on the scale segments use, one unit a level: Intermediate is 3.0.</summary>
+    public static double ToDifficultyFraction(this SkillLevel level) => (int)level;
+
     /// <summary>One decimal digit per intro level, in order: [MelodyIntro, Minimal] gives 41.</summary>
     public static int PackIntroductionLevels(SkillLevel[] levels) =>
         levels.Aggregate(0, (packed, level) => packed * 10 - (int)level);

@@ -3,8 +3,8 @@ using Veldetro.Core.Songs.SongCredits;
 
 namespace Veldetro.Core.Songs.Scores;
 
-/// <summary>One version of a song's sheet music: its credits and parts.</summary>
-public class Score : ModelId
+/// <summary>One version of a song's sheet music: its credits and parts, owner and licence.</summary>
+public class Score : ModelId, IAmLicensed
 {
     public string Title { get; set; }
     public string Subtitle { get; set; }
@@ -12,6 +12,11 @@ public class Score : ModelId
     public string Slug { get; set; }
     public Credits Credits { get; set; }
     public List<ScorePart> Parts { get; set; } = new();
+    public ushort Movement { get; set; }
+    public string SongId { get; set; }
+    public string UserId { get; set; }
+    public License License { get; set; } = License.Private;
+    public DateTime? DeletedAt { get; set; }
 
     /// <summary>A new part for the instrument, numbered after the existing ones; the caller adds it to Parts.</summary>
     public ScorePart CreatePart(InstrumentType instrument = InstrumentType.Unknown)

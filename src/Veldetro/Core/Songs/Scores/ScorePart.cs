@@ -1,5 +1,6 @@
 using System.Text.Json.Serialization;
 using IZ.Core.Data;
+using Veldetro.Core.Grading.Training.Trainers;
 using Veldetro.Core.Songs.Scores.Changes;
 using Veldetro.Core.Songs.Scores.Segmentation;
 using Veldetro.Core.Songs.Scores.Signatures;
@@ -23,6 +24,7 @@ public class ScorePart : ModelId, IAmPlayable
     public SortedDictionary<long, KeySignature> KeySignatures { get; set; } = new();
     public short Difficulty { get; set; }
     public short Popularity { get; set; }
+    public ScorePartTrainingPlan TrainingPlan { get; set; }
 
     [JsonIgnore] public Score Score { get; set; }
     public string ScoreId => Score?.Id;

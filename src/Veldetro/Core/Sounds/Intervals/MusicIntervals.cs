@@ -51,7 +51,10 @@ public static class MusicIntervals
     /// <summary>The semitone offsets above the root that the interval holds.</summary>
     public static List<int> ToSemitones(this MusicInterval interval) =>
         Enumerable.Range(0, SingleNotes.Count).Where(i => interval.HasFlag(SingleNotes[i])).ToList();
+}
 
+public static class IntervalNames
+{
     /// <summary>"Major", "Minor 7", "Perfect Fifth": the member names split into words.</summary>
     public static string GetIntervalName(this MusicInterval interval) =>
         Enum.IsDefined(interval)

@@ -10,6 +10,19 @@ public static class CircleOfFifths
     private static readonly NoteLetter[] Order =
         { NoteLetter.F, NoteLetter.C, NoteLetter.G, NoteLetter.D, NoteLetter.A, NoteLetter.E, NoteLetter.B };
 
+    /// <summary>The modes the circle is drawn for: the major keys and their relative minors.</summary>
+    public static readonly SongKeyMode[] Modes = { SongKeyMode.Major, SongKeyMode.Minor };
+
+    /// <summary>
+    /// The tonics of the mode's keys in circle order, flats first: from 5 flats to 6 sharps, or with
+    /// the enharmonic keys from 7 flats to 7 sharps.
+    /// </summary>
+    public static List<NoteProperName> GetRootNotes(SongKeyMode mode, bool enharmonic) =>
+        Enumerable.Range(enharmonic ? -7 : -5, enharmonic ? 15 : 12).Select(f => GetNoteProperNameByFifths(f, mode)).ToList();
+
+    public static List<KeySignature> GetKeySignatures(bool enharmonic) =>
+        Modes.SelectMany(m => GetRootNotes(m, enharmonic).Select(root => new KeySignature(root, m))).ToList();
+
     /// <summary>How far the mode's tonic lies from the tonic of the major key with the same signature.</summary>
     public static int GetModeOffset(SongKeyMode mode) => mode switch
     {

@@ -1,3 +1,4 @@
+using Veldetro.Core.Skills.Scales;
 using Veldetro.Core.Sounds.Notes;
 
 namespace Veldetro.Core.Songs.Scores.Signatures;
@@ -23,6 +24,8 @@ public class KeySignature
     public int Fifths => CircleOfFifths.GetPosition(NoteName) - CircleOfFifths.GetModeOffset(Mode);
 
     public NoteName Tonic => NoteProperNames.ToNoteName(NoteName);
+
+    public Scale Scale => new(this);
 
     /// <summary>What the signature does to a letter: +1 sharp, -1 flat, 0 none.</summary>
     public int GetAlteration(NoteLetter letter)

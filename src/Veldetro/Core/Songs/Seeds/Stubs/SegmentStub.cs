@@ -139,11 +139,11 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
         SegmentStub WithPattern(ChunkStub[] chunks, bool isContrary)
         {
             // Counts notes already added as well as the new ones, but the inferred duration is
-            // only set while DefaultNoteDuration is still zero or less, so only the first call's
-            // count decides it.
+            // only set while DefaultNoteDuration is still zero or less, so only the first call
+            // that brings notes decides it.
             var numNotes = _chunks.Sum(c=>c.Size) + chunks.Sum(c=>c.Size);
             
-            if (DefaultNoteDuration <= 0)
+            if (DefaultNoteDuration <= 0 && numNotes > 0)
             {
                 DefaultNoteDuration = InferNoteDuration(numNotes, Divisions);
             }

@@ -89,7 +89,7 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
                     // A mark with no notes becomes a single rest, placed at the clef's middle
                     // staff letter and rest octave.
                     restNote.BeatDuration = mark.Duration;
-                    restNote.BeatFragment = BeatFragments.FromMilliBeats(restNote.BeatDuration);
+                    restNote.BeatFragment = BeatFragments.FromMilliBeats(restNote.BeatDuration, segmentStub.Divisions);
                     restNote.Flags |= NoteFlag.Rest;
 
                     var restClef = staff.GetClefAtBeat(restNote.BeatNumber);

@@ -1,0 +1,6 @@
+namespace Veldetro.Core.Files;
+
+public interface IMightHaveCoverImageFile
+{
+    DataFile CoverImageFile { get; }
+}

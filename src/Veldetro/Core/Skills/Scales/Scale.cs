@@ -1,0 +1,25 @@
+using Veldetro.Core.Skills.Techniques;
+using Veldetro.Core.Songs.Scores.Signatures;
+using Veldetro.Core.Sounds.Notes;
+
+namespace Veldetro.Core.Skills.Scales;
+
+/// <summary>The notes of a key's scale, spelled for the key, and how they are fingered.</summary>
+public class Scale
+{
+    /// <summary>The seven notes from the tonic up, one per letter, each altered as the key signature says.</summary>
+    public List<NoteProperName> Notes { get; }
+
+    /// <summary>All twelve pitch classes from the tonic up, spelled for the key.</summary>
+    public List<NoteProperName> SemitoneNotes { get; }
+
+    public IFingeringPattern Fingerings { get; } = new ScaleFingering();
+
+    public Scale(KeySignature key)
+    {
+        var tonic = NoteProperNames.ToNoteLetter(key.NoteName);
+        Notes = Enumerable.Range(0, 7).Select(i => (NoteLetter)(((int)tonic + i) % 7))
+            .Select(l => NoteProperNames.FromLetter(l, key.GetAlteration(l)).Value).ToList();
+        SemitoneNotes = Enumerable.Range(0, 12).Select(i => key.GetNoteProperName(NoteNames.AddSemitones(key.Tonic, i))).ToList();
+    }
+}
