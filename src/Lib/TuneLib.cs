@@ -4,17 +4,18 @@ using System.Threading.Tasks;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Seeds;
 using Veldetro.Core.Lessons.Seed;
+using Veldetro.Core.Songs.Seeds.Exercises;
 using Veldetro.Core.WebPages.Seed;
 
 namespace Lib
 {
     /// <summary>
     /// The seed library: the app's seeds in the order they fill the store (lessons are built from
-    /// the web pages, so pages come first).
+    /// the web pages and may point at exercise scores, so those come first).
     /// </summary>
     public static class TuneLib
     {
-        private static readonly List<DataSeed> Seeds = new() { new WebPageSeed(), new LessonsSeed() };
+        private static readonly List<DataSeed> Seeds = new() { new WebPageSeed(), new ScalesSeed(), new LessonsSeed() };
 
         public static T Find<T>() where T : class => Seeds.OfType<T>().First();
 

@@ -7,6 +7,11 @@ namespace Veldetro.Core.Skills.Scales;
 /// <summary>The notes of a key's scale, spelled for the key, and how they are fingered.</summary>
 public class Scale
 {
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<(NoteProperName, SongKeyMode), Scale> Scales = new();
+
+    /// <summary>The key's scale, made once per tonic and mode.</summary>
+    public static Scale Of(KeySignature key) => Scales.GetOrAdd((key.NoteName, key.Mode), _ => new Scale(key));
+
     /// <summary>The seven notes from the tonic up, one per letter, each altered as the key signature says.</summary>
     public List<NoteProperName> Notes { get; }
 
@@ -15,7 +20,7 @@ public class Scale
 
     public IFingeringPattern Fingerings { get; } = new ScaleFingering();
 
-    public Scale(KeySignature key)
+    private Scale(KeySignature key)
     {
         var tonic = NoteProperNames.ToNoteLetter(key.NoteName);
         Notes = Enumerable.Range(0, 7).Select(i => (NoteLetter)(((int)tonic + i) % 7))

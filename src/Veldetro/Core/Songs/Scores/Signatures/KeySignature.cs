@@ -25,7 +25,7 @@ public class KeySignature
 
     public NoteName Tonic => NoteProperNames.ToNoteName(NoteName);
 
-    public Scale Scale => new(this);
+    public Scale Scale => Scale.Of(this);
 
     /// <summary>What the signature does to a letter: +1 sharp, -1 flat, 0 none.</summary>
     public int GetAlteration(NoteLetter letter)
