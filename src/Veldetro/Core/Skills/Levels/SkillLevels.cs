@@ -10,7 +10,7 @@ public static class SkillLevels
     /// <summary>The hands introduced one at a time: the melody hand alone, then with a simplified bass.</summary>
     public static readonly SkillLevel[] LeftRightHandIntros = [SkillLevel.MelodyOnly, SkillLevel.SimplifiedBass];
 
-    /// <summary>Difficulty on the scale segments use, one unit a level: Intermediate is 3.0.</summary>
+    /// <summary>A level's difficulty, one unit a level (Intermediate is 3.0), so a score within the level adds its fraction on top.</summary>
     public static double ToDifficultyFraction(this SkillLevel level) => (int)level;
 
     /// <summary>One decimal digit per intro level, in order: [MelodyIntro, Minimal] gives 41.</summary>

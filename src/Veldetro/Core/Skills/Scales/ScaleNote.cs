@@ -44,6 +44,4 @@ public class ScaleNote
         var above = (int)NoteProperNames.ToNoteName(Note).Subtract(Key.Tonic);
         return NotePitch.FromSemitoneNumber(null, (short)((startOctave + Octave) * 12 + (int)Key.Tonic + above));
     }
-
-    public override string ToString() => IsRest ? "rest" : $"{NoteProperNames.ToNoteString(Note)}+{Octave}";
 }

@@ -39,8 +39,6 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
             foreach (var note in Notes.Where(n => n.Duration <= 0)) note.Duration = duration;
             return this;
         }
-
-        public override string ToString() => $"[{string.Join(" ", Notes)}]/{Duration}";
     }
 
     /// <summary>One note of a mark, spelled for its key; it can also stand alone as a mark.</summary>
@@ -67,8 +65,6 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
             Duration = duration;
             Fingering = fingering;
         }
-
-        public override string ToString() => $"{Pitch}/{Duration}";
     }
 
     public static class Notes

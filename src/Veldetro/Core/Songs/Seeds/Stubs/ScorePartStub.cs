@@ -13,21 +13,20 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
     /// </summary>
     public class ScorePartStub
     {
-        public KeySignature KeySignature { get; private set; }
-        public int StartingBpm { get; private set; } = TuneEnv.BpmDefault;
-        public SegmentStub[] Segments { get; private set; } = Array.Empty<SegmentStub>();
-
+        private KeySignature _key;
+        private int _bpm = TuneEnv.BpmDefault;
+        private SegmentStub[] _segments = Array.Empty<SegmentStub>();
         private Func<ScorePartTrainingPlan, ScorePartTrainingPlan> _trainingPlan;
 
         public ScorePartStub WithKeySignature(KeySignature key)
         {
-            KeySignature = key;
+            _key = key;
             return this;
         }
 
         public ScorePartStub WithStartingBpm(int bpm)
         {
-            StartingBpm = bpm;
+            _bpm = bpm;
             return this;
         }
 
@@ -40,7 +39,7 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
 
         public ScorePartStub WithSegment(params SegmentStub[] segments)
         {
-            Segments = Segments.Concat(segments).ToArray();
+            _segments = _segments.Concat(segments).ToArray();
             return this;
         }
 
@@ -53,10 +52,10 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
             var part = score.CreatePart(InstrumentType.Piano);
             part.Staves.Add(part.CreateChildModelId<Staff, long>(0));
             part.Staves.Add(part.CreateChildModelId<Staff, long>(1));
-            part.SetKeySignature(0, KeySignature ?? scoreKey ?? new KeySignature());
-            part.SetBpm(0, StartingBpm);
+            part.SetKeySignature(0, _key ?? scoreKey ?? new KeySignature());
+            part.SetBpm(0, _bpm);
             long beat = 0;
-            foreach (var segment in Segments)
+            foreach (var segment in _segments)
             {
                 part.SetDivisions(beat, segment.Divisions);
                 if (segment.TimeSignature != null) part.SetTimeSignature(beat, segment.TimeSignature);

@@ -7,32 +7,30 @@ using Veldetro.Core.Songs.Scores.Signatures;
 
 namespace Veldetro.Core.Songs.Seeds.Stubs
 {
-    /// <summary>A score made by the app: its title (whose kebab form is its id and slug), key and parts.</summary>
+    /// <summary>A score made by the app, public: its title (whose kebab form is its id and slug), key and parts.</summary>
     public class ScoreStub : DataStub<Score>
     {
-        public override string ItemId => Slug;
+        private readonly string _title;
+        private readonly KeySignature _key;
+        private readonly ScorePartStub[] _parts;
+        private string _subtitle;
+        private ushort _movement;
 
-        public string Title { get; }
-        public string Slug { get; }
-        public string Subtitle { get; private set; }
-        public ushort Movement { get; private set; }
-        public string ArtistSlug { get; set; }
-        public License License { get; set; } = License.Public;
-        public KeySignature KeySignature { get; }
-        public ScorePartStub[] Parts { get; }
+        public override string ItemId => _title.ToKebabCase(true);
+
+        public string ArtistSlug { get; init; }
 
         public ScoreStub(string title, KeySignature key, params ScorePartStub[] parts)
         {
-            Title = title;
-            Slug = title.ToKebabCase(true);
-            KeySignature = key;
-            Parts = parts;
+            _title = title;
+            _key = key;
+            _parts = parts;
         }
 
         public ScoreStub WithSubtitle(string subtitle, ushort movement)
         {
-            Subtitle = subtitle;
-            Movement = movement;
+            _subtitle = subtitle;
+            _movement = movement;
             return this;
         }
 
@@ -40,10 +38,10 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
         {
             var score = new Score
             {
-                Context = context, Id = ItemId, Title = Title, Subtitle = Subtitle, Movement = Movement,
-                Slug = Slug, ArtistSlug = ArtistSlug, License = License
+                Context = context, Id = ItemId, Slug = ItemId, Title = _title, Subtitle = _subtitle, Movement = _movement,
+                ArtistSlug = ArtistSlug, License = License.Public
             };
-            foreach (var part in Parts) part.AddToScore(score, KeySignature);
+            foreach (var part in _parts) part.AddToScore(score, _key);
             return score;
         }
     }
