@@ -7,16 +7,10 @@ using Veldetro.Core.Songs;
 
 namespace Veldetro.Core.Grading.PracticePlanning;
 
-/// <summary>A model that belongs to one user.</summary>
-public interface IUserOwned
-{
-    string UserId { get; }
-}
-
 public static class UserOwned
 {
     /// <summary>Refuses a caller who is not the owner.</summary>
-    public static void EnsureOwnership(this IUserOwned owned, IZIdentity identity)
+    public static void EnsureOwnership(this IZOwned owned, IZIdentity identity)
     {
         if (owned.UserId != TuneEnv.GetTuneUser(identity).Id)
             throw new UnauthorizedAccessException($"{owned} belongs to another user");
@@ -24,7 +18,7 @@ public static class UserOwned
 }
 
 /// <summary>How a user practises an instrument type, day by day.</summary>
-public class UserPracticePlan : ModelId, IUserOwned
+public class UserPracticePlan : ModelId, IZOwned
 {
     public string UserId { get; set; }
     public InstrumentType InstrumentType { get; set; }

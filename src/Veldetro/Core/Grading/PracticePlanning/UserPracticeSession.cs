@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using IZ.Core;
+using IZ.Core.Auth;
 using IZ.Core.Data;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Users;
@@ -8,7 +9,7 @@ using Veldetro.Core.Users.Instruments;
 namespace Veldetro.Core.Grading.PracticePlanning;
 
 /// <summary>One sitting of practice on a day, on an instrument, holding the score parts opened.</summary>
-public class UserPracticeSession : ModelId, ICreatedAt, IAutoUpdate, IUserOwned
+public class UserPracticeSession : ModelId, ICreatedAt, IAutoUpdate, IZOwned
 {
     public string UserId { get; set; }
     public TuneUser User { get; set; }

@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using IZ.Core;
+using IZ.Core.Auth;
 using IZ.Core.Data;
 using Veldetro.Core.Grading.DrillDowns;
 using Veldetro.Core.Grading.Graded;
@@ -10,7 +11,7 @@ using Veldetro.Core.Users;
 namespace Veldetro.Core.Grading.PracticePlanning;
 
 /// <summary>A score part opened in a practice session, and the attempts at it.</summary>
-public class UserScoreSession : ModelId, IUserOwned
+public class UserScoreSession : ModelId, IZOwned
 {
     public string ScorePartScoreId { get; set; }
     public Score ScorePartScore { get; set; }

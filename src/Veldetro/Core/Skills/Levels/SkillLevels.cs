@@ -10,6 +10,12 @@ public static class SkillLevels
     /// <summary>Wait-for-me play passes when it takes no longer than at this speed (percent).</summary>
     public const int SpeedToPassWaitForMe = 50;
 
+    /// <summary>The hands introduced one at a time: the melody hand alone, then with a simplified bass.</summary>
+    public static readonly SkillLevel[] LeftRightHandIntros = [SkillLevel.MelodyOnly, SkillLevel.SimplifiedBass];
+
+    /// <summary>A level's difficulty, one unit a level (Intermediate is 3.0), so a score within the level adds its fraction on top.</summary>
+    public static double ToDifficultyFraction(this SkillLevel level) => (int)level;
+
     /// <summary>One decimal digit per intro level, in order: [MelodyIntro, Minimal] gives 41.</summary>
     public static int PackIntroductionLevels(SkillLevel[] levels) =>
         levels.Aggregate(0, (packed, level) => packed * 10 - (int)level);
@@ -26,9 +32,6 @@ public static class SkillLevels
     /// <summary>The staves played at the level: the melody alone at the melody levels, else both hands.</summary>
     public static List<long> GetAllowedStaffNumbers(SkillLevel level) =>
         level <= SkillLevel.MelodyOnly ? [0] : [0, 1];
-
-    /// <summary>A level's difficulty, one unit a level (Intermediate is 3.0), so a score within the level adds its fraction on top.</summary>
-    public static double ToDifficultyFraction(this SkillLevel level) => (int)level;
 
     public static SkillLevel FromDifficultyFraction(double fraction) => (SkillLevel)(int)Math.Round(fraction);
 }

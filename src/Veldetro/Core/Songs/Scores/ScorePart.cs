@@ -25,6 +25,7 @@ public class ScorePart : ModelId, IAmPlayable
     public SortedDictionary<long, KeySignature> KeySignatures { get; set; } = new();
     public short Difficulty { get; set; }
     public short Popularity { get; set; }
+    public ScorePartTrainingPlan TrainingPlan { get; set; }
 
     [JsonIgnore] public Score Score { get; set; }
     public string ScoreId => Score?.Id;
@@ -51,8 +52,6 @@ public class ScorePart : ModelId, IAmPlayable
     #endregion
 
     #region Training
-    public ScorePartTrainingPlan TrainingPlan { get; set; }
-
     /// <summary>The plan's intro levels, else every intro level.</summary>
     public SkillLevel[] IntroLevels => TrainingPlan?.IntroLevels ?? SkillLevels.DefaultIntros;
 

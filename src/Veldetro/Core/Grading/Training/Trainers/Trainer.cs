@@ -28,7 +28,7 @@ namespace Veldetro.Core.Grading.Training.Trainers
 
         public InstrumentType InstrumentType => UserState.InstrumentType;
 
-        public KeySignature? WarmUpKey { get; }
+        public KeySignature? WarmUpKey { get; protected set; }
 
         public double Minutes { get; private set; }
 
