@@ -36,4 +36,59 @@ public class GradeServerTests
         var skill = Assert.Single(skills);
         Assert.Equal((chunk.GetPlayableUuid(), SkillLevel.Master, (short)10000, 1), (skill.GetPlayableUuid(), skill.Skill, skill.Score, skill.PlayCount));
     }
+
+    /// <summary>
+    /// The whole of scale.xml at a level: the first notes played on time, a second apart (or three
+    /// seconds apart, too slow at total beginner), or with a wrong note first at the melody intro.
+    /// </summary>
+    [Theory]
+    [InlineData(SkillLevel.Expert, 16, 1, SkillLevel.Master)]
+    [InlineData(SkillLevel.Expert, 12, 1, SkillLevel.Expert)]
+    [InlineData(SkillLevel.Expert, 4, 1, SkillLevel.Advanced)]
+    [InlineData(SkillLevel.TotalBeginner, 16, 1, SkillLevel.Beginner)]
+    [InlineData(SkillLevel.TotalBeginner, 16, 3, SkillLevel.TotalBeginner)]
+    [InlineData(SkillLevel.MelodyIntro, -16, 1, SkillLevel.MelodyIntro)]
+    public async Task AttemptsMoveTheLevelUpOnAGoodScoreAndDownOnAPoorOne(SkillLevel level, int played, int apart, SkillLevel after)
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var part = client.Store(await GradingTests.LoadScale(client));
+        var notes = Scale.Take(Math.Abs(played)).Select((s, i) => (s, (decimal)(i * apart)));
+        if (played < 0) notes = notes.Prepend((61, -0.5m));
+
+        var result = await client.Grade(await client.BeginPractice(), part, part.ToGradingOptions().WithSkillLevel(level), notes);
+
+        Assert.Equal(after, result.Skills.Songs.Single().Skill);
+    }
+
+    [Theory]
+    [InlineData("visitor")]
+    [InlineData("another user")]
+    public async Task OnlyTheSessionsOwnerMayGradeInIt(string caller)
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var part = client.Store(await GradingTests.LoadScale(client));
+        var session = await client.BeginRequest<GradeMutations>().GradeScoreBegin((await client.BeginPractice()).Id, part.ScoreId, part.Id).Execute();
+        IZContext other = caller == "visitor" ? new ClientContext(app) : new PracticeClient(app, "u2");
+
+        await Assert.ThrowsAsync<UnauthorizedAccessException>(() =>
+            other.BeginRequest<GradeMutations>().GradeScoreAttempt(session.Id, ["60|0|1"], part.ToGradingOptions()).Execute());
+    }
+
+    [Theory]
+    [InlineData(30, true)]
+    [InlineData(90, false)]
+    public async Task APracticeSessionResumesWithinTheHour(int minutesAgo, bool resumed)
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var first = await client.BeginPractice();
+        first.CreatedAt = first.UpdatedAt = DateTime.UtcNow.AddMinutes(-minutesAgo);
+
+        var again = await client.BeginPractice();
+
+        Assert.Equal(resumed, again.Id == first.Id);
+        Assert.Same(first.PracticeDay, again.PracticeDay);
+    }
 }

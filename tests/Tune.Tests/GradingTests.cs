@@ -1,5 +1,6 @@
 using System.Globalization;
 using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Recording;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs.Scores;
@@ -41,5 +42,23 @@ public class GradingTests
 
         Assert.Equal((hit, 16u, extra), (attempt.NotesHit, attempt.NoteCount, attempt.NotesExtra));
         Assert.Equal((accuracy, timing, score, points), (attempt.Accuracy, attempt.Timing, attempt.Score, attempt.Points));
+    }
+
+    /// <summary>The first measure played with every note the same seconds late (negative: early), held a second.</summary>
+    [Theory]
+    [InlineData(0, 4, 0, 10000)]
+    [InlineData(0.02, 4, 0, 10000)]
+    [InlineData(-0.1, 4, 0, 6522)]
+    [InlineData(0.24, 4, 0, 435)]
+    [InlineData(0.3, 0, 4, 0)]
+    public async Task PressesWithinTheHitWindowHitTheirNotesWithTimingFallingOffPastThePerfectWindow(double late, uint hit, uint extra, short timing)
+    {
+        var part = await LoadScale(_ctx);
+
+        var opts = GradingOptions.ForPlayable(part.Segments[0].Chunks[0]).WithSkillLevel(SkillLevel.Expert);
+
+        var attempt = part.Grade(opts, Play(Scale.Take(4).Select((s, i) => (s, i + (decimal)late))));
+
+        Assert.Equal((hit, extra, timing), (attempt.NotesHit, attempt.NotesExtra, attempt.Timing));
     }
 }
