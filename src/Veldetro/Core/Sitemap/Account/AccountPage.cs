@@ -1,0 +1,15 @@
+using IZ.Core.Contexts;
+
+namespace Veldetro.Core.Sitemap.Account
+{
+    /// <summary>
+    /// The user's account and device settings.
+    /// </summary>
+    public class AccountPage : TuneSitePage<AccountSubPage>
+    {
+        public AccountPage(IZContext context) : base(context, TuneSiteCategory.Account, "Account")
+        {
+            AddSubPage(new MyAccountPage(this), new MicrophonesAccountPage(this));
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace Veldetro.Core.Sitemap.Account
+{
+    /// <summary>
+    /// Account sub-pages drop only "Page" from their type names, so MyAccountPage is "my-account".
+    /// </summary>
+    public abstract class AccountSubPage : TuneSubPage
+    {
+        protected override string SubPageSuffix => @"Page";
+
+        protected AccountSubPage(AccountPage sitePage) : base(sitePage)
+        {
+        }
+    }
+
+    public class MyAccountPage : AccountSubPage
+    {
+        public MyAccountPage(AccountPage sitePage) : base(sitePage) { }
+    }
+
+    public class MicrophonesAccountPage : AccountSubPage
+    {
+        public MicrophonesAccountPage(AccountPage sitePage) : base(sitePage) { }
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for the maker's IZ framework (IZ.Core.Navigation), which can't be had: the tree of the
+// site's pages, which deep links are resolved against. It is a context of its own, in the app.
+using IZ.Core.Contexts;
+using Serilog;
+
+namespace IZ.Core.Navigation;
+
+public abstract class Sitemap : IZContext
+{
+    public ZApp App { get; }
+    public ILogger Log => App.Log;
+    public IZContext Context => this;
+
+    protected Sitemap(ZApp app) { App = app; }
+
+    public abstract IEnumerable<SitePage> AllPages { get; }
+
+    /// <summary>The page whose path starts the parts; no parts lead to the first page.</summary>
+    public SitePage FindPage(string[] parts) =>
+        parts.Length == 0 ? AllPages.FirstOrDefault() : AllPages.FirstOrDefault(p => p.MatchesParts(parts));
+
+    /// <summary>Every page of the sitemap, each followed by the pages under it.</summary>
+    public virtual async Task<List<ISitemapPage>> GetSitemapPages(IZContext context)
+    {
+        var ret = new List<ISitemapPage>();
+        foreach (var page in AllPages) ret.AddRange(await page.GetSitemapPages(context));
+        return ret;
+    }
+}
+
+public abstract class Sitemap<P, L> : Sitemap where P : SitePage where L : DeepLink<P>
+{
+    public List<P> Pages { get; } = new();
+    public override IEnumerable<SitePage> AllPages => Pages;
+
+    protected Sitemap(ZApp app) : base(app) { }
+
+    protected void AddPages(params P[] pages) => Pages.AddRange(pages);
+
+    public T GetPage<T>() where T : P => Pages.OfType<T>().FirstOrDefault()
+        ?? throw new KeyNotFoundException(typeof(T).Name);
+}
