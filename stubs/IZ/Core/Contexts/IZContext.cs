@@ -12,14 +12,11 @@ public interface IHaveLogger
 public interface IZContext : IHaveLogger
 {
     ZApp App { get; }
-    IServiceProvider Services => App.Services; // TEMP
 }
 
 /// <summary>The running app: for now its storage folders.</summary>
 public class ZApp
 {
-    public IServiceProvider Services { get; set; } // TEMP
-    public ILogger Log => ZEnv.Log; // TEMP
     public ZStorage Storage { get; } = new();
 }
 
