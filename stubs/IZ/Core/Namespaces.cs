@@ -9,5 +9,10 @@ namespace IZ.Core.Api.Exec { internal static class NamespaceMarker { } }
 namespace IZ.Core.Data.Validation { internal static class NamespaceMarker { } }
 namespace IZ.Core.Data.Indexing { internal static class NamespaceMarker { } }
 namespace IZ.Core.Identity { internal static class NamespaceMarker { } }
+namespace IZ.Core.Responsive { internal static class NamespaceMarker { } }
+namespace IZ.Core.Ui.Multiplayer { internal static class NamespaceMarker { } }
+namespace IZ.Core.Ui.Multiplayer.States { internal static class NamespaceMarker { } }
+namespace IZ.Core.Ui.Multiplayer.Synchronization { internal static class NamespaceMarker { } }
+namespace IZ.Core.Ui.Theming { internal static class NamespaceMarker { } }
 namespace ZCore.Data { internal static class NamespaceMarker { } }
 namespace ZCore.Auth { internal static class NamespaceMarker { } }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using IZ.Core.Data;
+using IZ.Core.Navigation;
 
 namespace Veldetro.Core.WebPages
 {
@@ -9,7 +10,7 @@ namespace Veldetro.Core.WebPages
     /// A page of the site, stored with its id as its path (e.g. "lessons/first-notes"); only a page
     /// with a publish time is shown.
     /// </summary>
-    public class WebPageContent : ModelId
+    public class WebPageContent : ModelId, ISitemapPage
     {
         public string Title { get; set; }
         public DateTime? PublishedAt { get; set; }
@@ -19,5 +20,9 @@ namespace Veldetro.Core.WebPages
 
         [ForeignKey(nameof(WebPageSection.PageId))]
         public List<WebPageSection> Sections { get; set; } = new();
+
+        public string CanonicalPath => Id;
+        public DateTime? LastModified => PublishedAt;
+        public ISitemapImage SitemapImage => null;
     }
 }

@@ -4,4 +4,7 @@ namespace IZ.Core.Auth;
 public interface IZIdentity
 {
     ZUserRole Role { get; }
+
+    /// <summary>The signed-in user, or null for a visitor.</summary>
+    IZUser IZUser => null;
 }

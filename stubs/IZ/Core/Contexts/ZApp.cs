@@ -20,7 +20,7 @@ public class ZAppSettings : IZAppSettings
 public class ZApp : IZContext, IDisposable
 {
     public ZApp App => this;
-    public IZAppSettings Settings { get; }
+    public IZAppSettings Settings { get; protected set; }
     public ApplicationStorage Storage => Settings.Storage;
     public IServiceProvider Services { get; protected set; }
     public ZDataStore Data { get; } = new();

@@ -1,15 +1,13 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Navigation), which can't be had: the tree of the
-// site's pages, which deep links are resolved against. It is a context of its own, in the app.
+// site's pages, which deep links are resolved against; its pages belong to the app's context.
 using IZ.Core.Contexts;
-using Serilog;
 
 namespace IZ.Core.Navigation;
 
-public abstract class Sitemap : IZContext
+public abstract class Sitemap
 {
     public ZApp App { get; }
-    public ILogger Log => App.Log;
-    public IZContext Context => this;
+    public IZContext Context => App;
 
     protected Sitemap(ZApp app) { App = app; }
 

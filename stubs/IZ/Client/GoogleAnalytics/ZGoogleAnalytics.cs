@@ -1,0 +1,22 @@
+// Stand-in for the maker's IZ framework (IZ.Client.GoogleAnalytics), which can't be had: the
+// analytics service is not rebuilt, so each event is written as a log line.
+using IZ.Core.Contexts;
+using IZ.Core.Observability.Analytics;
+using IZ.Core.Utils;
+
+namespace IZ.Client.GoogleAnalytics;
+
+public class ZGoogleAnalytics : LogicBase, IZAnalytics
+{
+    public ZGoogleAnalytics(IZContext context) : base(context) { }
+
+    private ZTask Event(string name, string method)
+    {
+        ZContexts.Information(Log, "[GA] {event} method={method}", name, method);
+        return ZTask.CompletedTask;
+    }
+
+    public ZTask LoginBegin(string method) => Event("login_begin", method);
+    public ZTask LoginEnd(string method) => Event("login", method);
+    public ZTask SignUp(string method) => Event("sign_up", method);
+}

@@ -1,0 +1,12 @@
+// Stand-in for the maker's IZ framework (IZ.Core.Observability.Analytics), which can't be had: the
+// events a client reports about its user.
+using IZ.Core.Utils;
+
+namespace IZ.Core.Observability.Analytics;
+
+public interface IZAnalytics
+{
+    ZTask LoginBegin(string method);
+    ZTask LoginEnd(string method);
+    ZTask SignUp(string method);
+}
