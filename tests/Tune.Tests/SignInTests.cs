@@ -1,5 +1,6 @@
 using IZ.Core.Auth;
 using IZ.Core.Auth.Args;
+using Veldetro.Core;
 using Veldetro.Core.Api;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Sitemap.Lessons;
@@ -35,7 +36,7 @@ public class SignInTests
 
         await client.Login(new LoginArgs { Username = "ADA@example.com", Password = "engine" });
         Assert.Equal("ada", client.Me.UserData.Username);
-        Assert.Equal(ZUserRole.Unconfirmed, client.CurrentIdentity.Role);
+        Assert.Same(client.Me.UserData, client.CurrentIdentity.GetTuneUser());
         Assert.Equal("account/my-account", OpenLink(client));
     }
 

@@ -37,21 +37,21 @@ public class ClientContext : IZContext
 
     protected virtual void UpdateUserIdentity(IZIdentity userIdentity) => _identity = userIdentity;
 
-    /// <summary>Keeps the session and acts as it from now on.</summary>
+    /// <summary>Keeps the session and acts as its user from now on.</summary>
     public void SetCurrentUserSession(IZSession session)
     {
         if (SessionStore != null) SessionStore.StoredSession = session;
-        UpdateUserIdentity(session);
+        UpdateUserIdentity(session?.IZUser ?? (IZIdentity)GetVisitorIdentity());
     }
 
-    /// <summary>Acts as the kept session (with refresh, as the app's store holds it now), or as a
-    /// visitor when none is kept.</summary>
+    /// <summary>Acts as the kept session's user (with refresh, as the app's store holds the session
+    /// now), or as a visitor when none is kept.</summary>
     public ZTask RestoreSession(bool refresh)
     {
         var session = SessionStore?.StoredSession;
         if (refresh && session != null) session = App.Data.Find(session.GetType(), session.Id) as IZSession ?? session;
         ZContexts.Information(Log, "[AUTH] restore session {session} (refresh: {refresh})", session?.Id, refresh);
-        UpdateUserIdentity(session ?? (IZIdentity)GetVisitorIdentity());
+        UpdateUserIdentity(session?.IZUser ?? (IZIdentity)GetVisitorIdentity());
         return ZTask.CompletedTask;
     }
 

@@ -14,6 +14,5 @@ namespace Veldetro.Core.Auth
         public string ClientId { get; set; }
 
         public IZUser IZUser => User;
-        public ZUserRole Role => User?.Role ?? ZUserRole.Visitor;
     }
 }

@@ -1,13 +1,14 @@
-// Stand-in for the maker's IZ framework (IZ.Core.Auth), which can't be had: a user account as the
-// client sees it.
+// Stand-in for the maker's IZ framework (IZ.Core.Auth), which can't be had: a user account; a
+// context signed in as the user acts with the user as its identity.
 namespace IZ.Core.Auth;
 
-public interface IZUser
+public interface IZUser : IZIdentity
 {
     string Id { get; }
     string Username { get; }
     string Email { get; }
-    ZUserRole Role { get; }
+
+    IZUser IZIdentity.IZUser => this;
 }
 
 public static class ZUsers
