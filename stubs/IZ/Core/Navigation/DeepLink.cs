@@ -28,8 +28,6 @@ public abstract class DeepLink
 
     protected Sitemap Sitemap => Context?.Services?.GetService<Sitemap>();
 
-    public abstract SitePage SitePage { get; }
-
     public string ToDeepLinkUrl() => Hash == null ? Path : $"{Path}#{Hash}";
 
     public override bool Equals(object obj) => obj is DeepLink other && other.GetType() == GetType() && other.ToDeepLinkUrl() == ToDeepLinkUrl();
@@ -46,6 +44,4 @@ public abstract class DeepLink<P> : DeepLink where P : SitePage
 
     /// <summary>The page the path leads to, or null when no page answers it.</summary>
     public P Page => _page ??= Sitemap?.FindPage(Parts) as P;
-
-    public override SitePage SitePage => Page;
 }
