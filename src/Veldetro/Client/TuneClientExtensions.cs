@@ -9,6 +9,8 @@ using Veldetro.Core;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Clients;
 using Veldetro.Core.Sitemap;
+using Veldetro.Core.Songs;
+using Veldetro.Xml.MusicXml;
 
 namespace Veldetro.Client
 {
@@ -33,7 +35,8 @@ namespace Veldetro.Client
                .AddSingletons<TuneClientNavigator, TNav>()
                .AddZApp<TApp, TRoot>(zApp, singleton)
                .AddSingletons<Sitemap, TuneSitemap>()
-               .AddSingletons<IZAnalytics, ZGoogleAnalytics>();
+               .AddSingletons<IZAnalytics, ZGoogleAnalytics>()
+               .AddSingleton<IScoreProcessor, MusicXmlScoreProcessor>();
       }
    }
 }
