@@ -1,7 +1,7 @@
-using IZ.Core;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
+using IZ.Core.Data.Attributes;
 using Veldetro.Core.Grading.PracticePlanning;
 using Veldetro.Core.Skills;
 using Veldetro.Core.Songs;
@@ -10,9 +10,14 @@ using Veldetro.Core.Users.Instruments;
 namespace Veldetro.Core.Users;
 
 /// <summary>A user of the app; a context signed in as the user acts with this identity. Holds their skills, practice plans and instruments.</summary>
-public class TuneUser : ModelId, IZIdentity
+public class TuneUser : ModelId, IZUser
 {
+    public string Username { get; set; }
+    public string Email { get; set; }
     public ZUserRole Role { get; set; }
+
+    [OutputIgnore]
+    public string PasswordHash { get; set; }
 
     /// <summary>One skill set per instrument.</summary>
     public List<UserSkillSet> Skills { get; set; } = new();
@@ -34,4 +39,6 @@ public class TuneUser : ModelId, IZIdentity
 
     public Task<List<UserInstrument>> GetInstruments() =>
         Context.QueryFor<UserInstrument>().Filter(i => i.UserId == Id).LoadDataModelsAsync();
+
+    public override string ToString() => $"<TuneUser {Id} {Username} {Role}>";
 }
