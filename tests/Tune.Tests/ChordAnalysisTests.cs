@@ -63,7 +63,7 @@ public class ChordAnalysisTests
         Assert.Equal(new[] { "C", "F" }, part.Segments.Select(s => s.Chunks.Single().Root.ToString()));
         Assert.Equal(new[] { -1L, -2L }, part.Segments.Select(s => s.PlayableIndex));
 
-        var segment = part.CreateSegment().WithChunk(new BeatRange(0, 4)).WithChunk(new BeatRange(4, 4));
+        var segment = part.CreateSegment().WithChunk(new BeatRange(0, 4)).WithChunk(new BeatRange(4, 8));
         Assert.Equal(new[] { (0L, 4L, "C"), (4L, 4L, "F") }, segment.Chunks.Select(c => (c.BeatNumber, c.BeatDuration, c.Root.ToString())));
         Assert.Equal((0L, 8L, 1L), (segment.MeasureStart, segment.BeatDuration, segment.MeasureStop));
     }

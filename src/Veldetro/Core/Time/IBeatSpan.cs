@@ -18,21 +18,29 @@ public static class BeatSpans
     /// <summary>Whether the other span starts inside this one.</summary>
     public static bool ContainsBeatNumber(this IBeatSpan span, IBeatSpan other) => span.ContainsBeatNumber(other.BeatNumber);
 
-    public static BeatRange GetBeatRange(this IBeatSpan span) => new(span.BeatNumber, span.BeatDuration);
+    /// <summary>Whether the two share any beat.</summary>
+    public static bool OverlapsWithBeatRange(this IBeatSpan span, IBeatSpan range) =>
+        span.BeatNumber < range.GetBeatEndNumber() && range.BeatNumber < span.GetBeatEndNumber();
+
+    public static BeatRange GetBeatRange(this IBeatSpan span) => new(span.BeatNumber, span.GetBeatEndNumber());
 }
 
-/// <summary>A stretch of beats: a start and a duration.</summary>
+/// <summary>A beat span drawn as one piece (a measure on its staff).</summary>
+public interface IConstrainedBeatSpan : IBeatSpan { }
+
+/// <summary>A stretch of beats from a first beat up to (not including) an end beat.</summary>
 public class BeatRange : IBeatSpan
 {
-    public long BeatNumber { get; }
-    public long BeatDuration { get; }
-    public long Minimum => BeatNumber;
-    public long Maximum => BeatNumber + BeatDuration;
+    public long Minimum { get; }
+    public long Maximum { get; }
+    public long BeatNumber => Minimum;
+    public long BeatDuration => Maximum - Minimum;
 
-    public BeatRange(long beatNumber, long beatDuration = 0)
+    /// <summary>Without an end, the one beat.</summary>
+    public BeatRange(long minimum, long? maximum = null)
     {
-        BeatNumber = beatNumber;
-        BeatDuration = beatDuration;
+        Minimum = minimum;
+        Maximum = maximum ?? minimum + 1;
     }
 
     public bool ContainsBeat(long beat) => this.ContainsBeatNumber(beat);

@@ -36,7 +36,7 @@ public class GradingOptions
     /// <summary>Points grow by a quarter for each level above total beginner.</summary>
     public double DifficultyMult => 1 + 0.25 * Math.Max(0, (int)Skill);
 
-    public BeatRange BeatRange => new(BeatStart, BeatStop - BeatStart);
+    public BeatRange BeatRange => new(BeatStart, BeatStop);
     public MeasureRange MeasureRange => new(MeasureStart, MeasureStop);
 
     public string SectionHeadingText => Playable switch

@@ -3,6 +3,7 @@ using IZ.Core.Data;
 using Veldetro.Core.Songs.Scores.Notations;
 using Veldetro.Core.Songs.Scores.Segmentation;
 using Veldetro.Core.Songs.Scores.Signatures;
+using Veldetro.Core.Sounds.Notes;
 using Veldetro.Core.Time;
 
 namespace Veldetro.Core.Songs.Scores;
@@ -30,6 +31,22 @@ public class Mark : ApiObject, IHaveId<long>, IBeatSpan
     public long BeatDuration => Notes.Where(n => !n.Flags.IsGraceNote()).Select(n => n.BeatDuration).DefaultIfEmpty(0).Max();
 
     public long MeasureId => Measure?.Id ?? 0;
+
+    public long MeasureStaffId => Measure?.Staff?.Id ?? 0;
+
+    public bool HasNote => Notes.Any(n => !n.Flags.HasFlag(NoteFlag.Rest));
+
+    public int NoteCount => Notes.Count(n => !n.Flags.HasFlag(NoteFlag.Rest));
+
+    /// <summary>A sounding note shorter than a whole note has a stem.</summary>
+    public bool HasStem => Notes.Any(n => !n.Flags.HasFlag(NoteFlag.Rest) && n.BeatFragment.HasStem());
+
+    /// <summary>The stem of the first sounding note points down.</summary>
+    public bool IsStemDown => Notes.FirstOrDefault(n => !n.Flags.HasFlag(NoteFlag.Rest))?.Flags.HasFlag(NoteFlag.StemDown) ?? false;
+
+    public bool HasOrnament(OrnamentType type) => Notes.Any(n => n.Ornaments.Any(o => o.Type == type));
+
+    public bool HasArticulation(ArticulationSymbol symbol) => Notes.Any(n => n.Articulation.HasFlag(symbol));
 
     /// <summary>The notes that sound: all but rests.</summary>
     public List<Note> PlayedNotes => Notes.Where(n => !n.Flags.HasFlag(NoteFlag.Rest)).ToList();

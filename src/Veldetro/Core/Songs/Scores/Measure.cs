@@ -25,6 +25,8 @@ public class Measure : ApiObject, IHaveId<long>, IBeatSpan
 
     [JsonIgnore] public KeySignature KeySignature => Staff.Part.GetKeySignature(BeatNumber);
 
+    [JsonIgnore] public TimeSignature TimeSignature => Tempo.TimeSignature;
+
     /// <summary>From the measure's start to the end of its last-ending mark.</summary>
     public long NoteBeatDuration => Marks.Select(m => m.GetBeatEndNumber()).DefaultIfEmpty(BeatNumber).Max() - BeatNumber;
 

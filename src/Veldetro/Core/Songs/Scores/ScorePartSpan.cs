@@ -1,5 +1,6 @@
 using System.Text.Json.Serialization;
 using IZ.Core.Data;
+using Veldetro.Core.Engraving;
 using Veldetro.Core.Time;
 
 namespace Veldetro.Core.Songs.Scores;
@@ -78,6 +79,8 @@ public abstract class ScorePartSpan : ApiObject, IHaveId<long>, IBeatSpan
     [JsonIgnore] public ScorePart Part { get; set; }
 
     public string TypeName => GetType().Name;
+
+    [JsonIgnore] public EngravingFontFace FontFace => Flags.HasFlag(SpanFlag.Italic) ? EngravingFontFace.Italic : EngravingFontFace.Normal;
 
     public override void SetParent(ApiObject parent) => Part = parent as ScorePart;
 

@@ -8,6 +8,7 @@ using Veldetro.Core.Songs.Scores.Notations;
 using Veldetro.Core.Songs.Scores.Segmentation;
 using Veldetro.Core.Songs.Scores.Signatures;
 using Veldetro.Core.Engraving.Engravings.Utils;
+using Accidental = Veldetro.Core.Songs.Scores.Notations.AccidentalSymbol;
 
 namespace Veldetro.Core.Engraving.Engravings.Outline
 {

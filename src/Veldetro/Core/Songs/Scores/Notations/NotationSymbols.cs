@@ -55,6 +55,7 @@ public enum ArticulationSymbol
     Caesura = 1 << 13,
     Stress = 1 << 14,
     Unstress = 1 << 15,
+    UnStress = Unstress,
     SoftAccent = 1 << 16
 }
 
@@ -201,6 +202,10 @@ public enum FingerNumber
 public static class FingerNumbers
 {
     /// <summary>Finger numbers 1 (thumb) to 5 (little finger); others are left out.</summary>
+    /// <summary>The finger's number, 1 (thumb) to 5; null for none or several.</summary>
+    public static int? ToFingerInt(FingerNumber finger) =>
+        finger != FingerNumber.None && ((int)finger & ((int)finger - 1)) == 0 ? System.Numerics.BitOperations.Log2((uint)finger) + 1 : null;
+
     public static FingerNumber FromInts(params int[] fingers) =>
         fingers.Where(f => f is >= 1 and <= 5).Aggregate(FingerNumber.None, (a, f) => a | (FingerNumber)(1 << (f - 1)));
 }

@@ -26,6 +26,25 @@ public class MusicClef
         OctaveChange = octaveChange;
     }
 
+    /// <summary>Sign, line and octave change as one value, equal for the same clef.</summary>
+    public string Value => ToString();
+
+    /// <summary>
+    /// Staff positions (lines and spaces) of a letter and octave (as NoteOctave counts, one above
+    /// scientific) above the bottom line: the clef's note (G4, F3, C4) sits on its line (2, 4, 3 by
+    /// default), moved by the octave change.
+    /// </summary>
+    public int GetSteps(NoteLetter letter, int octave)
+    {
+        var (refLetter, refOctave, refLine) = Sign switch
+        {
+            ClefSign.Bass => (NoteLetter.F, 4, 4),
+            ClefSign.Alto => (NoteLetter.C, 5, 3),
+            _ => (NoteLetter.G, 5, 2)
+        };
+        return octave * 7 + (int)letter - (refOctave + OctaveChange) * 7 - (int)refLetter + ((Line ?? refLine) - 1) * 2;
+    }
+
     public override string ToString() => $"{Sign}{Line}{(OctaveChange != 0 ? OctaveChange.ToString("+0;-0") : "")}";
 }
 

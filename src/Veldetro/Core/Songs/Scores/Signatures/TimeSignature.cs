@@ -18,5 +18,9 @@ public class TimeSignature
     /// <summary>The length of a full measure in divisions of a quarter: 3/4 with 4 divisions is 12.</summary>
     public long GetMeasureBeatDuration(long divisions) => Numerator * divisions * 4 / Denominator;
 
+    public override bool Equals(object obj) => obj is TimeSignature t && t.Numerator == Numerator && t.Denominator == Denominator;
+
+    public override int GetHashCode() => Numerator << 16 | Denominator;
+
     public override string ToString() => $"{Numerator}/{Denominator}";
 }

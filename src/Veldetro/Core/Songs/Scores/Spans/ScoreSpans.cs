@@ -53,6 +53,9 @@ public class WordsSpan : ScorePartSpan
             ? (long)Math.Round(pt) : 0;
     }
 
+    /// <summary>In engraving units, 15 to a point (a staff space is 5 points); 10 points when not given.</summary>
+    public float FontSize => (Val1 is > 0 ? Val1.Value : 10) * 15f;
+
     /// <summary>A section heading written above the part at the beat.</summary>
     public static WordsSpan AddHeadingToScore(ScorePart part, long beat, string heading)
     {
@@ -91,6 +94,11 @@ public class SlipSpan : ScorePartSpan, ISpanNotes
 public class JumpSpan : ScorePartSpan
 {
     public JumpType JumpType { get; set; }
+
+    /// <summary>A repeat is drawn by its barlines; the other jumps are written out.</summary>
+    public bool ShouldEngraveText => JumpType != JumpType.Repeat;
+
+    public string DisplayText => Text ?? JumpType.ToString();
 }
 
 public class TransposeSpan : ScorePartSpan
