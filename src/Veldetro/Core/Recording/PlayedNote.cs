@@ -24,6 +24,8 @@ public class PlayedNote : ApiObject
     public string ExtraMarkId { get; set; }
 
     [JsonIgnore] public GradedNote GradedNote { get; set; }
+    /// <summary>The attempt the note was played in, which its packed ids are relative to.</summary>
+    [JsonIgnore] public string AttemptId { get; private set; }
 
     [JsonIgnore] public NotePitch Pitch => NotePitch.FromSemitoneNumber(Context, Semitone);
 
@@ -48,6 +50,24 @@ public class PlayedNote : ApiObject
         Off = At(3) is { } off ? Num(off) : 0;
         GradedNoteId = At(4) is { } g ? ModelId.CreateChildId(attemptId, g) : null;
         ExtraMarkId = At(5) is { } x ? ModelId.CreateChildId(attemptId, x) : null;
+    }
+
+    public PlayedNote(IZContext context, short semitone, decimal timeStart)
+    {
+        Context = context;
+        Semitone = semitone;
+        TimeStart = timeStart;
+    }
+
+    public void UpdateId(string attemptId) => AttemptId = attemptId;
+
+    /// <summary>The note as read back by the packing constructor; the ids (relative to the attempt) only when asked.</summary>
+    public string Pack(bool withIds)
+    {
+        string Num(decimal? d) => d?.ToString(CultureInfo.InvariantCulture) ?? "";
+        string Rel(string id) => id != null && AttemptId != null && id.StartsWith(AttemptId + ModelId.IdSeparator) ? id[(AttemptId.Length + ModelId.IdSeparator.Length)..] : id;
+        var packed = $"{Semitone}|{Num(TimeStart)}|{Num(TimeEnd)}|{Num(Off)}";
+        return withIds ? $"{packed}|{Rel(GradedNoteId)}|{Rel(ExtraMarkId)}" : packed;
     }
 
     public override string ToString() => $"<Played {Pitch} {TimeStart}-{TimeEnd} off {Off}>";

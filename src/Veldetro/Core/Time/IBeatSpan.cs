@@ -62,6 +62,11 @@ public class MeasureRange
         MeasureStop = measureStop;
     }
 
+    public long Maximum => MeasureStop;
+
+    /// <summary>How many measures: 4 to 7 is 4.</summary>
+    public long Range => MeasureStop - MeasureStart + 1;
+
     public bool ContainsValue(long measure) => measure >= MeasureStart && measure <= MeasureStop;
 
     public override string ToString() => $"[m{MeasureStart}-m{MeasureStop}]";

@@ -19,4 +19,6 @@ public class ZGoogleAnalytics : LogicBase, IZAnalytics
     public ZTask LoginBegin(string method) => Event("login_begin", method);
     public ZTask LoginEnd(string method) => Event("login", method);
     public ZTask SignUp(string method) => Event("sign_up", method);
+    public ZTask SelectContent(string contentType, string itemId) => Event("select_content", $"{contentType}:{itemId}");
+    public ZTask EarnPoints(ulong points, int level) => Event("earn_virtual_currency", $"{points} at level {level}");
 }

@@ -2,6 +2,7 @@
 // part of the program is handed. Only Log and App must be given; the rest defaults to the app's.
 using IZ.Core.Auth;
 using IZ.Core.Data;
+using IZ.Core.Observability.Analytics;
 
 namespace IZ.Core.Contexts;
 
@@ -13,6 +14,9 @@ public interface IZContext : IHaveLogger
     IZIdentity CurrentIdentity => ZVisitorIdentity.Anonymous;
 
     IServiceProvider Services => App.Services;
+
+    /// <summary>Where the program's events are reported, when the app has such a service.</summary>
+    IZAnalytics Analytics => Services?.GetService(typeof(IZAnalytics)) as IZAnalytics;
 
     /// <summary>The app's model store.</summary>
     ZDataStore Data => App.Data;

@@ -9,6 +9,7 @@ namespace IZ.Core.Contexts;
 
 public static partial class ZContexts
 {
+    public static void Verbose(ILogger log, string template, params object[] args) => (log ?? ZEnv.Log).Verbose(template, args);
     public static void Debug(ILogger log, string template, params object[] args) => (log ?? ZEnv.Log).Debug(template, args);
     public static void Information(ILogger log, string template, params object[] args) => (log ?? ZEnv.Log).Information(template, args);
     public static void Warning(ILogger log, string template, params object[] args) => (log ?? ZEnv.Log).Warning(template, args);

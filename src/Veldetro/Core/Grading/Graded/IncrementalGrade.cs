@@ -24,6 +24,13 @@ public class IncrementalGrade
     public Hint Hint { get; } = new();
     public DrillDown DrillDown { get; private set; }
 
+    /// <summary>The beats of the marks the grade touched (hit, missed or extra), -1 when none.</summary>
+    public long BeatNumber => TouchedMarks.Select(m => m.BeatNumber).DefaultIfEmpty(-1).Min();
+    public long BeatEnd => TouchedMarks.Select(m => m.GetBeatEndNumber()).DefaultIfEmpty(-1).Max();
+
+    private IEnumerable<Songs.Scores.Mark> TouchedMarks =>
+        HitNotes.Concat(MissedNotes).Select(n => n.Mark).Concat(ExtraNotes.Values).Select(m => m.ExpectedMark).Where(m => m != null);
+
     private bool _isMiss;
 
     public IncrementalGrade(GradedAttempt attempt, IncrementalGrade previous = null)
@@ -83,8 +90,23 @@ public class IncrementalGrade
 /// <summary>What to show the player: the notes while some are missed or wrong.</summary>
 public class Hint
 {
-    public GradingGroup Group { get; private set; }
+    /// <summary>Seconds a hint stays up after the grade that raised it.</summary>
+    public const decimal ShowSeconds = 2;
 
-    public void CompileGrade(IncrementalGrade grade) =>
+    public GradingGroup Group { get; private set; }
+    public decimal Shown { get; private set; }
+
+    public void CompileGrade(IncrementalGrade grade)
+    {
         Group = grade.MissedNotes.Any(n => !n.IsHit) || grade.ExtraNotes.Any() ? GradingGroup.Notes : GradingGroup.None;
+        Shown = 0;
+    }
+
+    /// <summary>Counts the seconds the hint has been up; what it still shows, none once its time is over.</summary>
+    public GradingGroup AddTime(decimal seconds)
+    {
+        Shown += seconds;
+        if (Shown > ShowSeconds) Group = GradingGroup.None;
+        return Group;
+    }
 }

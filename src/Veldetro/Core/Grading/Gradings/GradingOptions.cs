@@ -24,6 +24,10 @@ public class GradingOptions
     public long PlayableIndex { get; set; }
     public GradingGroup Focus { get; set; }
     public int RetryAttempt { get; set; }
+    /// <summary>Which time round a drill-down plays its measures (from 0); null for other attempts.</summary>
+    public int? DrillDownAttempt { get; set; }
+    /// <summary>For a drill-down, the attempt that goes on with the section afterwards.</summary>
+    public GradingOptions ResumeOptions { get; set; }
 
     [JsonIgnore] public IAmPlayable Playable { get; set; }
 

@@ -13,6 +13,8 @@ public class GradingResult
     public GradedAttempt Attempt { get; set; }
     public UserScoreSession Session { get; set; }
     public UserSkillSet Skills { get; set; }
+    /// <summary>An attempt the server would have played next; the server suggests none so far.</summary>
+    public GradingOptions SuggestedReplay { get; set; }
 
     /// <summary>
     /// Grades the played notes as the session's next attempt, keeps the attempt, adds its minutes

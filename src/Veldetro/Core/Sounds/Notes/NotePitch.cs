@@ -20,6 +20,9 @@ public class NotePitch : TransientObject
 
     public short ToSemitoneNumber() => (short)(OctaveNum * 12 + (int)NoteName);
 
+    /// <summary>Semitones from the other pitch up to this one (negative when this is lower).</summary>
+    public int GetSemitoneDistanceFrom(NotePitch other) => ToSemitoneNumber() - other.ToSemitoneNumber();
+
     public static NotePitch FromSemitoneNumber(IZContext context, short semitone) =>
         new(context, (NoteName)(semitone % 12), (ushort)(semitone / 12));
 

@@ -9,4 +9,6 @@ public interface IZAnalytics
     ZTask LoginBegin(string method);
     ZTask LoginEnd(string method);
     ZTask SignUp(string method);
+    ZTask SelectContent(string contentType, string itemId);
+    ZTask EarnPoints(ulong points, int level);
 }
