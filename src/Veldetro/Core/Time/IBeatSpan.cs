@@ -18,9 +18,9 @@ public static class BeatSpans
     /// <summary>Whether the other span starts inside this one.</summary>
     public static bool ContainsBeatNumber(this IBeatSpan span, IBeatSpan other) => span.ContainsBeatNumber(other.BeatNumber);
 
-    /// <summary>Whether the two share any beat.</summary>
+    /// <summary>Whether the two share a beat: one starts inside the other (a span of no beats is at its beat).</summary>
     public static bool OverlapsWithBeatRange(this IBeatSpan span, IBeatSpan range) =>
-        span.BeatNumber < range.GetBeatEndNumber() && range.BeatNumber < span.GetBeatEndNumber();
+        span.ContainsBeatNumber(range.BeatNumber) || range.ContainsBeatNumber(span.BeatNumber);
 
     public static BeatRange GetBeatRange(this IBeatSpan span) => new(span.BeatNumber, span.GetBeatEndNumber());
 }

@@ -22,17 +22,17 @@ public class DrillDown
         Attempt = attempt;
         MeasureRange = measureRange;
         FocusGroup = focusGroup;
+        if (IsRequested) Options = CreateOptions();
     }
 
-    private GradingOptions _options;
-
     /// <summary>
-    /// The attempt at the measures: the attempt's options over their beats, focused on the group,
+    /// The attempt at the measures, made when the drill-down is asked for (before the attempt is
+    /// trimmed on ending): the attempt's options over their beats, focused on the group,
     /// one time round further than the attempt. A first time round also carries the options to
     /// resume the section afterwards: from the last measure (the one before it when there are
     /// several) to where the section ends.
     /// </summary>
-    public GradingOptions Options => _options ??= CreateOptions();
+    public GradingOptions Options { get; }
 
     /// <summary>The measures again after an attempt at them that missed or added notes, up to the repeats allowed; else null.</summary>
     public DrillDown AsRepeat(GradedAttempt attempt)
