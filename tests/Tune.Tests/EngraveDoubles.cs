@@ -34,7 +34,8 @@ public class RecordingEngraver : IGradedEngraver
 
     public Dictionary<string, Shape> Shapes { get; } = new();
     public List<ZPoint> ExtraNotes { get; } = new();
-    public List<GradedAttempt> Finished { get; } = new();
+    /// <summary>For each attempt finished, the grade each note's head showed.</summary>
+    public List<Dictionary<string, GradedObject>> NoteGrades { get; } = new();
     public Action<Grader> GoalComplete { get; set; }
     public bool SessionEnded { get; private set; }
 
@@ -63,7 +64,8 @@ public class RecordingEngraver : IGradedEngraver
         return ZTask.CompletedTask;
     }
     public ZTask OnAttemptBeginning(Grader grader, GradedAttempt attempt) => ZTask.CompletedTask;
-    public void OnAttemptFinished(Grader grader, GradedAttempt attempt) => Finished.Add(attempt);
+    public void OnAttemptFinished(Grader grader, GradedAttempt attempt) =>
+        NoteGrades.Add(OfStyle(EngravingStyle.Note).ToDictionary(s => s.Opts.ShapeId, s => s.Opts.Grade));
     public ZTask OnGoalComplete(Grader grader, GradedAttempt attempt)
     {
         GoalComplete?.Invoke(grader);

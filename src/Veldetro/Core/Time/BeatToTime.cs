@@ -14,9 +14,10 @@ public static class BeatToTime
         return tempos.LastOrDefault(t => t.BeatNumber <= beat) ?? tempos[0];
     }
 
+    /// <summary>Seconds from beat 0; a beat before it (a count-in) goes at the opening tempo.</summary>
     public static decimal GetTimeOfBeatNumber(ScorePart part, long beat)
     {
-        GetTempoAtBeatNumber(part, 0);
+        if (beat < 0) return GetTempoAtBeatNumber(part, 0).GetTimeDuration(beat);
         var seconds = 0m;
         for (var i = 0; i < part.Tempos.Count && part.Tempos[i].BeatNumber < beat; i++)
         {
