@@ -81,7 +81,7 @@ public class TestKeys : IRecordingInputDevice
 {
     public event EventHandler<MidiEvent> MidiEventForeground;
 
-    public void Press(int semitone) => MidiEventForeground?.Invoke(this, new NoteOnEvent((SevenBitNumber)semitone, (SevenBitNumber)80));
+    public void Press(int semitone, int velocity = 80) => MidiEventForeground?.Invoke(this, new NoteOnEvent((SevenBitNumber)semitone, (SevenBitNumber)velocity));
     public void Release(int semitone) => MidiEventForeground?.Invoke(this, new NoteOffEvent((SevenBitNumber)semitone, (SevenBitNumber)0));
 }
 

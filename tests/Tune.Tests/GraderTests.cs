@@ -1,12 +1,15 @@
 using IZ.Core.Contexts;
 using Microsoft.Extensions.DependencyInjection;
+using Veldetro.Core.Grading.DrillDowns;
 using Veldetro.Core.Grading.Graded;
 using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Grading.PracticePlanning;
 using Veldetro.Core.Grading.Training;
 using Veldetro.Core.Grading.Training.Trainers;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Time;
 using Veldetro.Midi.Recording;
 using Xunit;
 
@@ -114,5 +117,67 @@ public class GraderTests
         var stored = grader.Context.App.Data.All<GradedAttempt>();
         Assert.Equal(grader.Attempts.Select(a => a.NotesHit).Order(), stored.Select(a => a.NotesHit).Order());
         Assert.True(view.SessionEnded);
+    }
+
+    /// <summary>
+    /// A drill-down plays the measures missed in, then resumes the section from the last of them
+    /// (the one before it when there are several); it plays them again while they aren't clean, up
+    /// to three times.
+    /// </summary>
+    [Theory]
+    [InlineData(1, 1, 0, 8, 16, 8, null, null)]
+    [InlineData(0, 1, 0, 0, 16, 0, null, null)]
+    [InlineData(0, 2, 0, 0, 24, 8, null, null)]
+    [InlineData(1, 1, 0, 8, 16, 8, 4, 1)]
+    [InlineData(1, 1, 1, 8, 16, 8, 4, 2)]
+    [InlineData(1, 1, 2, 8, 16, 8, 4, null)]
+    [InlineData(1, 1, 0, 8, 16, 8, 5, null)]
+    public async Task DrillDownsPlayTheMeasuresThenResumeOrRepeatTillClean(long first, long last, int round, long start, long stop, long resume, int? hits, int? again)
+    {
+        var ctx = new TestContext();
+        var part = await EngravingTests.LoadTune(ctx);
+        var session = new UserScoreSession { Context = ctx, Id = "s", ScorePart = part };
+        var attempt = session.CreateAttempt(part.ToGradingOptions().WithSkillLevel(SkillLevel.Expert));
+
+        var drill = new DrillDown(attempt, new MeasureRange(first, last), GradingGroup.Notes).Options;
+        Assert.Equal(((int?)0, start, stop, resume, 24L), (drill.DrillDownAttempt, drill.BeatStart, drill.BeatStop, drill.ResumeOptions.BeatStart, drill.ResumeOptions.BeatStop));
+        if (hits == null) return;
+        drill.DrillDownAttempt = round;
+        var drilled = session.CreateAttempt(drill);
+        (drilled.NoteCount, drilled.NotesHit) = (5, (uint)hits);
+        var repeat = new DrillDown(attempt, new MeasureRange(first, last), GradingGroup.Notes).AsRepeat(drilled)?.Options;
+        Assert.Equal(again, repeat?.DrillDownAttempt);
+        if (repeat != null) Assert.Same(drill.ResumeOptions, repeat.ResumeOptions);
+    }
+
+    /// <summary>
+    /// A recording times each key in score time (its clock since recording started, at the tempo's
+    /// multiple, from the offset) and hears keys only while recording; a note-on without velocity
+    /// lets a key go as a note-off does.
+    /// </summary>
+    [Theory]
+    [InlineData(1, 0, false, "60 2-3, 64 2.5-")]
+    [InlineData(.5, -4, false, "60 -3--2.5, 64 -2.75-")]
+    [InlineData(1, 0, true, "")]
+    public void MidiRecordingTimesKeysInScoreTimeWhileRecording(decimal multiplier, decimal offset, bool stopped, string played)
+    {
+        var clock = new TestClock();
+        using var app = new ZApp(new ServiceCollection().AddSingleton<TimeProvider>(clock));
+        var keys = new TestKeys();
+        var recording = new MidiRecording(app, keys) { TempoMultiplier = multiplier, OffsetTime = offset };
+        var notes = new List<Veldetro.Core.Recording.PlayedNote>();
+        recording.OnNotePressed += (_, n) => notes.Add(n);
+        clock.Advance(5);
+        recording.StartRecording(true);
+        if (stopped) recording.StopRecording();
+
+        clock.Advance(2);
+        keys.Press(60);
+        clock.Advance(.5m);
+        keys.Press(64);
+        clock.Advance(.5m);
+        keys.Press(60, 0);
+        Assert.Equal(played, string.Join(", ", notes.Select(n => $"{n.Semitone} {n.TimeStart:0.##}-{n.TimeEnd:0.##}")));
+        Assert.Equal(stopped ? "" : "64", string.Join(" ", recording.PressedNotes.Select(n => n.Semitone)));
     }
 }
