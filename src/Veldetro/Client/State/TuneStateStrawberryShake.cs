@@ -10,20 +10,20 @@ namespace Veldetro.Client.State
     /// <inheritdoc />
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "14.0.0.0")]
     public class GetSongsBuilder
-        : global::StrawberryShake.OperationResultBuilder<global::Veldetro.Client.State.IGetSongsResult>
+        : global::StrawberryShake.OperationResultBuilder<global::Veldetro.Client.IGetSongsResult>
     {
         /// <summary>
         /// Not read in this builder; it is stored only after the constructor's null check.
         /// </summary>
         private readonly global::StrawberryShake.IEntityStore _entityStore;
         private readonly global::StrawberryShake.IEntityIdSerializer _idSerializer;
-        private readonly global::StrawberryShake.Serialization.ILeafValueParser<global::System.String, global::Veldetro.Client.State.NoteName> _noteNameParser;
+        private readonly global::StrawberryShake.Serialization.ILeafValueParser<global::System.String, global::Veldetro.Client.NoteName> _noteNameParser;
         private readonly global::StrawberryShake.Serialization.ILeafValueParser<global::System.Double, global::System.Double> _floatParser;
         
         public GetSongsBuilder(
             global::StrawberryShake.IEntityStore entityStore,
             global::StrawberryShake.IEntityIdSerializer idSerializer,
-            global::StrawberryShake.IOperationResultDataFactory<global::Veldetro.Client.State.IGetSongsResult> resultDataFactory,
+            global::StrawberryShake.IOperationResultDataFactory<global::Veldetro.Client.IGetSongsResult> resultDataFactory,
             global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
         {
             // Each dependency is checked here, so a missing registration fails when the builder is
@@ -36,13 +36,13 @@ namespace Veldetro.Client.State
                 throw new global::System.ArgumentNullException(nameof(resultDataFactory));
             // The scalar names "NoteName" and "Float" must match names registered with the
             // serializer resolver, or construction throws ArgumentException.
-            _noteNameParser = serializerResolver.GetLeafValueParser<global::System.String, global::Veldetro.Client.State.NoteName>("NoteName") ??
+            _noteNameParser = serializerResolver.GetLeafValueParser<global::System.String, global::Veldetro.Client.NoteName>("NoteName") ??
                 throw new global::System.ArgumentException("No serializer for type `NoteName` found.");
             _floatParser = serializerResolver.GetLeafValueParser<global::System.Double, global::System.Double>("Float") ??
                 throw new global::System.ArgumentException("No serializer for type `Float` found.");
         }
         
-        protected override global::StrawberryShake.IOperationResultDataFactory<global::Veldetro.Client.State.IGetSongsResult> ResultDataFactory { get; }
+        protected override global::StrawberryShake.IOperationResultDataFactory<global::Veldetro.Client.IGetSongsResult> ResultDataFactory { get; }
         
         /// <summary>
         /// Builds the result from the response's data object, tagging it with the store version
@@ -106,7 +106,7 @@ namespace Veldetro.Client.State
         /// Required scalar: an absent property and a JSON null both throw before the parser is
         /// reached.
         /// </summary>
-        private global::Veldetro.Client.State.NoteName Deserialize_NonNullableNoteName(global::System.Text.Json.JsonElement? obj)
+        private global::Veldetro.Client.NoteName Deserialize_NonNullableNoteName(global::System.Text.Json.JsonElement? obj)
         {
             if (obj == null)
             {
@@ -147,7 +147,7 @@ namespace Veldetro.Client.State
         /// Only the type name is required; NoteName and Pitch may be null here even though the
         /// builder always supplies both.
         /// </summary>
-        public NotePitchData(global::System.String __typename, global::Veldetro.Client.State.NoteName? noteName = default, global::System.Double? pitch = default)
+        public NotePitchData(global::System.String __typename, global::Veldetro.Client.NoteName? noteName = default, global::System.Double? pitch = default)
         {
             this.__typename = __typename ??
                 throw new global::System.ArgumentNullException(nameof(__typename));
@@ -157,7 +157,7 @@ namespace Veldetro.Client.State
         
         public global::System.String __typename { get; }
         
-        public global::Veldetro.Client.State.NoteName? NoteName { get; }
+        public global::Veldetro.Client.NoteName? NoteName { get; }
         
         public global::System.Double? Pitch { get; }
     }
