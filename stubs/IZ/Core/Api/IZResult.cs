@@ -1,7 +1,10 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Api), which can't be had: one operation of a
 // request, run when executed. Execute enforces the operation's [ApiAuthorize] against the caller's
-// role, then runs the resolver's work in-process.
+// role, then runs the resolver's work in-process. Subscribe (for a subscription operation) runs
+// the operation again for each message published on its [ApiTopic] argument, with the message id
+// as its [EventMessage] argument, and hands the result to the receiver.
 using System.Reflection;
+using IZ.Core.Api.GraphQLWebSockets;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Data.Attributes;
@@ -12,6 +15,7 @@ public interface IZResult<T>
 {
     ZRequestPlan Plan { get; }
     Task<T> Execute(string tag = null);
+    Task<IGraphQlWebSocket<T>> Subscribe(IGraphQLWebSocketDelegate<T> receiver);
 }
 
 /// <summary>The operation's name and the arguments it was called with.</summary>
@@ -30,7 +34,7 @@ public class ZResult<T> : IZResult<T>
         _resolve = resolve;
     }
 
-    public async Task<T> Execute(string tag = null)
+    private void Authorize()
     {
         var type = _resolver.GetType();
         var auth = type.GetMethods().Where(m => m.Name == Plan.Name).Select(m => m.GetCustomAttribute<ApiAuthorizeAttribute>()).FirstOrDefault(a => a != null)
@@ -38,7 +42,27 @@ public class ZResult<T> : IZResult<T>
         var identity = _resolver.Context.CurrentIdentity;
         if (auth != null && !auth.Policy.Admits(identity))
             throw new UnauthorizedAccessException($"{type.Name}.{Plan.Name} needs {auth.Policy}; caller is {identity?.Role ?? ZUserRole.Visitor}");
-        ZContexts.Debug(_resolver.Log, "[API] {type}.{op} {tag}", type.Name, Plan.Name, tag);
+    }
+
+    public async Task<T> Execute(string tag = null)
+    {
+        Authorize();
+        ZContexts.Debug(_resolver.Log, "[API] {type}.{op} {tag}", _resolver.GetType().Name, Plan.Name, tag);
         return await _resolve(Plan);
+    }
+
+    public Task<IGraphQlWebSocket<T>> Subscribe(IGraphQLWebSocketDelegate<T> receiver)
+    {
+        Authorize();
+        var method = _resolver.GetType().GetMethods().First(m => m.Name == Plan.Name);
+        var ps = method.GetParameters();
+        var topic = Plan.Args[Array.FindIndex(ps, p => p.IsDefined(typeof(ApiTopicAttribute)))]?.ToString();
+        var messageAt = Array.FindIndex(ps, p => p.IsDefined(typeof(EventMessageAttribute)));
+        return Task.FromResult(ZTopics.Listen<T>(_resolver.Context.App, Plan.Name, topic, async messageId =>
+        {
+            var args = (object[])Plan.Args.Clone();
+            args[messageAt] = messageId;
+            await receiver.OnMessage(await ((IZResult<T>)method.Invoke(_resolver, args)).Execute());
+        }));
     }
 }

@@ -9,7 +9,7 @@ public static partial class ZContexts
 {
     public static IZQueryable<T> QueryFor<T>(this IZContext context, Expression<Func<T, bool>> filter = null, DataModelTracking tracking = default) where T : class
     {
-        var q = context.Data.Query<T>();
+        var q = context.Data.Query<T>(context);
         return filter == null ? q : q.Filter(filter);
     }
 

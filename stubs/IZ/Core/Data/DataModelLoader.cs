@@ -21,10 +21,10 @@ public static class DataModelLoader
         Fetched<T, TN>(query, [.. PathOf(query), MemberName(member)]);
 
     public static IZQueryable<T> Filter<T>(this IZQueryable<T> query, Expression<Func<T, bool>> predicate) =>
-        new ZQueryable<T, object>(StoreOf(query), Queryable.Where(query, predicate));
+        new ZQueryable<T, object>(StoreOf(query), Queryable.Where(query, predicate), context: query.Context);
 
     public static IZQueryable<T> ZOrderBy<T, TK>(this IZQueryable<T> query, Expression<Func<T, TK>> key) =>
-        new ZQueryable<T, object>(StoreOf(query), Queryable.OrderBy(query, key));
+        new ZQueryable<T, object>(StoreOf(query), Queryable.OrderBy(query, key), context: query.Context);
 
     public static Task<List<T>> LoadDataModelsAsync<T>(this IQueryable<T> query) => Task.FromResult(query.ToList());
 
@@ -42,7 +42,7 @@ public static class DataModelLoader
     private static ZQueryable<T, TN> Fetched<T, TN>(IQueryable<T> query, string[] path)
     {
         var store = StoreOf(query);
-        return new(store, query.AsEnumerable().Select(m => { store?.ResolvePath(m, path); return m; }).AsQueryable(), path);
+        return new(store, query.AsEnumerable().Select(m => { store?.ResolvePath(m, path); return m; }).AsQueryable(), path, (query as IZQueryable<T>)?.Context);
     }
 
     private static ZDataStore StoreOf(IQueryable query) => (query as IZStoreQuery)?.Store;

@@ -5,6 +5,7 @@
 using System.Collections;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Reflection;
+using IZ.Core.Contexts;
 using IZ.Core.Utils;
 
 namespace IZ.Core.Data;
@@ -18,7 +19,7 @@ public class ZDataStore
         lock (_models) return _models.OfType<T>().ToList();
     }
 
-    public IZQueryable<T> Query<T>() where T : class => new ZQueryable<T, object>(this, new StoreSet<T>(this).AsQueryable());
+    public IZQueryable<T> Query<T>(IZContext context = null) where T : class => new ZQueryable<T, object>(this, new StoreSet<T>(this).AsQueryable(), context: context);
 
     public object Find(Type type, object id)
     {

@@ -1,12 +1,16 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Data), which can't be had: a query on the model
 // store. Fetch and ThenFetch load the named related models (as a database join would) before later
-// steps, such as a filter, read them.
+// steps, such as a filter, read them. A query keeps the context it was made in.
 using System.Collections;
 using System.Linq.Expressions;
+using IZ.Core.Contexts;
 
 namespace IZ.Core.Data;
 
-public interface IZQueryable<out T> : IQueryable<T> { }
+public interface IZQueryable<out T> : IQueryable<T>
+{
+    IZContext Context { get; }
+}
 
 /// <summary>A query whose last step fetched a member of type TP.</summary>
 public interface IZFetchQueryable<out T, out TP> : IZQueryable<T> { }
@@ -23,12 +27,14 @@ public class ZQueryable<T, TP> : IZFetchQueryable<T, TP>, IZStoreQuery
     private readonly IQueryable<T> _inner;
     public ZDataStore Store { get; }
     public string[] FetchPath { get; }
+    public IZContext Context { get; }
 
-    public ZQueryable(ZDataStore store, IQueryable<T> inner, string[] fetchPath = null)
+    public ZQueryable(ZDataStore store, IQueryable<T> inner, string[] fetchPath = null, IZContext context = null)
     {
         Store = store;
         _inner = inner;
         FetchPath = fetchPath ?? [];
+        Context = context;
     }
 
     public Type ElementType => _inner.ElementType;
