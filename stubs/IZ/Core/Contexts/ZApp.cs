@@ -20,7 +20,7 @@ public class ZAppSettings : IZAppSettings
 public class ZApp : IZContext, IDisposable
 {
     public ZApp App => this;
-    public IZAppSettings Settings { get; }
+    public IZAppSettings Settings { get; protected set; }
     public ApplicationStorage Storage => Settings.Storage;
     public IServiceProvider Services { get; protected set; }
     public ZDataStore Data { get; } = new();
@@ -30,6 +30,12 @@ public class ZApp : IZContext, IDisposable
     {
         Settings = settings ?? new ZAppSettings();
         Services = services ?? new ServiceCollection().BuildServiceProvider();
+    }
+
+    /// <summary>With the app's own services, which may take the app (as ZApp or IZContext).</summary>
+    public ZApp(IServiceCollection services, IZAppSettings settings = null) : this(settings)
+    {
+        Services = services.AddSingleton(this).AddSingleton<IZContext>(this).BuildServiceProvider();
     }
 
     public virtual void Dispose() => (Services as IDisposable)?.Dispose();
