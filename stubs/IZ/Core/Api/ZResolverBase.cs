@@ -1,6 +1,6 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Api), which can't be had: the base of the
 // project's server classes (queries, mutations, subscriptions). Each operation wraps its work in
-// Result, to run when the caller executes it.
+// Result, to run when the caller executes it, and finds the app's services through a context.
 using IZ.Core.Contexts;
 
 namespace IZ.Core.Api;
@@ -14,6 +14,8 @@ public abstract class ZResolverBase : LogicBase
 
     protected IZResult<T> Result<T>(string name, Func<ZRequestPlan, T> resolve, params object[] args) =>
         new ZResult<T>(this, new ZRequestPlan(name, args), plan => Task.FromResult(resolve(plan)));
+
+    protected static T GetRequiredService<T>(IZContext context) => context.GetRequiredService<T>();
 }
 
 public abstract class ZQueryBase : ZResolverBase

@@ -1,0 +1,66 @@
+using IZ.Client;
+using IZ.Core.Api.GraphQLWebSockets;
+using IZ.Core.Auth;
+using IZ.Core.Auth.Args;
+using IZ.Core.Contexts;
+using Microsoft.Extensions.DependencyInjection;
+using Veldetro.Core.Auth;
+using Veldetro.Core.Jams;
+using Veldetro.Core.Jams.Data;
+using Xunit;
+
+namespace Tune.Tests;
+
+public class JamTests
+{
+    private class Receiver : IGraphQLWebSocketDelegate<JamMessage>
+    {
+        public List<JamMessage> Messages { get; } = new();
+        public Task OnMessage(JamMessage message) { Messages.Add(message); return Task.CompletedTask; }
+    }
+
+    private static ZApp App() => new(new ServiceCollection().AddSingleton<IJamMessageDispatcher, JamMessageDispatcher>());
+
+    private static Installation Install(IZContext client, string id) => new() { Context = client, ClientId = id };
+
+    private static async Task<ClientContext> SignUp(ZApp app, string name)
+    {
+        var client = new ClientContext(app);
+        client.SetCurrentUserSession(await client.BeginRequest<AuthMutation>()
+            .SignUp(new SignUpArgs { Username = name, Email = name + "@example.com", Password = "pw" }, Install(client, name)).Execute());
+        return client;
+    }
+
+    private static Task<JamSession> Create(ClientContext host) =>
+        host.BeginRequest<JamMutation>().CreateJamSession("LnlSession", Install(host, "h"), ["udp://127.0.0.1:9050"]).Execute();
+
+    private static Task<JoinedJamSession> Join(ClientContext guest, string key) =>
+        guest.BeginRequest<JamMutation>().JoinJamSession(key, Install(guest, "g"), ["udp://127.0.0.1:9051"]).Execute();
+
+    [Fact]
+    public async Task AJamIsJoinedUpdatedLeftAndClosedAndASubscriberHearsEachChange()
+    {
+        using var app = App();
+        var host = await SignUp(app, "hana");
+        var guest = await SignUp(app, "gus");
+        var jam = await Create(host);
+        var heard = new Receiver();
+        using var subscription = await host.BeginRequest<JamSubscription>().JamSession(jam.Key, null).Subscribe(heard);
+
+        var joined = await Join(guest, jam.Key);
+        await host.BeginRequest<JamMutation>().UpdateJamSessionMember(jam.Key, joined.Member.Id, JamMemberState.GuestConnected, 42).Execute();
+        var during = await guest.BeginRequest<JamQuery>().GetJamSession(jam.Key).Execute();
+        Assert.Equal([(JamMemberState.Host, null), (JamMemberState.GuestConnected, (ushort?)42)], during.Members.Select(m => (m.MemberState, m.Ping)));
+
+        await guest.BeginRequest<JamMutation>().LeaveJamSession(jam.Key).Execute();
+        await host.BeginRequest<JamMutation>().CloseJamSession(jam.Key).Execute();
+
+        var after = await guest.BeginRequest<JamQuery>().GetJamSession(jam.Key).Execute();
+        Assert.NotNull(after.ClosedAt);
+        Assert.Equal([JamMemberState.Host, JamMemberState.GuestDisconnected], after.Members.Select(m => m.MemberState));
+        var guestId = joined.Member.Id;
+        Assert.Equal([(JamMessageType.Join, guestId), (JamMessageType.Update, guestId), (JamMessageType.Update, guestId), (JamMessageType.Close, after.Host.Id)],
+            heard.Messages.Select(m => (m.Type, m.MemberId)));
+        Assert.All(heard.Messages, m => Assert.Equal(jam.Id, m.SessionId));
+    }
+}
