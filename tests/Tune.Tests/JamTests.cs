@@ -63,4 +63,53 @@ public class JamTests
             heard.Messages.Select(m => (m.Type, m.MemberId)));
         Assert.All(heard.Messages, m => Assert.Equal(jam.Id, m.SessionId));
     }
+
+    [Theory]
+    [InlineData("guest closes", typeof(UnauthorizedAccessException))]
+    [InlineData("host leaves", typeof(UnauthorizedAccessException))]
+    [InlineData("stranger updates a member", typeof(UnauthorizedAccessException))]
+    [InlineData("guest links from the host", typeof(ArgumentException))]
+    [InlineData("guest joins a closed jam", typeof(KeyNotFoundException))]
+    public async Task AnOperationOutsideTheCallersPartIsRefused(string what, Type refusal)
+    {
+        using var app = App();
+        var host = await SignUp(app, "hana");
+        var guest = await SignUp(app, "gus");
+        var stranger = await SignUp(app, "sol");
+        var jam = await Create(host);
+        var member = (await Join(guest, jam.Key)).Member;
+
+        Func<Task> act = what switch
+        {
+            "guest closes" => () => guest.BeginRequest<JamMutation>().CloseJamSession(jam.Key).Execute(),
+            "host leaves" => () => host.BeginRequest<JamMutation>().LeaveJamSession(jam.Key).Execute(),
+            "stranger updates a member" => () => stranger.BeginRequest<JamMutation>().UpdateJamSessionMember(jam.Key, member.Id, JamMemberState.GuestDisconnected, -1).Execute(),
+            "guest links from the host" => () => guest.BeginRequest<JamMutation>().UpdateJamSessionMemberLink(jam.Key, jam.Host.Id, member.Id, 10).Execute(),
+            _ => async () =>
+            {
+                await host.BeginRequest<JamMutation>().CloseJamSession(jam.Key).Execute();
+                await Join(guest, jam.Key);
+            },
+        };
+
+        await Assert.ThrowsAsync(refusal, act);
+    }
+
+    [Theory]
+    [InlineData("member")]
+    [InlineData("link")]
+    public async Task APingOverTheMaximumIsHeldAtTheMaximum(string what)
+    {
+        using var app = App();
+        var host = await SignUp(app, "hana");
+        var guest = await SignUp(app, "gus");
+        var jam = await Create(host);
+        var member = (await Join(guest, jam.Key)).Member;
+
+        var session = what == "member"
+            ? await host.BeginRequest<JamMutation>().UpdateJamSessionMember(jam.Key, member.Id, JamMemberState.GuestConnected, 70000).Execute()
+            : await guest.BeginRequest<JamMutation>().UpdateJamSessionMemberLink(jam.Key, member.Id, jam.Host.Id, 70000).Execute();
+
+        Assert.Equal(ushort.MaxValue, what == "member" ? member.Ping : session.Links.Single().Ping);
+    }
 }

@@ -85,7 +85,7 @@ public class JamMutation : ZMutationBase
             }
 
             if(ping >= 0)
-                link.Ping = (ushort)ping;
+                link.Ping = ping > ushort.MaxValue ? ushort.MaxValue : (ushort)ping;
 
             await GetRequiredService<IJamMessageDispatcher>(Context).DispatchMessageType(session, fromMember!, JamMessageType.Link);
             return session;
