@@ -9,6 +9,9 @@ namespace IZ.Core.Api.Exec { internal static class NamespaceMarker { } }
 namespace IZ.Core.Data.Validation { internal static class NamespaceMarker { } }
 namespace IZ.Core.Data.Indexing { internal static class NamespaceMarker { } }
 namespace IZ.Core.Identity { internal static class NamespaceMarker { } }
+namespace IZ.Core.Queries.Data { internal static class NamespaceMarker { } }
+namespace IZ.Core.Random { internal static class NamespaceMarker { } }
+namespace IZ.Core.Tasks { internal static class NamespaceMarker { } }
 namespace IZ.Core.Responsive { internal static class NamespaceMarker { } }
 namespace IZ.Core.Ui.Multiplayer { internal static class NamespaceMarker { } }
 namespace IZ.Core.Ui.Multiplayer.States { internal static class NamespaceMarker { } }

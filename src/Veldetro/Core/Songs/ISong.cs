@@ -7,8 +7,10 @@ public interface ISong
     string ImagePath { get; }
 }
 
+/// <summary>What kind of music a song is: written sheet music, a chart, or an exercise.</summary>
 public enum SongClassification
 {
-    Music,
+    Standard,
+    Chart,
     Exercise
 }

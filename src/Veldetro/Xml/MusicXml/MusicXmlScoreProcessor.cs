@@ -54,7 +54,7 @@ namespace Veldetro.Xml.MusicXml {
             song.Title = score.Title;
             song.UserId = score.UserId = user.Id;
             song.License = score.License = opts?.License ?? License.Private;
-            song.Classification = SongClassification.Music;
+            song.Classification = SongClassification.Standard;
             song.CreatedAt = ZEnv.Now;
             song.Scores.Add(score);
             score.SongId = song.Id;

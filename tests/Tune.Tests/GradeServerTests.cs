@@ -1,0 +1,94 @@
+using IZ.Client;
+using IZ.Core.Contexts;
+using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Skills;
+using Veldetro.Core.Skills.Levels;
+using Veldetro.Core.Songs;
+using Veldetro.Core.Songs.Scores;
+using Xunit;
+
+namespace Tune.Tests;
+
+public class GradeServerTests
+{
+    private static readonly int[] Scale = [60, 62, 64, 65, 67, 69, 71, 72, 72, 71, 69, 67, 65, 64, 62, 60];
+
+    [Fact]
+    public async Task GradeMutationsRecordAttemptsForTheSignedInUserAndSkillQueryReadsThemBack()
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var part = client.Store(await GradingTests.LoadScale(client));
+        var chunk = part.Segments[0].Chunks[0];
+
+        var practice = await client.BeginPractice();
+        var session = await client.BeginRequest<GradeMutations>().GradeScoreBegin(practice.Id, part.ScoreId, part.Id).Execute();
+        // Notes as the client sends them: each with the graded note it hit, relative to the attempt.
+        var packed = Scale.Take(4).Select((s, i) => $"{s}|{i}|{i + 1}|0|0/0/{i}/0").ToList();
+        var opts = GradingOptions.ForPlayable(chunk).WithSkillLevel(SkillLevel.Expert);
+        var result = await client.BeginRequest<GradeMutations>().GradeScoreAttempt(session.Id, packed, opts).Execute();
+        var skills = await client.BeginRequest<SkillQuery>().GetSkillScores([part.ScoreId], InstrumentType.Piano).Execute();
+
+        Assert.Equal((session.Id + "/0", 4u, 10000), (result.Attempt.Id, result.Attempt.NotesHit, (int)result.Attempt.Score));
+        Assert.Same(result.Attempt, session.Attempts.Single());
+        Assert.Equal(1u, practice.PracticeDay.ScoresOpened);
+        var skill = Assert.Single(skills);
+        Assert.Equal((chunk.GetPlayableUuid(), SkillLevel.Master, (short)10000, 1), (skill.GetPlayableUuid(), skill.Skill, skill.Score, skill.PlayCount));
+    }
+
+    /// <summary>
+    /// The whole of scale.xml at a level: the first notes played on time, a second apart (or three
+    /// seconds apart, too slow at total beginner), or with a wrong note first at the melody intro.
+    /// </summary>
+    [Theory]
+    [InlineData(SkillLevel.Expert, 16, 1, SkillLevel.Master)]
+    [InlineData(SkillLevel.Expert, 12, 1, SkillLevel.Expert)]
+    [InlineData(SkillLevel.Expert, 4, 1, SkillLevel.Advanced)]
+    [InlineData(SkillLevel.TotalBeginner, 16, 1, SkillLevel.Beginner)]
+    [InlineData(SkillLevel.TotalBeginner, 16, 3, SkillLevel.TotalBeginner)]
+    [InlineData(SkillLevel.MelodyIntro, -16, 1, SkillLevel.MelodyIntro)]
+    public async Task AttemptsMoveTheLevelUpOnAGoodScoreAndDownOnAPoorOne(SkillLevel level, int played, int apart, SkillLevel after)
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var part = client.Store(await GradingTests.LoadScale(client));
+        var notes = Scale.Take(Math.Abs(played)).Select((s, i) => (s, (decimal)(i * apart)));
+        if (played < 0) notes = notes.Prepend((61, -0.5m));
+
+        var result = await client.Grade(await client.BeginPractice(), part, part.ToGradingOptions().WithSkillLevel(level), notes);
+
+        Assert.Equal(after, result.Skills.Songs.Single().Skill);
+    }
+
+    [Theory]
+    [InlineData("visitor")]
+    [InlineData("another user")]
+    public async Task OnlyTheSessionsOwnerMayGradeInIt(string caller)
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var part = client.Store(await GradingTests.LoadScale(client));
+        var session = await client.BeginRequest<GradeMutations>().GradeScoreBegin((await client.BeginPractice()).Id, part.ScoreId, part.Id).Execute();
+        IZContext other = caller == "visitor" ? new ClientContext(app) : new PracticeClient(app, "u2");
+
+        await Assert.ThrowsAsync<UnauthorizedAccessException>(() =>
+            other.BeginRequest<GradeMutations>().GradeScoreAttempt(session.Id, ["60|0|1"], part.ToGradingOptions()).Execute());
+    }
+
+    [Theory]
+    [InlineData(30, true)]
+    [InlineData(90, false)]
+    public async Task APracticeSessionResumesWithinTheHour(int minutesAgo, bool resumed)
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var first = await client.BeginPractice();
+        first.CreatedAt = first.UpdatedAt = DateTime.UtcNow.AddMinutes(-minutesAgo);
+
+        var again = await client.BeginPractice();
+
+        Assert.Equal(resumed, again.Id == first.Id);
+        Assert.Same(first.PracticeDay, again.PracticeDay);
+    }
+}
