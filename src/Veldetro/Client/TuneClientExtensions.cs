@@ -9,6 +9,7 @@ using Veldetro.Core;
 using Veldetro.Core.Auth;
 using Veldetro.Core.Clients;
 using Veldetro.Core.Sitemap;
+using Veldetro.Core.Jams;
 using Veldetro.Core.Songs;
 using Veldetro.Xml.MusicXml;
 
@@ -36,7 +37,8 @@ namespace Veldetro.Client
                .AddZApp<TApp, TRoot>(zApp, singleton)
                .AddSingletons<Sitemap, TuneSitemap>()
                .AddSingletons<IZAnalytics, ZGoogleAnalytics>()
-               .AddSingleton<IScoreProcessor, MusicXmlScoreProcessor>();
+               .AddSingleton<IScoreProcessor, MusicXmlScoreProcessor>()
+               .AddSingleton<IJamMessageDispatcher, JamMessageDispatcher>();
       }
    }
 }
