@@ -19,6 +19,10 @@ namespace Lib.UniTasks
             this.task = task;
             awaiter = task.GetAwaiter();
         }
+
+        public void GetResult(short token) => awaiter.GetResult();
+        public ValueTaskSourceStatus GetStatus(short token) => (ValueTaskSourceStatus)task.Status;
+        public void OnCompleted(Action<object> continuation, object state, short token, ValueTaskSourceOnCompletedFlags flags) => awaiter.OnCompleted(() => continuation(state));
     }
 
     internal class UniTaskValueTaskSource<T> : IValueTaskSource<T>
@@ -31,6 +35,10 @@ namespace Lib.UniTasks
             this.task = task;
             awaiter = task.GetAwaiter();
         }
+
+        public T GetResult(short token) => awaiter.GetResult();
+        public ValueTaskSourceStatus GetStatus(short token) => (ValueTaskSourceStatus)task.Status;
+        public void OnCompleted(Action<object> continuation, object state, short token, ValueTaskSourceOnCompletedFlags flags) => awaiter.OnCompleted(() => continuation(state));
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Utils), which can't be had: the framework's own
-// awaitable (over a Task), usable as the return type of async methods.
+// awaitable (over a Task), usable as the return type of async methods; a UniTask converts to it.
 using System.Runtime.CompilerServices;
 using IZ.Core.Contexts;
 
@@ -28,6 +28,7 @@ public readonly struct ZTask
 
     public static implicit operator ZTask(Task task) => new(task);
     public static implicit operator Task(ZTask task) => task.AsTask();
+    public static implicit operator ZTask(Cysharp.Threading.Tasks.UniTask task) => new(task.AsTask());
 }
 
 [AsyncMethodBuilder(typeof(ZTaskMethodBuilder<>))]
