@@ -89,6 +89,8 @@ public class Component : Object
 public class Behaviour : Component
 {
     private bool _enabled = true;
+    /// <summary>True from OnEnable until OnDisable.</summary>
+    public bool isActiveAndEnabled => live;
     public bool enabled
     {
         get => _enabled;

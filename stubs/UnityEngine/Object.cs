@@ -25,7 +25,7 @@ public class Object
     }
 
     /// <summary>Clones the original's GameObject with its children (as Unity's serializer would: public and
-    /// [SerializeField] fields, references inside the clone remapped), places it under the parent and wakes it.</summary>
+    /// [SerializeField] fields, references into the cloned tree remapped, arrays too), places it under the parent and wakes it.</summary>
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
     {
         var srcGo = original as GameObject ?? (original as Component)?.gameObject ?? throw new ArgumentException("Instantiate needs a GameObject or component", nameof(original));
@@ -62,6 +62,13 @@ public class Object
                 if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                 var v = f.GetValue(src);
                 if (v is Object o && map.TryGetValue(o, out var m)) v = m;
+                else if (v is Object[] arr)
+                {
+                    var copy = (Object[])arr.Clone();
+                    for (var i = 0; i < copy.Length; i++)
+                        if (copy[i] != null && map.TryGetValue(copy[i], out var mi)) copy[i] = mi;
+                    v = copy;
+                }
                 f.SetValue(dst, v);
             }
     }

@@ -21,6 +21,7 @@ public class LineRenderer : Renderer
     private Gradient _gradient = new();
     public float startWidth { get; set; } = 1;
     public float widthMultiplier { get; set; } = 1;
+    public int numCapVertices { get; set; }
     public Color startColor { get; set; } = Color.white;
     public Color endColor { get; set; } = Color.white;
     public Gradient colorGradient { get => _gradient.Copy(); set => _gradient = value.Copy(); }

@@ -30,12 +30,24 @@ public class Texture2D : Texture
     public void Apply() { }
 }
 
+/// <summary>At Unity's default 100 pixels per unit; the pivot is given in pixels, as Unity reports it.</summary>
 public class Sprite : Object
 {
     public Texture2D texture { get; private set; }
     public Rect rect { get; private set; }
     public Vector2 pivot { get; private set; }
+    private const float pixelsPerUnit = 100;
+    public Bounds bounds => new(new Vector3((rect.width / 2 - pivot.x) / pixelsPerUnit, (rect.height / 2 - pivot.y) / pixelsPerUnit, 0),
+        new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0));
 
+    /// <summary>The pivot is relative to the rect (0..1).</summary>
     public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
-        new() { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
+        new() { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), name = texture?.name };
+}
+
+public struct Bounds
+{
+    public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+    public Vector3 center { get; }
+    public Vector3 size { get; }
 }
