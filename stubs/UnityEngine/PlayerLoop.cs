@@ -104,7 +104,13 @@ public static class PlayerLoop
     private static List<Behaviour> LiveBehaviours() =>
         Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.Components).OfType<Behaviour>().Where(b => b.live).OrderBy(Order).ToList();
 
-    private static int Order(Component c) => c.GetType().GetCustomAttribute<DefaultExecutionOrder>(true)?.order ?? 0;
+    private static readonly Dictionary<Type, int> Orders = new();
+    private static int Order(Component c)
+    {
+        var t = c.GetType();
+        if (!Orders.TryGetValue(t, out var o)) Orders[t] = o = t.GetCustomAttribute<DefaultExecutionOrder>(true)?.order ?? 0;
+        return o;
+    }
 
     private static void Broadcast(string message, params object[] args)
     {
