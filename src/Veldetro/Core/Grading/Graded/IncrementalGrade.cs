@@ -93,20 +93,21 @@ public class Hint
     /// <summary>Seconds a hint stays up after the grade that raised it.</summary>
     public const decimal ShowSeconds = 2;
 
+    private decimal _shown;
+
     public GradingGroup Group { get; private set; }
-    public decimal Shown { get; private set; }
 
     public void CompileGrade(IncrementalGrade grade)
     {
         Group = grade.MissedNotes.Any(n => !n.IsHit) || grade.ExtraNotes.Any() ? GradingGroup.Notes : GradingGroup.None;
-        Shown = 0;
+        _shown = 0;
     }
 
     /// <summary>Counts the seconds the hint has been up; what it still shows, none once its time is over.</summary>
     public GradingGroup AddTime(decimal seconds)
     {
-        Shown += seconds;
-        if (Shown > ShowSeconds) Group = GradingGroup.None;
+        _shown += seconds;
+        if (_shown > ShowSeconds) Group = GradingGroup.None;
         return Group;
     }
 }

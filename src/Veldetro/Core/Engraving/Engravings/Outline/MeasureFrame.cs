@@ -13,7 +13,6 @@ internal class MeasureFrame : IConstrainedBeatSpan
     public string Uuid => Measure.GetScoreUuid();
     public MeasureSlice MeasureSlice { get; }
     public Measure Measure { get; }
-    public StaffFrame StaffFrame { get; }
     /// <summary>The clef in force where the measure starts.</summary>
     public MusicClef Clef { get; }
     public MusicClef? ClefChange { get; set; }
@@ -41,7 +40,6 @@ internal class MeasureFrame : IConstrainedBeatSpan
         _outline = outline;
         MeasureSlice = slice;
         Measure = measure;
-        StaffFrame = staff;
         Clef = staff.Staff.GetClefAtBeat(measure.BeatNumber);
     }
 

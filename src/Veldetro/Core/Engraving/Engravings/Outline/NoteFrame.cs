@@ -13,7 +13,6 @@ internal class NoteFrame
     private readonly ScoreOutline _outline;
     private EngravingOptions Options => _outline.Options;
 
-    public MarkFrame MarkFrame { get; }
     public Note Note { get; }
     /// <summary>The grace-note column, counted from the main note; 0 for other notes.</summary>
     public int ChordStep { get; }
@@ -39,7 +38,6 @@ internal class NoteFrame
     public NoteFrame(ScoreOutline outline, MarkFrame mark, Note note, int chordStep)
     {
         _outline = outline;
-        MarkFrame = mark;
         Note = note;
         ChordStep = chordStep;
         Steps = mark.Clef.GetSteps(note.NoteLetter, note.NoteOctave);
