@@ -21,7 +21,7 @@ public class Button : TextElement
 
 public class Image : VisualElement
 {
-    public Texture2D image { get; set; }
+    public Texture image { get; set; }
 }
 
 public class ScrollView : VisualElement { }

@@ -51,7 +51,7 @@ public static class UIHost
                 break;
             case DropdownField d: s.Append($" {d.label ?? "value"}=\"{d.value}\" [{string.Join("|", d.choices)}]"); break;
             case Tab tab: s.Append($" \"{tab.label}\"").Append(IsActive(tab) ? " (active)" : ""); break;
-            case Image { image: not null } i: s.Append(" image=").Append(i.image.name); break;
+            case Image { image: not null } i: s.Append($" image={i.image.name ?? "texture"} {i.image.width}x{i.image.height}"); break;
         }
         if (e.parent is ListView lv && lv.selectedIndices.Contains(lv.Children().ToList().IndexOf(e))) s.Append(" (selected)");
         if (!e.enabledSelf) s.Append(" (disabled)");

@@ -8,12 +8,10 @@ using System.Xml.Linq;
 
 namespace UnityEngine.UIElements;
 
-public class VisualTreeAsset
+public class VisualTreeAsset : Object
 {
     private readonly XElement _root;
     private readonly string _dir;
-
-    public string name { get; }
 
     private VisualTreeAsset(XElement root, string path)
     {
