@@ -16,7 +16,7 @@ public class Label : TextElement { }
 public class Button : TextElement
 {
     public event Action clicked;
-    internal void InvokeClicked() => clicked?.Invoke();
+    internal void InvokeClicked() => Guard(() => clicked?.Invoke());
 }
 
 public class Image : VisualElement
@@ -98,7 +98,7 @@ public class TabView : VisualElement
         {
             var old = activeTab;
             _active = value;
-            if (old != value) activeTabChanged?.Invoke(old, value);
+            if (old != value) Guard(() => activeTabChanged?.Invoke(old, value));
         }
     }
 
@@ -182,8 +182,8 @@ public class ListView : VisualElement
 
     private void Notify()
     {
-        selectedIndicesChanged?.Invoke(selectedIndices);
-        selectionChanged?.Invoke(selectedItems);
+        Guard(() => selectedIndicesChanged?.Invoke(selectedIndices));
+        Guard(() => selectionChanged?.Invoke(selectedItems));
     }
 
     // A click anywhere in a row selects that row.

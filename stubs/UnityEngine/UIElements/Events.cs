@@ -1,6 +1,7 @@
 // Stand-in for UI Toolkit's events (UnityEngine.UIElements), which can't be had here: callbacks per
 // event type and phase, and a synchronous dispatch: trickle-down from the root, then the target,
-// then bubble-up for the events that bubble, until a callback stops propagation.
+// then bubble-up for the events that bubble, until a callback stops propagation. A callback that
+// throws is logged (Debug.LogException) and dispatch goes on.
 namespace UnityEngine.UIElements;
 
 public enum TrickleDown { NoTrickleDown, TrickleDown }
@@ -76,9 +77,16 @@ public partial class VisualElement
         foreach (var (type, _, ph, run) in _callbacks.ToList())
         {
             if (type != e.GetType() || (phase != null && ph != phase)) continue;
-            run(e);
+            Guard(() => run(e));
             if (e.isImmediateStopped) break;
         }
         return !e.isPropagationStopped;
+    }
+
+    // A failing callback is logged and the rest still run, as in Unity.
+    internal static void Guard(Action a)
+    {
+        try { a(); }
+        catch (Exception ex) { Debug.LogException(ex); }
     }
 }
