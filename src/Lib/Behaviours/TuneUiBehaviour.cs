@@ -75,6 +75,8 @@ namespace Lib.Behaviours
       return Root.TuneQuery<TE>(Context, n, className);
     }
 
+    protected VisualElement? Q(string? n = null, string? className = null) => Q<VisualElement>(n, className);
+
     protected TC? GetController<TC>()
       where TC : TuneUiControllerBase
     {
