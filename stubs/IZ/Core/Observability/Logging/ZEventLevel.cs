@@ -6,4 +6,5 @@ public enum ZEventLevel
 {
     Information,
     Warning,
+    Error,
 }
