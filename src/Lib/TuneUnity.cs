@@ -23,6 +23,7 @@ using Lib.Behaviours;
 using Lib.GraphQl;
 using Lib.Networking;
 using Lib.Networking.WebSockets;
+using Lib.Users;
 using Lib.Utils;
 using Microsoft.Extensions.DependencyInjection;
 using Pages;
@@ -73,8 +74,8 @@ namespace Lib
 		// Navigation & general UI
 		public BlazorBridge Blazor { get; set; }
 
-		private Audio.AudioVideoManager _audio;
-		public Audio.AudioVideoManager AudioVideo => _audio ??= new Audio.AudioVideoManager(this);
+		private global::Audio.AudioVideoManager _audio;
+		public global::Audio.AudioVideoManager AudioVideo => _audio ??= new global::Audio.AudioVideoManager(this);
 
 		private AssetFactory _assetFactory;
 		public AssetFactory Assets => _assetFactory ??= new AssetFactory(this);

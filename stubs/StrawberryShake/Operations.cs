@@ -49,3 +49,6 @@ public interface IOperationResult<out T> where T : class
 }
 
 public record OperationResult<T>(T Data, IReadOnlyList<IClientError> Errors) : IOperationResult<T> where T : class;
+
+/// <summary>Applies a later reply (such as a deferred part) to a result; only named by clients here.</summary>
+public interface IResultPatcher<T> { }

@@ -128,4 +128,5 @@ public class RectTransform : Transform
 {
     public Vector2 anchoredPosition { get; set; }
     public Vector2 pivot { get; set; } = new(0.5f, 0.5f);
+    public Vector2 sizeDelta { get; set; }
 }

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
+using System.Threading.Tasks;
 using IZ.Core.Contexts;
 using Veldetro.Core.Sitemap;
 
@@ -49,6 +51,28 @@ namespace Veldetro.Core
             if (val == null) Values.Remove(key);
             else Values[key] = val;
         }
+
+        /// <summary>
+        /// Forgets the values read, so they are read again from the file.
+        /// </summary>
+        public virtual void ClearCache()
+        {
+            _values = null;
+        }
+
+        public virtual void OnLogout()
+        {
+        }
+
+        public virtual Task Startup() => Task.CompletedTask;
+
+        /// <summary>
+        /// Stored as the number; read back by number or by name.
+        /// </summary>
+        protected void SetEnum(string key, int value) => Set(key, value.ToString());
+
+        protected T GetEnum<T>(string key, T defaultValue) where T : struct, Enum =>
+            Enum.TryParse<T>(Get(key), out var value) ? value : defaultValue;
 
         public virtual void Save()
         {

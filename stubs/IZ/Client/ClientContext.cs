@@ -1,6 +1,7 @@
 // Stand-in for the maker's IZ framework (IZ.Client), which can't be had: the context of a client
 // app, holding the identity its requests act as (a visitor until it signs in) and the session it
-// keeps for that.
+// keeps for that. It starts by running its startup tasks together, then its ready tasks together.
+using System.Diagnostics;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Observability.Analytics;
@@ -10,8 +11,9 @@ using Serilog;
 
 namespace IZ.Client;
 
-public class ClientContext : IZContext
+public class ClientContext : IZRootContext, IServiceScopeFactory, IDisposable
 {
+    private readonly Dictionary<string, Stopwatch> _timers = new();
     private IZIdentity _identity;
     private readonly IServiceProvider _services;
     protected readonly string _uuid = Guid.NewGuid().ToString("N")[..8];
@@ -24,8 +26,50 @@ public class ClientContext : IZContext
     public IZIdentity CurrentIdentity => _identity ??= GetVisitorIdentity();
     public virtual IZUser CurrentUser => CurrentIdentity?.IZUser;
     public Installation Install { get; protected set; }
+    public bool IsLoggedIn() => !(CurrentUser?.IsVisitor() ?? true);
+    public string CurrentUserId() => CurrentUser?.Id;
     public IZAnalytics Analytics => Services?.GetService<IZAnalytics>();
     private IStoredUserSession SessionStore => Services?.GetService<IStoredUserSession>();
+
+    public bool IsStarted { get; private set; }
+    public bool IsShutDown { get; private set; }
+    public virtual bool IsRunning => !IsShutDown;
+
+    protected virtual List<ZTask> GetStartupTasks() => new();
+    protected virtual List<ZTask> GetReadyTasks() => new();
+
+    /// <summary>Keeps the install, restores the kept session, then runs the startup tasks and after them the
+    /// ready tasks; the client is started once all are done.</summary>
+    public async ZTask Startup(Installation install)
+    {
+        Install = install;
+        await RestoreSession(false);
+        await Task.WhenAll(GetStartupTasks().Select(t => t.AsTask()));
+        await Task.WhenAll(GetReadyTasks().Select(t => t.AsTask()));
+        IsStarted = true;
+        ZContexts.Information(Log, "[START] client started");
+    }
+
+    public ZTask AwaitStart() => IsStarted ? ZTask.CompletedTask : ZTask.WaitUntil(() => IsStarted);
+
+    public void StartTaskTimer(string component, string task = null) => _timers[component + "." + task] = Stopwatch.StartNew();
+
+    public void StopTaskTimer(string component, string task = null)
+    {
+        if (!_timers.Remove(component + "." + task, out var sw)) return;
+        ZContexts.Debug(Log, "[START] {component} {task} took {ms}ms", component, task, sw.ElapsedMilliseconds);
+    }
+
+    /// <summary>A scope over the same services: a client has no scoped services of its own.</summary>
+    public IServiceScope CreateScope() => new Scope(ServiceProvider);
+
+    private sealed class Scope(IServiceProvider services) : IServiceScope
+    {
+        public IServiceProvider ServiceProvider => services;
+        public void Dispose() { }
+    }
+
+    public virtual void Dispose() => IsShutDown = true;
 
     public ClientContext(ZApp app, IServiceProvider services = null)
     {

@@ -19,3 +19,6 @@ namespace IZ.Core.Ui.Multiplayer.Synchronization { internal static class Namespa
 namespace IZ.Core.Ui.Theming { internal static class NamespaceMarker { } }
 namespace ZCore.Data { internal static class NamespaceMarker { } }
 namespace ZCore.Auth { internal static class NamespaceMarker { } }
+namespace IZ.Core.Api.Results { internal static class NamespaceMarker { } }
+namespace IZ.Core.Auth.Data { internal static class NamespaceMarker { } }
+namespace IZ.Core.Requests { internal static class NamespaceMarker { } }

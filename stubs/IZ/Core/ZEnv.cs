@@ -10,3 +10,8 @@ public static class ZEnv
 
     public static DateTime Now => DateTime.UtcNow;
 }
+
+public enum ZEnvironment { Development, Staging, Production }
+
+/// <summary>What kind of program the app is built as.</summary>
+public enum ZTarget { Server, PublicApp }

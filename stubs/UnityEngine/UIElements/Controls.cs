@@ -114,6 +114,8 @@ public class ListView : VisualElement
     private IList _items;
     private readonly List<int> _selected = new();
 
+    /// <summary>What a row is made from when makeItem is not set.</summary>
+    public VisualTreeAsset itemTemplate { get; set; }
     public Func<VisualElement> makeItem { get; set; }
     public Action<VisualElement, int> bindItem { get; set; }
     public float fixedItemHeight { get; set; }
@@ -146,10 +148,11 @@ public class ListView : VisualElement
         Clear();
         var count = _items?.Count ?? 0;
         _selected.RemoveAll(i => i >= count);
-        if (makeItem == null) return;
+        Func<VisualElement> make = makeItem ?? (itemTemplate != null ? itemTemplate.Instantiate : null);
+        if (make == null) return;
         for (var i = 0; i < count; i++)
         {
-            var row = makeItem();
+            var row = make();
             Add(row);
             bindItem?.Invoke(row, i);
         }

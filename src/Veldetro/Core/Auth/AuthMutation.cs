@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -56,6 +57,21 @@ namespace Veldetro.Core.Auth
                 Context.Data.Save(user, DataState.Created);
                 return OpenSession(user, install);
             }, args, install);
+        }
+
+        /// <summary>
+        /// Keeps a client's log file for support, under the app's data folder in logs/CLIENT/; a
+        /// file of the same name is replaced. Only the file's own name is used.
+        /// </summary>
+        public IZResult<bool> SubmitLogFile(string fileName, string clientId, string contents)
+        {
+            return Result(nameof(SubmitLogFile), async plan =>
+            {
+                var dir = Directory.CreateDirectory(Path.Combine(Context.App.Storage.DataDir, "logs", Path.GetFileName(clientId ?? "unknown")));
+                await File.WriteAllTextAsync(Path.Combine(dir.FullName, Path.GetFileName(fileName)), contents);
+                ZContexts.Information(Log, "[AUTH] log file {file} from {client}", fileName, clientId);
+                return true;
+            }, fileName, clientId);
         }
 
         private TuneSession OpenSession(TuneUser user, Installation install)

@@ -42,6 +42,19 @@ namespace Veldetro.Core.Clients
         {
             SetCurrentPage(new TuneCurrentPage(Context, deepLink, Sitemap), opts ?? new SetPageOptions());
         }
+
+        /// <summary>
+        /// Records what the current page shows, such as a web page it loaded.
+        /// </summary>
+        public void SetCurrentPageContent(ISitemapPage content) => CurrentPage?.SetContent(content);
+
+        /// <summary>
+        /// Opens an address outside the app.
+        /// </summary>
+        protected virtual void OpenWebUrl(string url)
+        {
+            ZContexts.Information(Log, "[DL] open web {url}", url);
+        }
     }
 
     /// <summary>

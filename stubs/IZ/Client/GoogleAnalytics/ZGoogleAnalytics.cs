@@ -19,4 +19,17 @@ public class ZGoogleAnalytics : LogicBase, IZAnalytics
     public ZTask LoginBegin(string method) => Event("login_begin", method);
     public ZTask LoginEnd(string method) => Event("login", method);
     public ZTask SignUp(string method) => Event("sign_up", method);
+    public ZTask UserEngagement() => Event("user_engagement", null);
+
+    public ZTask PageView(string path, string title)
+    {
+        ZContexts.Information(Log, "[GA] page_view /{path} ({title})", path, title);
+        return ZTask.CompletedTask;
+    }
+
+    public ZTask Exception(string description, bool fatal)
+    {
+        ZContexts.Information(Log, "[GA] exception fatal={fatal}: {description}", fatal, description);
+        return ZTask.CompletedTask;
+    }
 }

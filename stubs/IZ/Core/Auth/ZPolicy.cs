@@ -5,6 +5,7 @@ namespace IZ.Core.Auth;
 public enum ZPolicy
 {
     VirtualUser,
+    Admin,
 }
 
 public static class ZPolicies

@@ -25,4 +25,15 @@ public class ApplicationStorage
     }
 
     public BaseAssetProvider Assets { get; init; } = new();
+
+    public ApplicationStorage() { }
+
+    /// <summary>As a client lays it out: its data folder, asset provider and temporary folder (a cache
+    /// folder, when given, takes the temporary files instead); a null folder keeps the default.</summary>
+    public ApplicationStorage(string appName, string dataDir, BaseAssetProvider assets, string tmpDir, string cacheDir)
+    {
+        if (dataDir != null) _dataDir = dataDir;
+        _tmpDir = cacheDir ?? tmpDir ?? Path.Combine(Path.GetTempPath(), appName);
+        Assets = assets ?? new BaseAssetProvider();
+    }
 }

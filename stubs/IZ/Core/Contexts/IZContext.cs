@@ -16,4 +16,17 @@ public interface IZContext : IHaveLogger
 
     /// <summary>The app's model store.</summary>
     ZDataStore Data => App.Data;
+
+    /// <summary>The context at the top (the client's, on a device): this one if it is a root,
+    /// else the one the app names, else the app.</summary>
+    IZContext Root => this as IZRootContext ?? (App as IProvideRootContext)?.GetRootContext(Services) ?? (IZContext)App;
+}
+
+/// <summary>A context at the top of its app, such as the client context of a device.</summary>
+public interface IZRootContext : IZContext { }
+
+/// <summary>An app that names its root context.</summary>
+public interface IProvideRootContext
+{
+    IZRootContext GetRootContext(IServiceProvider sp);
 }

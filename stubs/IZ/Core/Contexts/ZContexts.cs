@@ -17,6 +17,7 @@ public static partial class ZContexts
     public static void Error(ILogger log, Exception ex, string template, params object[] args) => (log ?? ZEnv.Log).Error(ex, template, args);
 
     public static T GetRequiredService<T>(this IZContext context) => context.Services.GetRequiredService<T>();
+    public static T GetService<T>(this IZContext context) => context.Services.GetService<T>();
 
     /// <summary>Starts a request to the app's server: the resolver is built on a request context
     /// that acts as the caller, and its operations run in-process when executed.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Navigation), which can't be had: a top-level page
 // of the site. Its path may hold ":name" parameters, which match any part of a link.
+using IZ.Core.Auth;
 using IZ.Core.Contexts;
 
 namespace IZ.Core.Navigation;
@@ -21,6 +22,8 @@ public abstract class SitePage : LogicBase, ISitePage
     public virtual DateTime? LastModified => null;
     public virtual bool IncludeInSiteMap => true;
     public virtual List<ISitePage> SubContent => new();
+    /// <summary>The lowest role that may open the page; anyone, unless a page says otherwise.</summary>
+    public virtual ZUserRole MinimumRoleRequired => ZUserRole.Visitor;
 
     protected SitePage(IZContext context, string path, string title, string desc = null, string author = null, params string[] keywords)
         : base(context)

@@ -9,4 +9,8 @@ public interface IZAnalytics
     ZTask LoginBegin(string method);
     ZTask LoginEnd(string method);
     ZTask SignUp(string method);
+    /// <summary>The user did something (clicked, typed, played).</summary>
+    ZTask UserEngagement();
+    ZTask PageView(string path, string title);
+    ZTask Exception(string description, bool fatal);
 }
