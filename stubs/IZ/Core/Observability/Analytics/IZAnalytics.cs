@@ -11,4 +11,8 @@ public interface IZAnalytics
     ZTask SignUp(string method);
     ZTask SelectContent(string contentType, string itemId);
     ZTask EarnPoints(ulong points, int level);
+    /// <summary>The user did something (clicked, typed, played).</summary>
+    ZTask UserEngagement();
+    ZTask PageView(string path, string title);
+    ZTask Exception(string description, bool fatal);
 }
