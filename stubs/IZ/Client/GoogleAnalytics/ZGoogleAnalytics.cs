@@ -21,4 +21,17 @@ public class ZGoogleAnalytics : LogicBase, IZAnalytics
     public ZTask SignUp(string method) => Event("sign_up", method);
     public ZTask SelectContent(string contentType, string itemId) => Event("select_content", $"{contentType}:{itemId}");
     public ZTask EarnPoints(ulong points, int level) => Event("earn_virtual_currency", $"{points} at level {level}");
+    public ZTask UserEngagement() => Event("user_engagement", null);
+
+    public ZTask PageView(string path, string title)
+    {
+        ZContexts.Information(Log, "[GA] page_view /{path} ({title})", path, title);
+        return ZTask.CompletedTask;
+    }
+
+    public ZTask Exception(string description, bool fatal)
+    {
+        ZContexts.Information(Log, "[GA] exception fatal={fatal}: {description}", fatal, description);
+        return ZTask.CompletedTask;
+    }
 }
