@@ -4,14 +4,16 @@ using System.Threading.Tasks;
 using IZ.Core.Contexts;
 using IZ.Core.Json;
 using Veldetro.Core.Lessons;
+using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Synths;
 using Veldetro.Core.WebPages;
 
 namespace Veldetro.Client
 {
     /// <summary>
-    /// What the client has fetched from the server: pages and lessons are kept in memory for the
-    /// run, the public synthesizer list on disk (under DiskPath) for the next start.
+    /// What the client fetches from the server: pages and lessons are kept in memory for the run,
+    /// the public synthesizer list on disk (under DiskPath) for the next start; scores are fetched
+    /// each time.
     /// </summary>
     public abstract class TuneClientCache : LogicBase
     {
@@ -43,6 +45,11 @@ namespace Veldetro.Client
         }
 
         public async Task<List<Lesson>> LoadLessons() => _lessonList ??= await Context.BeginRequest<LessonQuery>().GetLessons().Execute();
+
+        public Task<Score> LoadScore(string scoreId) => Context.BeginRequest<ScoreQuery>().GetScore(scoreId).Execute();
+
+        public Task<Score> LoadSheetMusic(string artistSlug, string scoreSlug) =>
+            Context.BeginRequest<ScoreQuery>().GetSheetMusic(artistSlug, scoreSlug).Execute();
 
         public async Task<Lesson> LoadLesson(string id)
         {
