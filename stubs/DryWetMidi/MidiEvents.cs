@@ -47,3 +47,6 @@ namespace Melanchall.DryWetMidi.Core
         public NoteOffEvent(SevenBitNumber noteNumber, SevenBitNumber velocity) : base(noteNumber, velocity) { }
     }
 }
+
+// Imported by the play page, which takes nothing from it.
+namespace Melanchall.DryWetMidi.Interaction { internal static class NamespaceMarker { } }

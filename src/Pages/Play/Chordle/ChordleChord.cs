@@ -101,5 +101,24 @@ namespace Pages.Play.Chordle {
         public List<ChordleChord> Chords { get; }
         public KeySignature StartingKeySignature { get; }
         public int AttemptIndex { get; }
+
+        /// <summary>
+        /// The attempt's sounding marks in beat order, a mark that repeats the chord before it
+        /// counting as another play of that chord.
+        /// </summary>
+        public ChordleAttempt(ScoreChunk chunk, GradedAttempt attempt, VisualTreeAsset template, int attemptIndex) : base(attempt.Context) {
+            Chunk = chunk;
+            Grade = attempt;
+            Template = template;
+            AttemptIndex = attemptIndex;
+            var part = attempt.ExpectedScorePart;
+            StartingKeySignature = part.GetKeySignature(chunk.BeatNumber);
+            Chords = new List<ChordleChord>();
+            foreach (var mark in attempt.AllMarks.Where(m => m.GradedNotes.Any()).OrderBy(m => m.ExpectedMark.BeatNumber)) {
+                var last = Chords.LastOrDefault();
+                if (last != null && last.Hash == mark.ExpectedMark.GetPlayableHash()) last.AddGradedMark(mark);
+                else Chords.Add(new ChordleChord(part.GetKeySignature(mark.ExpectedMark.BeatNumber), mark, this));
+            }
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace Veldetro.Core.Auth
     /// </summary>
     public class TuneUserStateManager : LogicBase
     {
-        private readonly Dictionary<InstrumentType, IUserTrainingState> _training = new();
+        private readonly Dictionary<InstrumentType, UserTrainingState> _training = new();
 
         public TuneUser UserData { get; private set; }
         public IZUser ZUserData => UserData;
@@ -35,7 +35,7 @@ namespace Veldetro.Core.Auth
         /// The user's training on the instrument, in a practice session begun on first use and kept
         /// for later calls; null without a user.
         /// </summary>
-        public async Task<IUserTrainingState> GetInstrumentTrainingState(InstrumentType instrument)
+        public async Task<UserTrainingState> GetInstrumentTrainingState(InstrumentType instrument)
         {
             if (UserData == null) return null;
             if (_training.TryGetValue(instrument, out var known)) return known;

@@ -38,7 +38,7 @@ namespace Veldetro.Core.Clients
             CurrentPage = page;
         }
 
-        public void SetCurrentPage(TuneDeepLink deepLink, SetPageOptions opts)
+        public void SetCurrentPage(TuneDeepLink deepLink, SetPageOptions opts = null)
         {
             SetCurrentPage(new TuneCurrentPage(Context, deepLink, Sitemap), opts ?? new SetPageOptions());
         }

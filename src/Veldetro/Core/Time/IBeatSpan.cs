@@ -69,5 +69,8 @@ public class MeasureRange
 
     public bool ContainsValue(long measure) => measure >= MeasureStart && measure <= MeasureStop;
 
+    /// <summary>Counted from 1: "Measure 3", "Measures 1-4".</summary>
+    public string GetDescription() => Range == 1 ? $"Measure {MeasureStart + 1}" : $"Measures {MeasureStart + 1}-{MeasureStop + 1}";
+
     public override string ToString() => $"[m{MeasureStart}-m{MeasureStop}]";
 }

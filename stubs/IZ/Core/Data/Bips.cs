@@ -13,6 +13,10 @@ public static class Bips
 
     public static double ToFraction(this short bips) => bips / (double)One;
 
+    /// <summary>The percent, without its sign: 9250 gives "93", or "92.5" with 1 digit.</summary>
+    public static string BipPct(this short bips, int digits = 0) =>
+        (bips * 100.0 / One).ToString("F" + digits, CultureInfo.InvariantCulture);
+
     /// <summary>0.1234 with 2 digits gives "12.34%".</summary>
     public static string FractionPct(this double fraction, int digits) =>
         (fraction * 100).ToString("F" + digits, CultureInfo.InvariantCulture) + "%";

@@ -50,7 +50,7 @@ public static class StringUtils
         !string.IsNullOrWhiteSpace(str) && double.TryParse(str, NumberStyles.Any, CultureInfo.InvariantCulture, out _);
 
     /// <summary>A name as words: "PreChorus" or "pre_chorus" gives "Pre Chorus".</summary>
-    public static string ToProperTitle(object value) =>
+    public static string ToProperTitle(this object value) =>
         string.Join(" ", (value?.ToString() ?? "").ToKebabCase().Split('-', StringSplitOptions.RemoveEmptyEntries)
             .Select(w => char.ToUpperInvariant(w[0]) + w.Substring(1)));
 }

@@ -55,6 +55,7 @@ public class DrillDown
         {
             var resume = BeatOf(MeasureRange.Range > 1 ? MeasureRange.Maximum - 1 : MeasureRange.Maximum);
             opts.ResumeOptions = source.CloneOptions().WithBeatRange(new BeatRange(resume, Math.Max(source.BeatStop, resume + 1)));
+            opts.ResumeOptions.IsDrillDownResume = true;
         }
         return opts;
     }

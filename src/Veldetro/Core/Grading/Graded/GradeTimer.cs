@@ -1,5 +1,8 @@
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Recording;
+using Veldetro.Core.Songs.Scores;
+using Veldetro.Core.Songs.Scores.Changes;
+using Veldetro.Core.Songs.Scores.Signatures;
 using Veldetro.Core.Songs.Scores.Segmentation;
 using Veldetro.Core.Time;
 
@@ -21,10 +24,22 @@ public class GradeTimer : ICurrentTime
     /// <summary>Presses made while waiting at this beat.</summary>
     public List<PlayedNote> PressedNotes { get; } = new();
     public ScoreChunk CurrentChunk { get; }
+    /// <summary>The current beat kept within the attempt's beats (during the count-in, its first).</summary>
+    public long CurrentBeatBounded => Math.Clamp(CurrentBeat, _opts.BeatStart, Math.Max(_opts.BeatStart, _opts.BeatStop));
+    public ScoreTempo CurrentTempo => _part.GetTempoAtBeatNumber(CurrentBeat);
+    public KeySignature CurrentKeySignature => _part.GetKeySignature(CurrentBeat);
+    /// <summary>The graded measures (one a staff) the current beat is in.</summary>
+    public List<GradedMeasure> CurrentMeasures { get; }
+    /// <summary>The pending notes by their mark.</summary>
+    public Dictionary<GradedMark, List<GradedNote>> PendingMarks => PendingNotes.GroupBy(n => n.Mark).ToDictionary(g => g.Key, g => g.ToList());
+
+    private readonly ScorePart _part;
+    private readonly GradingOptions _opts;
 
     public GradeTimer(GradedAttempt attempt, List<GradedStaff> staves, GradingOptions opts, long beat, decimal time, GradeTimer prior)
     {
-        var part = attempt.ExpectedScorePart;
+        var part = _part = attempt.ExpectedScorePart;
+        _opts = opts;
         var notes = staves.SelectMany(s => s.GradedMeasures).SelectMany(m => m.GradedMarks).SelectMany(m => m.GradedNotes).ToList();
         CurrentTime = time;
         if (opts.WaitForMe)
@@ -40,6 +55,7 @@ public class GradeTimer : ICurrentTime
             PendingNotes = notes.Where(n => n.IsInHitWindow(time)).ToList();
         }
         CurrentMeasureIndex = part.PrimaryStaff?.Measures.LastOrDefault(m => m.BeatNumber <= CurrentBeat)?.Id ?? 0;
+        CurrentMeasures = staves.SelectMany(s => s.GradedMeasures).Where(m => m.MeasureIndex == CurrentMeasureIndex).ToList();
         NextBeatChangeTime = part.GetTimeOfBeatNumber(CurrentBeat + 1);
         CurrentChunk = part.Segments.SelectMany(s => s.Chunks).FirstOrDefault(c => c.ContainsBeatNumber(CurrentBeat));
     }

@@ -28,6 +28,8 @@ public class GradingOptions
     public int? DrillDownAttempt { get; set; }
     /// <summary>For a drill-down, the attempt that goes on with the section afterwards.</summary>
     public GradingOptions ResumeOptions { get; set; }
+    /// <summary>The attempt that goes on with the section after a drill-down.</summary>
+    public bool IsDrillDownResume { get; set; }
 
     [JsonIgnore] public IAmPlayable Playable { get; set; }
 

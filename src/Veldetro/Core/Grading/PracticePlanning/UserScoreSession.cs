@@ -14,7 +14,7 @@ namespace Veldetro.Core.Grading.PracticePlanning;
 public class UserScoreSession : ModelId, IZOwned
 {
     public string ScorePartScoreId { get; set; }
-    public Score ScorePartScore { get; set; }
+    public Songs.Scores.Score ScorePartScore { get; set; }
     public string ScorePartId { get; set; }
     public ScorePart ScorePart { get; set; }
     public string UserId { get; set; }

@@ -18,13 +18,35 @@ public class Scale
     /// <summary>All twelve pitch classes from the tonic up, spelled for the key.</summary>
     public List<NoteProperName> SemitoneNotes { get; }
 
+    /// <summary>The seven pitch classes of Notes.</summary>
+    public List<NoteName> NoteNames { get; }
+
     public IFingeringPattern Fingerings { get; } = new ScaleFingering();
+
+    /// <summary>The pitch class spelled for the key.</summary>
+    public NoteProperName GetNoteProperName(NoteName name) => SemitoneNotes[Offset(name)];
+
+    /// <summary>
+    /// The degree of the scale the pitch class is ("1" to "7"), or the one it flattens ("♭3")
+    /// or, failing that, sharpens ("♯4").
+    /// </summary>
+    public string GetNoteDegreeName(NoteName name)
+    {
+        var offsets = NoteNames.Select(Offset).ToList();
+        var at = offsets.IndexOf(Offset(name));
+        if (at >= 0) return (at + 1).ToString();
+        at = offsets.IndexOf((Offset(name) + 1) % 12);
+        return at >= 0 ? $"♭{at + 1}" : $"♯{offsets.IndexOf((Offset(name) + 11) % 12) + 1}";
+    }
+
+    private int Offset(NoteName name) => ((int)name - (int)NoteProperNames.ToNoteName(SemitoneNotes[0]) + 12) % 12;
 
     private Scale(KeySignature key)
     {
         var tonic = NoteProperNames.ToNoteLetter(key.NoteName);
         Notes = Enumerable.Range(0, 7).Select(i => (NoteLetter)(((int)tonic + i) % 7))
             .Select(l => NoteProperNames.FromLetter(l, key.GetAlteration(l)).Value).ToList();
-        SemitoneNotes = Enumerable.Range(0, 12).Select(i => key.GetNoteProperName(NoteNames.AddSemitones(key.Tonic, i))).ToList();
+        SemitoneNotes = Enumerable.Range(0, 12).Select(i => key.GetNoteProperName(Sounds.Notes.NoteNames.AddSemitones(key.Tonic, i))).ToList();
+        NoteNames = Notes.Select(n => n.ToNoteName()).ToList();
     }
 }

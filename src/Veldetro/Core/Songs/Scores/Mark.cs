@@ -51,6 +51,9 @@ public class Mark : ApiObject, IHaveId<long>, IBeatSpan
     /// <summary>The notes that sound: all but rests.</summary>
     public List<Note> PlayedNotes => Notes.Where(n => !n.Flags.HasFlag(NoteFlag.Rest)).ToList();
 
+    /// <summary>The same for marks that sound the same pitches, whatever their length.</summary>
+    public int GetPlayableHash() => PlayedNotes.Select(n => n.Pitch.ToSemitoneNumber()).Order().Aggregate(17, (h, s) => h * 31 + s);
+
     public string GetScoreUuid() => ModelId.CreateChildId(Measure?.GetScoreUuid(), Id.ToString());
 
     public override string ToString() => $"<Mark @{BeatNumber}+{BeatDuration} v{Voice} {string.Join(" ", Notes)}>";

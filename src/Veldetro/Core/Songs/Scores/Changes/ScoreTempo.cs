@@ -26,6 +26,8 @@ public class ScoreTempo
     /// <summary>Beat numbers that pass in the seconds at this tempo.</summary>
     public long GetBeatDuration(decimal seconds) => GetBeatNumber(seconds, QuartersPerMinute, Divisions);
 
+    public long GetBeatNumber(decimal seconds) => GetBeatDuration(seconds);
+
     public static long GetBeatNumber(decimal seconds, decimal quartersPerMinute, long divisions) =>
         (long)Math.Round(seconds * quartersPerMinute / 60m * divisions);
 

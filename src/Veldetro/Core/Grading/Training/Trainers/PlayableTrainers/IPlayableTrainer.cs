@@ -18,7 +18,7 @@ namespace Veldetro.Core.Grading.Training.Trainers.PlayableTrainers
     {
         public ScorePart ScorePart { get; }
 
-        public Task<GradingOptions> GetNextGradingOptions(GradedAttempt completedAttempt);
+        public Task<GradingOptions> GetNextGradingOptions(GradedAttempt completedAttempt = null);
 
         public Task<GradingOptions> GetRetryGradingOptions(GradedAttempt completedAttempt);
 

@@ -1,8 +1,9 @@
 using Veldetro.Core.Grading.DrillDowns;
+using Veldetro.Core.Grading.Graded;
 using Veldetro.Core.Recording;
 using Veldetro.Core.Time;
 
-namespace Veldetro.Core.Grading.Graded;
+namespace Veldetro.Core.Grading.Gradings;
 
 /// <summary>
 /// What one step of grading changed: notes hit, notes missed (or, waiting for the player, still
