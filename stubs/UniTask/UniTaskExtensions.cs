@@ -1,7 +1,8 @@
 // Stand-in for UniTask's conversions (Cysharp.Threading.Tasks.UniTaskExtensions and the Unity
-// AsyncOperation extensions), which are not served here: Task to UniTask, awaiting an AsyncOperation (it
-// completes on the player loop), and a web request to a UniTask that fails with UnityWebRequestException
-// when the request did not succeed.
+// AsyncOperation extensions), which are not served here: Task to UniTask (or left to run on
+// unawaited, as a forgotten UniTask), awaiting an AsyncOperation (it completes on the player loop),
+// and a web request to a UniTask that fails with UnityWebRequestException when the request did not
+// succeed.
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -12,6 +13,7 @@ public static class UniTaskExtensions
 {
     public static UniTask AsUniTask(this Task task) => new(task);
     public static UniTask<T> AsUniTask<T>(this Task<T> task) => new(task);
+    public static void Forget(this Task task) => task.AsUniTask().Forget();
 
     public static AsyncOperationAwaiter GetAwaiter(this AsyncOperation op) => new(op);
 
