@@ -37,6 +37,15 @@ namespace Veldetro.Core
             set => Set(nameof(SessionNumber), value.ToString());
         }
 
+        /// <summary>
+        /// The key of the microphone last started.
+        /// </summary>
+        public string CurrentMicrophone
+        {
+            get => Get(nameof(CurrentMicrophone));
+            set => Set(nameof(CurrentMicrophone), value);
+        }
+
         public TunePrefs(IZContext context) : base(context)
         {
         }

@@ -54,10 +54,11 @@ public class ClientContext : IZRootContext, IServiceScopeFactory, IDisposable
 
     public void StartTaskTimer(string component, string task = null) => _timers[component + "." + task] = Stopwatch.StartNew();
 
-    public void StopTaskTimer(string component, string task = null)
+    public void StopTaskTimer(string component, string task = null, Exception error = null)
     {
         if (!_timers.Remove(component + "." + task, out var sw)) return;
-        ZContexts.Debug(Log, "[START] {component} {task} took {ms}ms", component, task, sw.ElapsedMilliseconds);
+        if (error != null) ZContexts.Warning(Log, "[START] {component} {task} failed after {ms}ms: {error}", component, task, sw.ElapsedMilliseconds, error.Message);
+        else ZContexts.Debug(Log, "[START] {component} {task} took {ms}ms", component, task, sw.ElapsedMilliseconds);
     }
 
     /// <summary>A scope over the same services: a client has no scoped services of its own.</summary>

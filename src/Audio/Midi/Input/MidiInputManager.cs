@@ -2,7 +2,7 @@ using Audio.Instruments;
 using Audio.Midi.Shared;
 using Cysharp.Threading.Tasks;
 using IZ.Core.Contexts;
-using Lib.TuneUnity;
+using static Lib.TuneUnity;
 using Melanchall.DryWetMidi.Common;
 using Melanchall.DryWetMidi.Core;
 using System;

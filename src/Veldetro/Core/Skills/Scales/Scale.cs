@@ -18,6 +18,9 @@ public class Scale
     /// <summary>All twelve pitch classes from the tonic up, spelled for the key.</summary>
     public List<NoteProperName> SemitoneNotes { get; }
 
+    /// <summary>The pitch class as the key spells it.</summary>
+    public NoteProperName GetNoteProperName(NoteName name) => SemitoneNotes[(int)name.Subtract(SemitoneNotes[0].ToNoteName())];
+
     public IFingeringPattern Fingerings { get; } = new ScaleFingering();
 
     private Scale(KeySignature key)

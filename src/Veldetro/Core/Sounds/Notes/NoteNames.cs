@@ -38,11 +38,19 @@ public static class NoteProperNames
         Enum.GetValues<NoteProperName>().Where(n => ToNoteLetter(n) == letter && GetAlteration(n) == alteration)
             .Select(n => (NoteProperName?)n).FirstOrDefault();
 
-    /// <summary>"C♯", "B♭", "E".</summary>
-    public static string ToNoteString(NoteProperName name) => ToNoteLetter(name) + GetAlteration(name) switch
+    public static bool IsSingleSharp(NoteProperName name) => GetAlteration(name) == 1;
+
+    public static Songs.Scores.Notations.AccidentalSymbol ToAccidental(NoteProperName name) =>
+        GetAlteration(name) is var alter and not 0 ? Songs.Scores.Notations.AccidentalSymbols.FromSemitones(alter) : Songs.Scores.Notations.AccidentalSymbol.None;
+
+    /// <summary>"♯", "♭" or "".</summary>
+    public static string ToAccidentalUnicode(NoteProperName name) => GetAlteration(name) switch
     {
         1 => Songs.Unicode.AccidentalSharp,
         -1 => Songs.Unicode.AccidentalFlat,
         _ => ""
     };
+
+    /// <summary>"C♯", "B♭", "E".</summary>
+    public static string ToNoteString(NoteProperName name) => ToNoteLetter(name) + ToAccidentalUnicode(name);
 }

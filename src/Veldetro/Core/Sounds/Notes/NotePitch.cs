@@ -26,6 +26,8 @@ public class NotePitch : TransientObject
     public static NotePitch FromSemitoneNumber(IZContext context, short semitone) =>
         new(context, (NoteName)(semitone % 12), (ushort)(semitone / 12));
 
+    public static NotePitch FromNoteName(NoteName name, ushort octave) => new(null, name, octave);
+
     public static NotePitch FromLetter(NoteLetter letter, ushort octave) => new(null, NoteLetters.ToNoteName(letter), octave);
 
     /// <summary>

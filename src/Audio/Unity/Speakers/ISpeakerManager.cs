@@ -1,0 +1,5 @@
+namespace Audio.Unity.Speakers
+{
+    /// <summary>The app's audio outputs.</summary>
+    public interface ISpeakerManager { }
+}
