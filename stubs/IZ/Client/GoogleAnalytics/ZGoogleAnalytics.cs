@@ -19,6 +19,8 @@ public class ZGoogleAnalytics : LogicBase, IZAnalytics
     public ZTask LoginBegin(string method) => Event("login_begin", method);
     public ZTask LoginEnd(string method) => Event("login", method);
     public ZTask SignUp(string method) => Event("sign_up", method);
+    public ZTask SelectContent(string contentType, string itemId) => Event("select_content", $"{contentType}:{itemId}");
+    public ZTask EarnPoints(ulong points, int level) => Event("earn_virtual_currency", $"{points} at level {level}");
     public ZTask UserEngagement() => Event("user_engagement", null);
 
     public ZTask PageView(string path, string title)
@@ -32,6 +34,4 @@ public class ZGoogleAnalytics : LogicBase, IZAnalytics
         ZContexts.Information(Log, "[GA] exception fatal={fatal}: {description}", fatal, description);
         return ZTask.CompletedTask;
     }
-    public ZTask SelectContent(string contentType, string itemId) => Event("select_content", $"{contentType}:{itemId}");
-    public ZTask EarnPoints(ulong points, int level) => Event("earn_virtual_currency", $"{points} at level {level}");
 }
