@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 using System.Threading.Tasks;
+using IZ.Core.Auth;
 using IZ.Core.Contexts;
+using Veldetro.Core.Auth;
 using Veldetro.Core.Sitemap;
 
 namespace Veldetro.Core
@@ -30,6 +32,11 @@ namespace Veldetro.Core
             get => TuneDeepLink.FromPath(Context, Get(nameof(AfterLoginReturnTo)));
             set => Set(nameof(AfterLoginReturnTo), value?.ToDeepLinkUrl());
         }
+
+        /// <summary>
+        /// The signed-in session; null when signed out.
+        /// </summary>
+        public TuneSession Session => Context.GetService<IStoredUserSession>()?.StoredSession as TuneSession;
 
         public int SessionNumber
         {

@@ -22,3 +22,8 @@ namespace ZCore.Auth { internal static class NamespaceMarker { } }
 namespace IZ.Core.Api.Results { internal static class NamespaceMarker { } }
 namespace IZ.Core.Auth.Data { internal static class NamespaceMarker { } }
 namespace IZ.Core.Requests { internal static class NamespaceMarker { } }
+namespace IZ.Core.Logs { internal static class NamespaceMarker { } }
+namespace IZ.Core.Reactive { internal static class NamespaceMarker { } }
+namespace IZ.Core.DataObjects { internal static class NamespaceMarker { } }
+namespace IZ.Core.Utils.Extensions { internal static class NamespaceMarker { } }
+namespace IZ.Core.Anchors { internal static class NamespaceMarker { } }

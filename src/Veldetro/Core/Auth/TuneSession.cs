@@ -14,5 +14,6 @@ namespace Veldetro.Core.Auth
         public string ClientId { get; set; }
 
         public IZUser IZUser => User;
+        public ZUserRole? UserRole => User?.Role;
     }
 }

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
@@ -21,6 +22,10 @@ public class TuneUser : ModelId, IZUser
 
     /// <summary>One skill set per instrument.</summary>
     public List<UserSkillSet> Skills { get; set; } = new();
+
+    /// <summary>Where the user is in each lesson they began.</summary>
+    [ForeignKey(nameof(LessonProgress.UserId))]
+    public List<LessonProgress> Lessons { get; set; } = new();
 
     /// <summary>Practice is kept for virtual users and up; a visitor's is refused.</summary>
     public Task EnsureUsageCaps() =>

@@ -9,7 +9,8 @@ namespace Veldetro.Core.Sitemap.Account
     {
         public AccountPage(IZContext context) : base(context, TuneSiteCategory.Account, "Account")
         {
-            AddSubPage(new MyAccountPage(this), new MicrophonesAccountPage(this));
+            AddSubPage(new MyAccountPage(this), new MicrophonesAccountPage(this), new InstrumentsAccountPage(this),
+                new SpeakersAccountPage(this), new VideoAccountPage(this));
         }
     }
 }

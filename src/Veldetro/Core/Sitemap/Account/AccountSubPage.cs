@@ -21,4 +21,19 @@ namespace Veldetro.Core.Sitemap.Account
     {
         public MicrophonesAccountPage(AccountPage sitePage) : base(sitePage) { }
     }
+
+    public class InstrumentsAccountPage : AccountSubPage
+    {
+        public InstrumentsAccountPage(AccountPage sitePage) : base(sitePage) { }
+    }
+
+    public class SpeakersAccountPage : AccountSubPage
+    {
+        public SpeakersAccountPage(AccountPage sitePage) : base(sitePage) { }
+    }
+
+    public class VideoAccountPage : AccountSubPage
+    {
+        public VideoAccountPage(AccountPage sitePage) : base(sitePage) { }
+    }
 }

@@ -1,3 +1,4 @@
+using IZ.Core.Auth;
 using IZ.Core.Contexts;
 
 namespace Veldetro.Core.Sitemap.Admin
@@ -7,5 +8,7 @@ namespace Veldetro.Core.Sitemap.Admin
         public AdminPage(IZContext context) : base(context, TuneSiteCategory.Admin, "Admin")
         {
         }
+
+        public override ZUserRole MinimumRoleRequired => ZUserRole.Admin;
     }
 }

@@ -61,5 +61,13 @@ public class KeySignature
 
     public bool IsSameKey(KeySignature other) => other != null && other.Tonic == Tonic && other.Fifths == Fifths;
 
+    /// <summary>The key as a chord symbol: "F#" for F# major, "Am" for A minor, "D Dorian" for other modes.</summary>
+    public string GetShortName() => Mode switch
+    {
+        SongKeyMode.Major => NoteProperNames.ToNoteString(NoteName),
+        SongKeyMode.Minor => NoteProperNames.ToNoteString(NoteName) + "m",
+        _ => ToString(),
+    };
+
     public override string ToString() => $"{NoteProperNames.ToNoteString(NoteName)} {Mode}";
 }

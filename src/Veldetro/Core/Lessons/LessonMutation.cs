@@ -1,0 +1,45 @@
+using System.Linq;
+using System.Threading.Tasks;
+using IZ.Core.Api;
+using IZ.Core.Auth;
+using IZ.Core.Contexts;
+using IZ.Core.Data;
+using IZ.Core.Data.Attributes;
+using Veldetro.Core.Users;
+
+namespace Veldetro.Core.Lessons
+{
+    public class LessonMutation : ZMutationBase
+    {
+        public LessonMutation(IZContext context) : base(context)
+        {
+        }
+
+        /// <summary>
+        /// Moves the signed-in user's progress in the step's lesson to the step (one record a lesson
+        /// and user); reaching the step with the highest Order completes the lesson.
+        /// </summary>
+        [ApiAuthorize(ZPolicy.VirtualUser)]
+        public IZResult<LessonProgress> SetLessonProgressStep(string stepId) =>
+            Result(nameof(SetLessonProgressStep), async set =>
+            {
+                var user = TuneEnv.GetTuneUser(Context.CurrentIdentity);
+                var step = await Context.QueryFor<LessonStep>().Filter(s => s.Id == stepId).LoadRequiredDataModelAsync();
+                var steps = await Context.QueryFor<LessonStep>().Filter(s => s.LessonId == step.LessonId).LoadDataModelsAsync();
+                var query = Context.QueryFor<LessonProgress>(tracking: DataModelTracking.Full)
+                    .Filter(p => p.UserId == user.Id && p.LessonId == step.LessonId);
+                return await Context.UpsertModel(query, (p, state) =>
+                {
+                    if (state == DataState.Created)
+                    {
+                        p.Id = ModelId.GenerateId();
+                        p.UserId = user.Id;
+                        p.LessonId = step.LessonId;
+                    }
+                    p.CurrentStepId = stepId;
+                    p.IsComplete = step.Order >= steps.Max(s => s.Order);
+                    return Task.CompletedTask;
+                });
+            }, stepId);
+    }
+}
