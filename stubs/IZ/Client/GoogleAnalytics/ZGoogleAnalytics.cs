@@ -32,4 +32,6 @@ public class ZGoogleAnalytics : LogicBase, IZAnalytics
         ZContexts.Information(Log, "[GA] exception fatal={fatal}: {description}", fatal, description);
         return ZTask.CompletedTask;
     }
+    public ZTask SelectContent(string contentType, string itemId) => Event("select_content", $"{contentType}:{itemId}");
+    public ZTask EarnPoints(ulong points, int level) => Event("earn_virtual_currency", $"{points} at level {level}");
 }

@@ -13,4 +13,6 @@ public interface IZAnalytics
     ZTask UserEngagement();
     ZTask PageView(string path, string title);
     ZTask Exception(string description, bool fatal);
+    ZTask SelectContent(string contentType, string itemId);
+    ZTask EarnPoints(ulong points, int level);
 }
