@@ -14,8 +14,8 @@ namespace Pages.Auth
     {
         public AuthNoteController(AuthScreen screen, VisualElement root) : base(screen, root)
         {
-            if (Q<Button>("toLoginBtn") is { } login) AddButtonCallback(login, () => OpenSubPage(screen.SitePage.GetSubPage<LoginAuthPage>()));
-            if (Q<Button>("toSignupBtn") is { } signup) AddButtonCallback(signup, () => OpenSubPage(screen.SitePage.GetSubPage<SignupAuthPage>()));
+            if (Root.Q<Button>("toLoginBtn") is { } login) AddButtonCallback(login, () => OpenSubPage(screen.SitePage.GetSubPage<LoginAuthPage>()));
+            if (Root.Q<Button>("toSignupBtn") is { } signup) AddButtonCallback(signup, () => OpenSubPage(screen.SitePage.GetSubPage<SignupAuthPage>()));
         }
     }
 

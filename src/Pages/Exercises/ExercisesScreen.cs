@@ -1,6 +1,5 @@
 using Components.Music;
 using Cysharp.Threading.Tasks;
-using Lib;
 using Lib.Behaviours;
 using Pages.Account.UserSettings.Lists;
 using Veldetro.Core.Sitemap;
@@ -33,7 +32,7 @@ namespace Pages.Exercises
         protected override void RenderData()
         {
             base.RenderData();
-            _scales.Items = TuneLib.Find<ScalesSeed>().GetKeySignatureScores(_key.CurrentKeySignature);
+            _scales.Items = Lib.TuneLib.Find<ScalesSeed>().GetKeySignatureScores(_key.CurrentKeySignature);
         }
 
         private void OnSelectedScale(Score score)

@@ -234,7 +234,7 @@ namespace Pages.Jams
         {
             return ZContexts
                 .BeginRequest<JamSubscription>(Context)
-                .JamSession(key)
+                .JamSession(key, null)
                 .Subscribe(webSocketDelegate);
         }
     }

@@ -3,7 +3,8 @@
 // Each tag builds the element type of its local name (ui:Button -> Button, unknown -> VisualElement);
 // kept attributes: name, class, text, label, value, choices, index, tabindex, picking-mode, password,
 // multiline, enabled, and display/visibility in an inline style. Style tags are skipped;
-// Template (src relative to the file) and Instance build the named template in place.
+// Template (src relative to the file) and Instance build the named template in place; a ListView's
+// item-template (relative to the file) is the asset each row is cloned from.
 using System.Xml.Linq;
 
 namespace UnityEngine.UIElements;
@@ -53,6 +54,8 @@ public class VisualTreeAsset : Object
         foreach (var a in x.Attributes()) Apply(e, a.Name.LocalName, a.Value);
         if (x.Attribute("index") is { } index && e is DropdownField d)
             d.SetValueWithoutNotify(d.choices.ElementAtOrDefault(int.Parse(index.Value)));
+        if (x.Attribute("item-template") is { } item && e is ListView lv)
+            lv.itemTemplate = FromFile(Path.Combine(_dir, item.Value));
         into.Add(e);
         foreach (var c in x.Elements()) Build(c, e, templates);
     }

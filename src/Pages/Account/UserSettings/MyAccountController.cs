@@ -2,6 +2,7 @@ using Cysharp.Threading.Tasks;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using Lib.Behaviours;
+using Lib.UI;
 using Veldetro.Core.Sitemap.Account;
 using Veldetro.Core.Sitemap.Auths;
 using UnityEngine.UIElements;

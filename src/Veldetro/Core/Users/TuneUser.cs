@@ -27,6 +27,9 @@ public class TuneUser : ModelId, IZUser
     [ForeignKey(nameof(LessonProgress.UserId))]
     public List<LessonProgress> Lessons { get; set; } = new();
 
+    /// <summary>Today's minutes, when the server sent them.</summary>
+    public UserStats Stats { get; set; }
+
     /// <summary>Practice is kept for virtual users and up; a visitor's is refused.</summary>
     public Task EnsureUsageCaps() =>
         Role >= ZUserRole.Ika ? Task.CompletedTask : throw new UnauthorizedAccessException($"{Role} can't keep practice records");

@@ -34,4 +34,6 @@ public class ZGoogleAnalytics : LogicBase, IZAnalytics
     }
     public ZTask SelectContent(string contentType, string itemId) => Event("select_content", $"{contentType}:{itemId}");
     public ZTask EarnPoints(ulong points, int level) => Event("earn_virtual_currency", $"{points} at level {level}");
+    public ZTask ScreenView(string screenName, string screenClass) => Event("screen_view", $"{screenName} ({screenClass})");
+    public ZTask Search(string term) => Event("search", term);
 }

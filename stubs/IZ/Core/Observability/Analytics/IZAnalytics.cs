@@ -15,4 +15,6 @@ public interface IZAnalytics
     ZTask Exception(string description, bool fatal);
     ZTask SelectContent(string contentType, string itemId);
     ZTask EarnPoints(ulong points, int level);
+    ZTask ScreenView(string screenName, string screenClass);
+    ZTask Search(string term);
 }
