@@ -34,7 +34,7 @@ namespace Veldetro.Core
         }
 
         /// <summary>
-        /// The session the client keeps now, if signed in.
+        /// The signed-in session; null when signed out.
         /// </summary>
         public TuneSession Session => Context.GetService<IStoredUserSession>()?.StoredSession as TuneSession;
 
@@ -42,15 +42,6 @@ namespace Veldetro.Core
         {
             get => int.TryParse(Get(nameof(SessionNumber)), out var number) ? number : 0;
             set => Set(nameof(SessionNumber), value.ToString());
-        }
-
-        /// <summary>
-        /// The key of the microphone last started.
-        /// </summary>
-        public string CurrentMicrophone
-        {
-            get => Get(nameof(CurrentMicrophone));
-            set => Set(nameof(CurrentMicrophone), value);
         }
 
         public TunePrefs(IZContext context) : base(context)
