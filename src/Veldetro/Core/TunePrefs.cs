@@ -34,7 +34,7 @@ namespace Veldetro.Core
         }
 
         /// <summary>
-        /// The session the client keeps now, if signed in.
+        /// The signed-in session; null when signed out.
         /// </summary>
         public TuneSession Session => Context.GetService<IStoredUserSession>()?.StoredSession as TuneSession;
 

@@ -21,10 +21,10 @@ public class Scale
     /// <summary>The seven pitch classes of Notes.</summary>
     public List<NoteName> NoteNames { get; }
 
-    public IFingeringPattern Fingerings { get; } = new ScaleFingering();
-
-    /// <summary>The pitch class spelled for the key.</summary>
+    /// <summary>The pitch class as the key spells it.</summary>
     public NoteProperName GetNoteProperName(NoteName name) => SemitoneNotes[Offset(name)];
+
+    public IFingeringPattern Fingerings { get; } = new ScaleFingering();
 
     /// <summary>
     /// The degree of the scale the pitch class is ("1" to "7"), or the one it flattens ("♭3")
@@ -39,7 +39,7 @@ public class Scale
         return at >= 0 ? $"♭{at + 1}" : $"♯{offsets.IndexOf((Offset(name) + 11) % 12) + 1}";
     }
 
-    private int Offset(NoteName name) => ((int)name - (int)NoteProperNames.ToNoteName(SemitoneNotes[0]) + 12) % 12;
+    private int Offset(NoteName name) => (int)name.Subtract(SemitoneNotes[0].ToNoteName());
 
     private Scale(KeySignature key)
     {

@@ -9,10 +9,12 @@ public interface IZAnalytics
     ZTask LoginBegin(string method);
     ZTask LoginEnd(string method);
     ZTask SignUp(string method);
-    ZTask SelectContent(string contentType, string itemId);
-    ZTask EarnPoints(ulong points, int level);
     /// <summary>The user did something (clicked, typed, played).</summary>
     ZTask UserEngagement();
     ZTask PageView(string path, string title);
     ZTask Exception(string description, bool fatal);
+    ZTask SelectContent(string contentType, string itemId);
+    ZTask EarnPoints(ulong points, int level);
+    ZTask ScreenView(string screenName, string screenClass);
+    ZTask Search(string term);
 }
