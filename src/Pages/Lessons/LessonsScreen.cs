@@ -62,7 +62,7 @@ namespace Pages.Lessons
                 _previewLessonsController.IsVisible = true;
                 _browseLessonsController.IsVisible = false;
             }
-            else if (SubPage == null)
+            else if (SubPage is null or BrowseLessonsPage)
             {
                 _previewLessonsController.IsVisible = false;
                 _browseLessonsController.IsVisible = true;
