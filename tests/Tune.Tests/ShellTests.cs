@@ -4,6 +4,8 @@ using Xunit;
 
 namespace Tune.Tests;
 
+// The page storage (BlazorBridge prefs) is process-wide, so tests that write or read it at start run one at a time.
+[Collection("page storage")]
 public class ShellTests
 {
     [Fact]

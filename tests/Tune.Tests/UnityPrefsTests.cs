@@ -3,6 +3,7 @@ using Xunit;
 
 namespace Tune.Tests;
 
+[Collection("page storage")]
 public class UnityPrefsTests
 {
     private static TestClient NewClient() => TestClient.Create(Path.Combine(Path.GetTempPath(), "tune-tests", Guid.NewGuid().ToString()));
