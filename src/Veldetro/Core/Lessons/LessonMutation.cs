@@ -37,6 +37,7 @@ namespace Veldetro.Core.Lessons
                         p.LessonId = step.LessonId;
                     }
                     p.CurrentStepId = stepId;
+                    p.CurrentStepOrder = step.Order;
                     p.IsComplete = step.Order >= steps.Max(s => s.Order);
                     return Task.CompletedTask;
                 });

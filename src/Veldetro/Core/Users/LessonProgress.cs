@@ -8,5 +8,7 @@ public class LessonProgress : ModelId
     public string UserId { get; set; }
     public string LessonId { get; set; }
     public string CurrentStepId { get; set; }
+    /// <summary>The Order of the step they are on.</summary>
+    public int CurrentStepOrder { get; set; }
     public bool IsComplete { get; set; }
 }
