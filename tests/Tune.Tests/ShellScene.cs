@@ -95,7 +95,7 @@ public static class ShellScene
         var flow = Add<AppFlow>("AppFlow");
         flow.SplashScreen = Add<SplashScreen>("Splash", "Splash");
         flow.SelectInstrumentPromptTemplate = View("SelectInstrumentPrompt");
-        Add<PlayBehaviour>("Play");
+        PlayPage.Build(Add<PlayBehaviour>("Play").gameObject);
         Add<LoadingScreen>("Loading", "Loading");
         Add<AppBarUI>("AppBar", "AppBar");
         Add<PopupManager>("Popups", "Popups").PopupTemplate = View("Popup");

@@ -1,4 +1,3 @@
-using System.Linq;
 using Lib.Behaviours;
 using Lib.UI;
 using Veldetro.Core.Grading.Graded;
@@ -7,18 +6,19 @@ using UnityEngine.UIElements;
 
 namespace Components.Skills {
 /// <summary>
-/// A bar of the part's playables, each an equal share of it and classed by the level
-/// the user reached at it ("skill-Beginner"); the one the attempt plays is "current".
+/// A bar of the part's sections, each an equal share of it and classed by the level the user
+/// reached at it ("skill-Beginner"); the one the attempt plays is "current".
 /// </summary>
 public class ScorePartProgressBarController : TuneUiController {
 	public ScorePartProgressBarController(ScorePartSkillMap skillMap, GradedAttempt attempt, VisualElement root) : base(attempt.Context, root) {
 		Root.RemoveAllChildren();
-		var playables = skillMap.ScorePart.AllPlayables.ToList();
-		foreach (var playable in playables) {
-			var el = new VisualElement { name = playable.PlayableId };
-			el.style.width = new Length(100f / playables.Count, LengthUnit.Percent);
-			el.AddToClassList("skill-" + skillMap.Levels[playable.PlayableId]);
-			el.SetActiveClass(playable.PlayableId == attempt.Options.Playable?.PlayableId, "current");
+		var segments = skillMap.ScorePart.Segments;
+		var playing = attempt.Options.Playable?.PlayableId + "/";
+		foreach (var segment in segments) {
+			var el = new VisualElement { name = segment.PlayableId };
+			el.style.width = new Length(100f / segments.Count, LengthUnit.Percent);
+			el.AddToClassList("skill-" + skillMap.Levels[segment.PlayableId]);
+			el.SetActiveClass(playing.StartsWith(segment.PlayableId + "/"), "current");
 			Root.Add(el);
 		}
 	}

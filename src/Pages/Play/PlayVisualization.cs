@@ -132,8 +132,8 @@ public abstract class PlayVisualization : TuneBehaviour, IGradedEngraver
     }
 
     /// <summary>
-    /// New material opens the chordle quiz (another chunk reveals the last one first); otherwise
-    /// the begin-play prompt shows when it asks to and stays until a key is pressed.
+    /// New material opens the chordle quiz (a quiz on another chunk, or none, reveals the last one
+    /// first); otherwise the begin-play prompt shows when it asks to and stays until a key is pressed.
     /// </summary>
     public virtual async ZTask OnAttemptBeginning(Grader grader, GradedAttempt attempt)
     {
@@ -141,8 +141,7 @@ public abstract class PlayVisualization : TuneBehaviour, IGradedEngraver
         _fadedAttempt = null;
         _scrub = null;
         UI?.UpdateGrade(grader);
-        var chunk = attempt.GetChordleChunk();
-        if (_chordle != null && (chunk != null || _chordle.IsActive)) await _chordle.BeginAttempt(grader, attempt, chunk);
+        if (_chordle != null) await _chordle.BeginAttempt(grader, attempt, attempt.GetChordleChunk());
         if (_chordle?.IsActive == true || _beginPlay == null || !await _beginPlay.LoadPrompt(grader, attempt)) return;
         await Show(_beginPlay, grader);
     }
@@ -160,10 +159,12 @@ public abstract class PlayVisualization : TuneBehaviour, IGradedEngraver
         }
     }
 
+    /// <summary>An attempt that ends (as when play is quit) takes its prompts down.</summary>
     public virtual void OnAttemptFinished(Grader grader, GradedAttempt attempt)
     {
         _isHinting = false;
         _hint?.HidePrompt();
+        _beginPlay?.HidePrompt();
     }
 
     /// <summary>The chordle quiz reveals its chord and waits for a key before the session goes on.</summary>

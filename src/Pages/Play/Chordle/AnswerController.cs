@@ -76,9 +76,8 @@ namespace Pages.Play.Chordle {
             if (Chord.IsFuture) {
                 Root.AddToClassList(FutureContainerClass);
             } else if (Chord.IsPast) {
-                // A past chord turns correct only when every note of the whole attempt was hit,
-                // not just this chord.
-                Root.AddToClassList(Attempt.Grade.NotesHit >= Attempt.Grade.NoteCount ? CorrectClass : AnsweringContainerClass);
+                // A past chord turns correct when every note of its plays was hit.
+                Root.AddToClassList(Chord.IsCorrect ? CorrectClass : AnsweringContainerClass);
             } else {
                 Root.AddToClassList(AnsweringContainerClass);
             }

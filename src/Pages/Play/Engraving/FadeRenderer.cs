@@ -64,19 +64,24 @@ namespace Pages.Play.Engraving
         void SetColor(Color c, bool fadeIn)
         {
             var gradient = LineRenderer.colorGradient;
+            var colorKeys = gradient.colorKeys;
+            var alphaKeys = gradient.alphaKeys;
             
             // The gradient needs at least two colour keys and two alpha keys.
-            ref GradientColorKey color1 = ref gradient.colorKeys[0];
-            ref GradientColorKey color2 = ref gradient.colorKeys[1];
+            ref GradientColorKey color1 = ref colorKeys[0];
+            ref GradientColorKey color2 = ref colorKeys[1];
             color1.color = color2.color = c;
             
-            ref GradientAlphaKey alpha1 = ref gradient.alphaKeys[0];
-            // Fade-in runs from opaque to clear and fade-out from clear to opaque. The alpha
-            // values are written into the gradient copy through refs to its key arrays.
+            ref GradientAlphaKey alpha1 = ref alphaKeys[0];
+            // Fade-in runs from opaque to clear and fade-out from clear to opaque. The key arrays
+            // and the gradient are copies, so they are assigned back.
             alpha1.alpha = fadeIn ? 1 : 0;
 
-            ref GradientAlphaKey alpha2 = ref gradient.alphaKeys[1];
+            ref GradientAlphaKey alpha2 = ref alphaKeys[1];
             alpha2.alpha = fadeIn ? 0 : 1;
+            gradient.colorKeys = colorKeys;
+            gradient.alphaKeys = alphaKeys;
+            LineRenderer.colorGradient = gradient;
         }
 
         public void Engrave(EngraverOptions opts)

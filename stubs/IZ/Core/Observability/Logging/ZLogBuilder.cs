@@ -8,7 +8,10 @@ namespace IZ.Core.Observability.Logging
 {
     public class ZLogBuilder
     {
-        protected readonly LoggerConfiguration Config = new LoggerConfiguration().MinimumLevel.Debug().Enrich.FromLogContext();
+        // Objects logged with {@x} are taken apart only a few levels and items deep (a model holds
+        // its context, which holds the app…).
+        protected readonly LoggerConfiguration Config = new LoggerConfiguration().MinimumLevel.Debug().Enrich.FromLogContext()
+            .Destructure.ToMaximumDepth(3).Destructure.ToMaximumCollectionCount(10);
 
         public ZLogBuilder WriteTo(Func<LoggerSinkConfiguration, LoggerConfiguration> sink)
         {
@@ -31,7 +34,7 @@ namespace IZ.Logging.SerilogLogging
 {
     public class SerilogZLogBuilder : IZ.Core.Observability.Logging.ZLogBuilder
     {
-        /// <summary>Debug and up, with the log context's properties.</summary>
+        /// <summary>Debug and up, with the log context's properties; objects kept shallow.</summary>
         public static SerilogZLogBuilder GetDefault() => new();
     }
 }
