@@ -48,11 +48,13 @@ public static class ShellScene
         return component;
     }
 
-    /// <summary>Loads the scene once, fills the store from the seeds and runs frames until the start page is open.</summary>
+    /// <summary>Loads the scene once, fills the store from the seeds and runs frames until the start page is open.
+    /// The calling test's thread then belongs to the player loop, so what it starts continues there.</summary>
     public static TuneUnity Load()
     {
         lock (Lock)
         {
+            SynchronizationContext.SetSynchronizationContext(PlayerLoop.Context);
             if (!_loaded)
             {
                 Application.companyName = "tune-tests-" + Guid.NewGuid();
@@ -68,7 +70,7 @@ public static class ShellScene
     public static void RunUntil(Func<bool> done, int maxFrames = 600)
     {
         for (var i = 0; i < maxFrames && !done(); i++) PlayerLoop.RunFrame();
-        Assert.True(done(), "the scene never got there");
+        Assert.True(done(), $"the scene never got there: {TuneUnity.Singleton?.AppFlow.Screens?.CurrentScreen} at {TuneUnity.Singleton?.Navigator.CurrentPage?.Path}\n{UIHost.Render()}");
     }
 
     public static T Screen<T>() where T : TuneScreen => TuneUnity.Singleton.AppFlow.Screens.Screens.OfType<T>().Single();
