@@ -43,6 +43,39 @@ public class ShellTests(ITestOutputHelper output)
         Assert.Contains("Plug in a MIDI keyboard", screen);
     }
 
+    /// <summary>Signs up through the auth screen's form, as a player would.</summary>
+    private static TuneUser SignUp(string name)
+    {
+        ShellScene.Open<AuthScreen>("auth/signup");
+        UIHost.Type("username", name);
+        UIHost.Type("email", name + "@example.com");
+        UIHost.Type("password", "secret");
+        UIHost.Click("submit");
+        ShellScene.RunUntil(() => ShellScene.Load().CurrentUser?.Username == name);
+        return (TuneUser)ShellScene.Load().CurrentUser;
+    }
+
+    [Fact]
+    public void APlayerWalksALessonStepByStepToItsEnd()
+    {
+        var user = SignUp("lea");
+        ShellScene.Open<LessonsScreen>("lessons");
+        ShellScene.RunUntil(() => UIHost.Find("First Notes") != null);
+        UIHost.Click("First Notes");
+        ShellScene.RunUntil(() => UIHost.Find("start") != null);
+        UIHost.Click("start");
+        ShellScene.RunUntil(() => UIHost.Find("Middle C") != null);
+        Assert.Equal("next", ((Button)UIHost.Find("nextBtn")).text);
+
+        UIHost.Click("nextBtn");
+        ShellScene.RunUntil(() => UIHost.Find("Lesson complete!") != null);
+        var screen = Screen();
+        Assert.Contains("Label #title .page-title \"The C Major Scale\"", screen);
+        Assert.Contains("Button #nextBtn \"finish!\"", screen);
+        var progress = Assert.Single(user.Lessons);
+        Assert.Equal(("first-notes", true), (progress.LessonId, progress.IsComplete));
+    }
+
     private static string MenuAfterOpening()
     {
         UIHost.Click("hamburgerBtn");
@@ -60,12 +93,7 @@ public class ShellTests(ITestOutputHelper output)
         ShellScene.RunUntil(() => !tune.IsLoggedIn());
         Assert.DoesNotContain("\"Admin\"", MenuAfterOpening());
 
-        ShellScene.Open<AuthScreen>("auth/signup");
-        UIHost.Type("username", "root");
-        UIHost.Type("email", "root@example.com");
-        UIHost.Type("password", "secret");
-        UIHost.Click("submit");
-        ShellScene.RunUntil(() => tune.CurrentUser != null);
+        SignUp("root");
         Assert.DoesNotContain("\"Admin\"", MenuAfterOpening());
 
         var root = tune.App.QueryFor<TuneUser>().Filter(u => u.Username == "root").LoadDataModelAsync().GetAwaiter().GetResult();

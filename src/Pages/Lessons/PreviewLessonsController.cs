@@ -49,10 +49,10 @@ namespace Pages.Lessons
         private bool HasNext => !_isComplete && ItemData != null && _curStepIdx >= 0 && _curStepIdx < Steps.Count - 1;
         private bool IsNextPlay => _stepPlayableId != null;
         /// <summary>
-        /// True for every index before the last, including -1, so the button reads "finish!" and a
-        /// click marks the lesson complete.
+        /// True on the last step, where the button reads "finish!" and a click marks the lesson
+        /// complete.
         /// </summary>
-        private bool IsNextComplete => _curStepIdx < Steps.Count - 1;
+        private bool IsNextComplete => _curStepIdx >= 0 && _curStepIdx == Steps.Count - 1;
         private bool HasPrev => !_isComplete && ItemData != null && _curStepIdx > 0;
 
         public PreviewLessonsController(LessonsScreen screen, VisualElement root) : base(screen.Context, root)
@@ -164,7 +164,7 @@ namespace Pages.Lessons
         private void RenderControls()
         {
             _nextBtn.text = IsNextComplete ? "finish!" : (IsNextPlay ? "play" : "next");
-            VisualElements.SetDisplayVisible(_nextBtn, HasNext);
+            VisualElements.SetDisplayVisible(_nextBtn, HasNext || IsNextComplete);
             VisualElements.SetDisplayVisible(_prevBtn, HasPrev);
             // Join shows before any step is chosen and after completion.
             VisualElements.SetDisplayVisible(_joinBtn, _curStep == null || _isComplete);

@@ -24,20 +24,21 @@ namespace Veldetro.Core.Lessons
             Result(nameof(SetLessonProgressStep), async set =>
             {
                 var user = TuneEnv.GetTuneUser(Context.CurrentIdentity);
-                var step = await Context.QueryFor<LessonStep>().Filter(s => s.Id == stepId).LoadRequiredDataModelAsync();
-                var steps = await Context.QueryFor<LessonStep>().Filter(s => s.LessonId == step.LessonId).LoadDataModelsAsync();
+                var lesson = await Context.QueryFor<Lesson>().Fetch(l => l.Steps)
+                    .Filter(l => l.Steps.Any(s => s.Id == stepId)).LoadRequiredDataModelAsync();
+                var step = lesson.Steps.First(s => s.Id == stepId);
                 var query = Context.QueryFor<LessonProgress>(tracking: DataModelTracking.Full)
-                    .Filter(p => p.UserId == user.Id && p.LessonId == step.LessonId);
+                    .Filter(p => p.UserId == user.Id && p.LessonId == lesson.Id);
                 return await Context.UpsertModel(query, (p, state) =>
                 {
                     if (state == DataState.Created)
                     {
                         p.Id = ModelId.GenerateId();
                         p.UserId = user.Id;
-                        p.LessonId = step.LessonId;
+                        p.LessonId = lesson.Id;
                     }
                     p.CurrentStepId = stepId;
-                    p.IsComplete = step.Order >= steps.Max(s => s.Order);
+                    p.IsComplete = step.Order >= lesson.Steps.Max(s => s.Order);
                     return Task.CompletedTask;
                 });
             }, stepId);
