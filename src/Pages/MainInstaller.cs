@@ -36,11 +36,14 @@ namespace Pages
         }
 
         /// <summary>
-        /// Keeps only the text after the last "//", so a scheme-prefixed URL becomes a path.
+        /// Keeps only the text after the last "//", so a scheme-prefixed URL becomes a path; an
+        /// http(s) URL's host is dropped as well.
         /// </summary>
         public void OnDeepLink(string url)
         {
-            var link = TuneDeepLink.FromPath(TuneUnity.Singleton, url.Split("//").Last());
+            var path = url.Split("//").Last();
+            if (url.StartsWith("http")) path = path.Contains('/') ? path[(path.IndexOf('/') + 1)..] : "";
+            var link = TuneDeepLink.FromPath(TuneUnity.Singleton, path);
 
             TuneUnity.Singleton.AppFlow.OpenLink(link).Forget();
         }

@@ -109,4 +109,15 @@ public class ShellTests(ITestOutputHelper output)
         output.WriteLine(menu);
         Assert.Contains("Label #label \"Admin\"", menu);
     }
+
+    [Theory]
+    [InlineData("chordzy://help")]
+    [InlineData("https://chordzy.com/help")]
+    public void ADeepLinkFromOutsideOpensItsPage(string url)
+    {
+        ShellScene.Open<Pages.Home.HomeScreen>("home");
+        var tune = ShellScene.Load();
+        Lib.TuneUnityApp.Singleton.SceneContext.GetComponent<MainInstaller>().OnDeepLink(url);
+        ShellScene.RunUntil(() => tune.AppFlow.Screens.CurrentScreen is HelpScreen, 100);
+    }
 }
