@@ -1,6 +1,8 @@
 using IZ.Core.Auth;
 using IZ.Core.Data;
 using Pages;
+using Components.Pausing;
+using UnityEngine;
 using Pages.Auth;
 using IZ.Core.Contexts;
 using Pages.Help;
@@ -119,5 +121,33 @@ public class ShellTests(ITestOutputHelper output)
         var tune = ShellScene.Load();
         Lib.TuneUnityApp.Singleton.SceneContext.GetComponent<MainInstaller>().OnDeepLink(url);
         ShellScene.RunUntil(() => tune.AppFlow.Screens.CurrentScreen is HelpScreen, 100);
+    }
+
+    [Fact]
+    public void AWrongPasswordShowsAnErrorToastAndStaysSignedOut()
+    {
+        var tune = ShellScene.Load();
+        if (tune.IsLoggedIn()) tune.Logout();
+        ShellScene.Open<AuthScreen>("auth/login");
+        UIHost.Type("username", "nobody");
+        UIHost.Type("password", "wrong");
+        UIHost.Click("submit");
+        ShellScene.RunUntil(() => UIHost.Find("toastTitle") != null);
+        Assert.Contains("Label #toastTitle \"Server Error\"", Screen());
+        Assert.False(tune.IsLoggedIn());
+        Assert.IsType<AuthScreen>(tune.AppFlow.Screens.CurrentScreen);
+    }
+
+    [Fact]
+    public void LosingFocusPausesTheAppAndAUserPauseOutlastsIt()
+    {
+        var flow = ShellScene.Load().AppFlow;
+        PlayerLoop.SendFocus(false);
+        Assert.Equal((PauseSource.App, false), (flow.PauseState, ShellScene.Load().App.Uptimer.IsRunning));
+        flow.SetPausedBy(PauseSource.User, true);
+        PlayerLoop.SendFocus(true);
+        Assert.Equal((PauseSource.User, false), (flow.PauseState, ShellScene.Load().App.Uptimer.IsRunning));
+        flow.SetPausedBy(PauseSource.User, false);
+        Assert.Equal((PauseSource.None, true), (flow.PauseState, ShellScene.Load().App.Uptimer.IsRunning));
     }
 }
