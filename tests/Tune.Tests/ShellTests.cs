@@ -150,4 +150,31 @@ public class ShellTests(ITestOutputHelper output)
         flow.SetPausedBy(PauseSource.User, false);
         Assert.Equal((PauseSource.None, true), (flow.PauseState, ShellScene.Load().App.Uptimer.IsRunning));
     }
+
+    [Fact]
+    public void FindMusicListsThePublicScoresWhoseTitleMatches()
+    {
+        ShellScene.Open<Pages.CreateMusic.CreateScreen>("create-music");
+        UIHost.Type("searchField", "fsharp");
+        UIHost.Click("searchBtn");
+        ShellScene.RunUntil(() => UIHost.Find("FSharp Minor Scale") != null);
+        Assert.Equal(["FSharp Major Scale", "FSharp Minor Scale"], ((ListView)UIHost.Find("results")).Children()
+            .Select(r => r.Q<Label>("name").text).Order());
+    }
+
+    [Fact]
+    public void AJamHostSeesItsCodeAndItselfUntilLeaving()
+    {
+        var tune = ShellScene.Load();
+        if (!tune.IsLoggedIn()) SignUp("jo");
+        ShellScene.Open<Pages.Jams.JamScreen>("jam");
+        UIHost.Click("hostBtn");
+        ShellScene.RunUntil(() => UIHost.Find("leaveBtn") != null);
+        var screen = Screen();
+        Assert.Matches("Label #keyLbl \"[A-Z0-9]{6}\"", screen);
+        Assert.Contains("(Host) (you)", screen);
+
+        UIHost.Click("leaveBtn");
+        ShellScene.RunUntil(() => UIHost.Find("hostBtn") != null);
+    }
 }

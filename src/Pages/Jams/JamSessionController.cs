@@ -44,15 +44,22 @@ namespace Pages.Jams
 
         /// <summary>
         /// "host" makes a new session; "join" enters the one with the code. A session already open is
-        /// left first.
+        /// left first; a refusal (e.g. no session with that code) shows as an error toast.
         /// </summary>
         public async UniTask Open(string verb, string code)
         {
             if (verb is not ("host" or "join")) return;
-            if (Api.Session != null) await Api.Disconnect(true);
-            var session = verb == "host" ? await Api.CreateSession(new List<string>()) : await Api.JoinSession(code, new List<string>());
-            ActiveJamController = AddController(new JamMembersController(this, Q("members")));
-            _socket = await Api.SubscribeToSession(session.Key, this);
+            try
+            {
+                if (Api.Session != null) await Api.Disconnect(true);
+                var session = verb == "host" ? await Api.CreateSession(new List<string>()) : await Api.JoinSession(code, new List<string>());
+                ActiveJamController = AddController(new JamMembersController(this, Q("members")));
+                _socket = await Api.SubscribeToSession(session.Key, this);
+            }
+            catch (System.Exception e)
+            {
+                OnApiException(e);
+            }
             RenderData();
         }
 

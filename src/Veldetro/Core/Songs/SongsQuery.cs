@@ -15,15 +15,16 @@ public class SongsQuery : ZQueryBase
     }
 
     /// <summary>
-    /// Shared or public scores whose title holds the text (any case) and that have a part for the
-    /// instrument.
+    /// Shared or public scores of the songs that are not deleted, whose title holds the text (any
+    /// case) and that have a part for the instrument.
     /// </summary>
     public IZResult<List<Score>> SearchScores(string text, InstrumentType instrument) =>
-        Result(nameof(SearchScores), set => Context.QueryFor<Score>(null, DataModelTracking.Full)
-            .Fetch(s => s.Parts)
-            .Filter(s => s.DeletedAt == null && s.License >= License.Shared && s.Title.Contains(text, StringComparison.OrdinalIgnoreCase)
-                         && s.Parts.Any(p => p.Instrument == instrument))
-            .LoadDataModelsAsync(), text, instrument);
+        Result(nameof(SearchScores), async set => (await Context.QueryFor<Song>(null, DataModelTracking.Full)
+                .Fetch(s => s.Scores).Filter(s => s.DeletedAt == null).LoadDataModelsAsync())
+            .SelectMany(s => s.Scores)
+            .Where(s => s.DeletedAt == null && s.License >= License.Shared && s.Title.Contains(text, StringComparison.OrdinalIgnoreCase)
+                        && s.Parts.Any(p => p.Instrument == instrument))
+            .ToList(), text, instrument);
 
     /// <summary>
     /// The signed-in user's own scores that are not deleted.
