@@ -1,3 +1,4 @@
+using Cysharp.Threading.Tasks;
 using IZ.Core.Auth;
 using IZ.Core.Data;
 using Pages;
@@ -176,5 +177,21 @@ public class ShellTests(ITestOutputHelper output)
 
         UIHost.Click("leaveBtn");
         ShellScene.RunUntil(() => UIHost.Find("hostBtn") != null);
+    }
+
+    [Fact]
+    public void AnInstrumentIsPickedInAPopupByPressingAKeyOnIt()
+    {
+        var tune = ShellScene.Load();
+        tune.AudioVideo.Midi.Startup().Forget();
+        ShellScene.RunUntil(() => tune.AudioVideo.Instruments.ConnectedMidiDevices.Any());
+        var pick = tune.AppFlow.SelectInstrument().AsTask();
+        ShellScene.RunUntil(() => UIHost.Find("prompt") != null);
+        Assert.Contains("Label #titleLbl \"Select an Instrument...\"", Screen());
+
+        Audio.Midi.Shared.MidiINDeviceSTANDALONE.NoteOn(60);
+        ShellScene.RunUntil(() => pick.IsCompleted);
+        Assert.Same(tune.AudioVideo.Instruments.CurrentInstrument.MidiInputDevice, pick.Result);
+        Assert.Null(UIHost.Find("prompt"));
     }
 }
