@@ -90,8 +90,7 @@ public class PlayTests(ITestOutputHelper output)
         Until(() => UIHost.Find("outcomeTitle") != null);
         output.WriteLine(UIHost.Render());
 
-        Assert.Equal(("Let's try again...", "94% accuracy, 100% timing, 15/15 notes, 2450 pts"),
-            (((Label)UIHost.Find("outcomeTitle")).text, ((Label)UIHost.Find("details")).text));
+        Assert.Equal(("Let's try again...", "15/15 notes, 1 extra"), (((Label)UIHost.Find("outcomeTitle")).text, ((Label)UIHost.Find("notes")).text));
         var attempt = tune.App.Data.All<GradedAttempt>().Single(a => a.ExpectedScorePartScoreId == scale.Id);
         Assert.Equal((15u, 15u, 1u), (attempt.NoteCount, attempt.NotesHit, attempt.NotesExtra));
         var heads = Drawn<GlyphRenderer>(viz.MusicContainer).Select(g => g.GetComponent<SpriteRenderer>())
