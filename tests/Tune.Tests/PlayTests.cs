@@ -99,6 +99,8 @@ public class PlayTests(ITestOutputHelper output)
         // (the grader ends an attempt before it redraws the note that ended it)
         Assert.InRange(heads.Count(h => h.color.Equals(EngravingStyles.OnTime.ToUnityColor())), notes.Count - 1, notes.Count);
         Assert.True(viz.MusicContainer.transform.localPosition.x < 0, "the music scrolled by");
+        // the music before the attempt fades in, after it fades out
+        Assert.Equal(["0 1", "1 0"], Drawn<FadeRenderer>(viz.MusicContainer).Select(f => string.Join(" ", f.LineRenderer.colorGradient.alphaKeys.Select(k => k.alpha))).Order());
         Quit();
     }
 
