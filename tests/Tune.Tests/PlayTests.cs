@@ -84,7 +84,7 @@ public class PlayTests(ITestOutputHelper output)
 
         var viz = TuneUnityApp.Singleton.DiContainer.Resolve<InfiniteScrollViz>();
         Key(notes[0] + 1);
-        Assert.Contains("highlightedKey", UIHost.Find(notes[0] % 12 == 0 ? "C" : "none").GetClasses());
+        Assert.Contains("highlightedKey", UIHost.Find("C").GetClasses());
         Assert.Equal(EngravingStyles.Extra.ToUnityColor(), Drawn<ExtraNoteRenderer>(viz.MusicContainer).Single().GetComponent<SpriteRenderer>().color);
         foreach (var note in notes) Key(note);
         Until(() => UIHost.Find("outcomeTitle") != null);
