@@ -11,11 +11,8 @@ public static class JuceAudioBridge
     private static readonly string[] Inputs = { "Host Microphone" };
     private static LogCallbackDelegate _log;
 
-    public static void Initialize(LogCallbackDelegate log)
-    {
-        _log = log;
-        _log?.Invoke($"audio engine up, inputs: {string.Join(", ", Inputs)}");
-    }
+    /// <summary>Keeps the log hook; the engine logs through it from then on (not while being set up).</summary>
+    public static void Initialize(LogCallbackDelegate log) => _log = log;
 
     public static string[] GetInputDevices() => Inputs.ToArray();
 

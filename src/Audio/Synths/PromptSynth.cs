@@ -4,6 +4,7 @@ using System.Threading;
 using Cysharp.Threading.Tasks;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Changes;
+using UnityEngine;
 
 namespace Audio.Synths
 {
@@ -30,9 +31,9 @@ namespace Audio.Synths
         private async UniTask PlayNote(ScoreTempo tempo, Note note, CancellationToken ct)
         {
             var pitch = note.Pitch.ToSemitoneNumber();
-            var end = DateTime.UtcNow.AddSeconds((double)tempo.GetTimeDuration(note.BeatDuration));
+            var end = Time.time + (float)tempo.GetTimeDuration(note.BeatDuration);
             Synth.PressNote(pitch, 0, Velocity);
-            await UniTask.WaitUntil(() => ct.IsCancellationRequested || DateTime.UtcNow >= end);
+            await UniTask.WaitUntil(() => ct.IsCancellationRequested || Time.time >= end);
             Synth.ReleaseNote(pitch, 0);
         }
 
