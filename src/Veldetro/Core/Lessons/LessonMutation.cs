@@ -38,6 +38,7 @@ namespace Veldetro.Core.Lessons
                         p.LessonId = lesson.Id;
                     }
                     p.CurrentStepId = stepId;
+                    p.CurrentStepOrder = step.Order;
                     p.IsComplete = step.Order >= lesson.Steps.Max(s => s.Order);
                     return Task.CompletedTask;
                 });
