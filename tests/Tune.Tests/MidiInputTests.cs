@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Tune.Tests;
 
+[Collection("Seeds")]
 public class MidiInputTests
 {
     /// <summary>Hands each frame to the app, as the scene's installer does (MainInstaller.Update).</summary>

@@ -81,9 +81,11 @@ public class PlayTests(ITestOutputHelper output)
         Until(() => UIHost.Find("Press any key to begin.") != null);
         Assert.Equal("Next Up: Next Section: Melody Only", ((Label)UIHost.Find("nextText")).text);
         Key(60);
+        Until(() => UIHost.Find("Press any key to begin.") == null);
 
         var viz = TuneUnityApp.Singleton.DiContainer.Resolve<InfiniteScrollViz>();
         Key(notes[0] + 1);
+        Until(() => UIHost.Find("C")?.GetClasses().Contains("highlightedKey") == true && Drawn<ExtraNoteRenderer>(viz.MusicContainer).Any());
         Assert.Contains("highlightedKey", UIHost.Find("C").GetClasses());
         Assert.Equal(EngravingStyles.Extra.ToUnityColor(), Drawn<ExtraNoteRenderer>(viz.MusicContainer).Single().GetComponent<SpriteRenderer>().color);
         foreach (var note in notes) Key(note);
@@ -120,12 +122,14 @@ public class PlayTests(ITestOutputHelper output)
         if (UIHost.Find("Press any key on the instrument you want to play.") != null) Key(60);
     }
 
-    /// <summary>Passes the begin prompt, then quits.</summary>
+    /// <summary>Passes the begin prompt, then quits; the scene's next test picks its instrument afresh.</summary>
     private static void Quit()
     {
         Key(60);
+        Until(() => UIHost.Find("Press any key to begin.") == null);
         UIHost.Click("exitButton");
         Until(() => UIHost.Find("exitButton") == null);
+        TuneUnity.Singleton.AudioVideo.Instruments.CurrentInstrument = null;
     }
 
     /// <summary>
@@ -151,7 +155,7 @@ public class PlayTests(ITestOutputHelper output)
         Assert.Equal("1 2 3 4", Texts("questionNotes"));
         Key(keys[0]);
         Key(keys[1]);
-        Assert.Equal("C D ♪ ♪", Texts("notes"));
+        Until(() => Texts("notes") == "C D ♪ ♪");
         Assert.Equal(["successLightBk", "successLightBk", "grayDarkBk"],
             Within("answers").Where(e => e.name == "chord").Take(3).Select(c => c.GetClasses().Single()));
         Key(keys[2]);

@@ -185,6 +185,7 @@ public class ShellTests(ITestOutputHelper output)
         var tune = ShellScene.Load();
         tune.AudioVideo.Midi.Startup().Forget();
         ShellScene.RunUntil(() => tune.AudioVideo.Instruments.ConnectedMidiDevices.Any());
+        tune.AudioVideo.Instruments.CurrentInstrument = null; // none picked by an earlier test
         var pick = tune.AppFlow.SelectInstrument().AsTask();
         ShellScene.RunUntil(() => UIHost.Find("prompt") != null);
         Assert.Contains("Label #titleLbl \"Select an Instrument...\"", Screen());
