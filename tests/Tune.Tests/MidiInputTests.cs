@@ -1,3 +1,4 @@
+using Audio.Instruments;
 using Audio.Midi.Input;
 using Audio.Midi.Shared;
 using Cysharp.Threading.Tasks;
@@ -13,6 +14,8 @@ namespace Tune.Tests;
 
 public class MidiInputTests
 {
+    private static bool _started;
+
     /// <summary>Hands each frame to the app, as the scene's installer does (MainInstaller.Update).</summary>
     private class AppFrames : MonoBehaviour
     {
@@ -37,14 +40,28 @@ public class MidiInputTests
 
     private static void Run(UniTask task) => Run(task.AsTask().ContinueWith(t => t.Exception == null));
 
-    [Fact]
-    public void KeysPlayedOnTheHostKeyboardPickTheInstrumentAndAreRecorded()
+    /// <summary>
+    /// Runs a step with audio and MIDI started, as before play (TuneScreen.PrepareToPlay). The
+    /// player loop binds its context to this thread and the app takes the process's logger; other
+    /// tests run after with theirs.
+    /// </summary>
+    private static void WithMidi(Action<TuneUnity> step)
     {
-        // The player loop binds its context to this thread, and the app takes the process's logger;
-        // other tests run after with theirs.
         var testContext = SynchronizationContext.Current;
         var logger = Serilog.Log.Logger;
-        try { PlayAndRecord(); }
+        try
+        {
+            var tune = TuneUnity.Singleton;
+            if (!_started)
+            {
+                PlayerLoop.LoadScene("audio", () => new GameObject("SceneContext").AddComponent<AppFrames>());
+                Run(tune.AudioVideo.Startup());
+                _started = true;
+            }
+            Run(tune.AudioVideo.Midi.Startup());
+            Run(tune.AudioVideo.Instruments.Refresh(true));
+            step(tune);
+        }
         finally
         {
             SynchronizationContext.SetSynchronizationContext(testContext);
@@ -52,15 +69,9 @@ public class MidiInputTests
         }
     }
 
-    private static void PlayAndRecord()
+    [Fact]
+    public void KeysPlayedOnTheHostKeyboardPickTheInstrumentAndAreRecorded() => WithMidi(tune =>
     {
-        var tune = TuneUnity.Singleton;
-        PlayerLoop.LoadScene("audio", () => new GameObject("SceneContext").AddComponent<AppFrames>());
-        // What a screen does before play (TuneScreen.PrepareToPlay), once audio has started.
-        Run(tune.AudioVideo.Startup());
-        Run(tune.AudioVideo.Midi.Startup());
-        Run(tune.AudioVideo.Instruments.Refresh(true));
-
         var root = new VisualElement();
         root.Add(new VisualElement { name = "prompt" });
         root.Add(new VisualElement { name = "missing" });
@@ -85,5 +96,28 @@ public class MidiInputTests
         Assert.Equal(64, released[0].Semitone);
         Assert.True(released[0].TimeEnd >= released[0].TimeStart);
         Assert.Equal(new short[] { 67 }, recording.PressedNotes.Select(n => n.Semitone));
-    }
+        recording.Dispose();
+    });
+
+    [Fact]
+    public void AfterAResetTheInputIsMadeAnInstrumentAgainForWhoeverIsSignedIn() => WithMidi(tune =>
+    {
+        var instruments = tune.AudioVideo.Instruments;
+        var before = instruments.ConnectedMidiDevices.Single();
+        instruments.CurrentInstrument = before;
+        var heard = new List<string>();
+        instruments.OnDeviceDisconnected.AddListener(d => heard.Add("gone " + d.Instrument.Id));
+        instruments.OnDeviceReady.AddListener(d => heard.Add("ready " + d.Instrument.Id));
+
+        instruments.Reset();
+        Assert.Null(instruments.CurrentInstrument);
+        Assert.Empty(instruments.ConnectedMidiDevices);
+
+        Until(() => instruments.ConnectedMidiDevices.Count == 1);
+        var after = instruments.ConnectedMidiDevices.Single();
+        Assert.NotEqual(before.Instrument.Id, after.Instrument.Id);
+        Assert.Same(before.MidiInputDevice, after.MidiInputDevice);
+        Assert.Equal(new[] { "gone " + before.Instrument.Id, "ready " + after.Instrument.Id }, heard);
+        Assert.Equal(DeviceState.Selected, ((UnityMidiInputDevice)after.MidiInputDevice).DeviceState);
+    });
 }
