@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 using System.Threading.Tasks;
+using IZ.Core.Auth;
 using IZ.Core.Contexts;
+using Veldetro.Core.Auth;
 using Veldetro.Core.Sitemap;
 
 namespace Veldetro.Core
@@ -31,19 +33,15 @@ namespace Veldetro.Core
             set => Set(nameof(AfterLoginReturnTo), value?.ToDeepLinkUrl());
         }
 
+        /// <summary>
+        /// The signed-in session; null when signed out.
+        /// </summary>
+        public TuneSession Session => Context.GetService<IStoredUserSession>()?.StoredSession as TuneSession;
+
         public int SessionNumber
         {
             get => int.TryParse(Get(nameof(SessionNumber)), out var number) ? number : 0;
             set => Set(nameof(SessionNumber), value.ToString());
-        }
-
-        /// <summary>
-        /// The key of the microphone last started.
-        /// </summary>
-        public string CurrentMicrophone
-        {
-            get => Get(nameof(CurrentMicrophone));
-            set => Set(nameof(CurrentMicrophone), value);
         }
 
         public TunePrefs(IZContext context) : base(context)
