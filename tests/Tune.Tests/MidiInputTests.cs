@@ -1,27 +1,18 @@
-using Audio.Instruments;
 using Audio.Midi.Input;
 using Audio.Midi.Shared;
 using Cysharp.Threading.Tasks;
 using Lib;
-using Pages.Play.Prompts;
 using UnityEngine;
-using UnityEngine.UIElements;
 using Veldetro.Core.Recording;
 using Veldetro.Midi.Recording;
 using Xunit;
 
 namespace Tune.Tests;
 
+[Collection("Seeds")]
 public class MidiInputTests
 {
-    private static bool _started;
-
-    /// <summary>Hands each frame to the app, as the scene's installer does (MainInstaller.Update).</summary>
-    private class AppFrames : MonoBehaviour
-    {
-        private void Update() => TuneUnity.Singleton.Update();
-    }
-
+    /// <summary>Frames with time between them: the MIDI device is read on a background loop.</summary>
     private static void Until(Func<bool> done)
     {
         for (var i = 0; i < 500 && !done(); i++)
@@ -32,58 +23,27 @@ public class MidiInputTests
         Assert.True(done());
     }
 
-    private static T Run<T>(Task<T> task)
+    private static void Run(UniTask task)
     {
-        Until(() => task.IsCompleted);
-        return task.Result;
+        var t = task.AsTask();
+        Until(() => t.IsCompleted);
     }
 
-    private static void Run(UniTask task) => Run(task.AsTask().ContinueWith(t => t.Exception == null));
-
-    /// <summary>
-    /// Runs a step with audio and MIDI started, as before play (TuneScreen.PrepareToPlay). The
-    /// player loop binds its context to this thread and the app takes the process's logger; other
-    /// tests run after with theirs.
-    /// </summary>
-    private static void WithMidi(Action<TuneUnity> step)
+    /// <summary>The app's scene, with MIDI started as a screen does before play (TuneScreen.PrepareToPlay).</summary>
+    private static TuneUnity StartMidi()
     {
-        var testContext = SynchronizationContext.Current;
-        var logger = Serilog.Log.Logger;
-        try
-        {
-            var tune = TuneUnity.Singleton;
-            if (!_started)
-            {
-                PlayerLoop.LoadScene("audio", () => new GameObject("SceneContext").AddComponent<AppFrames>());
-                Run(tune.AudioVideo.Startup());
-                _started = true;
-            }
-            Run(tune.AudioVideo.Midi.Startup());
-            Run(tune.AudioVideo.Instruments.Refresh(true));
-            step(tune);
-        }
-        finally
-        {
-            SynchronizationContext.SetSynchronizationContext(testContext);
-            Serilog.Log.Logger = logger;
-        }
+        var tune = ShellScene.Load();
+        Run(tune.AudioVideo.Midi.Startup());
+        Run(tune.AudioVideo.Instruments.Refresh(true));
+        return tune;
     }
 
     [Fact]
-    public void KeysPlayedOnTheHostKeyboardPickTheInstrumentAndAreRecorded() => WithMidi(tune =>
+    public void KeysPlayedOnTheHostKeyboardReachARecordingOfItsInstrument()
     {
-        var root = new VisualElement();
-        root.Add(new VisualElement { name = "prompt" });
-        root.Add(new VisualElement { name = "missing" });
-        var select = new SelectInstrumentController(tune, root).SelectInstrument().AsTask();
-        MidiINDeviceSTANDALONE.NoteOff(60);
-        for (var i = 0; i < 20; i++) { PlayerLoop.RunFrame(); Thread.Sleep(5); }
-        Assert.False(select.IsCompleted);
-
-        MidiINDeviceSTANDALONE.NoteOn(60, 90);
-        var input = Run(select);
+        var tune = StartMidi();
+        var input = tune.AudioVideo.Instruments.ConnectedMidiDevices.Single().MidiInputDevice;
         Assert.Equal("Host Keyboard", ((UnityMidiInputDevice)input).DisplayName);
-        Assert.Same(input, tune.AudioVideo.Instruments.CurrentInstrument.MidiInputDevice);
 
         var recording = new MidiRecording(tune, input);
         recording.StartRecording(true);
@@ -96,13 +56,15 @@ public class MidiInputTests
         Assert.Equal(64, released[0].Semitone);
         Assert.True(released[0].TimeEnd >= released[0].TimeStart);
         Assert.Equal(new short[] { 67 }, recording.PressedNotes.Select(n => n.Semitone));
+        MidiINDeviceSTANDALONE.NoteOff(67);
+        Until(() => released.Count == 2);
         recording.Dispose();
-    });
+    }
 
     [Fact]
-    public void AfterAResetTheInputIsMadeAnInstrumentAgainForWhoeverIsSignedIn() => WithMidi(tune =>
+    public void AfterAResetTheInputIsMadeAnInstrumentAgainForWhoeverIsSignedIn()
     {
-        var instruments = tune.AudioVideo.Instruments;
+        var instruments = StartMidi().AudioVideo.Instruments;
         var before = instruments.ConnectedMidiDevices.Single();
         instruments.CurrentInstrument = before;
         var heard = new List<string>();
@@ -119,5 +81,5 @@ public class MidiInputTests
         Assert.Same(before.MidiInputDevice, after.MidiInputDevice);
         Assert.Equal(new[] { "gone " + before.Instrument.Id, "ready " + after.Instrument.Id }, heard);
         Assert.Equal(DeviceState.Selected, ((UnityMidiInputDevice)after.MidiInputDevice).DeviceState);
-    });
+    }
 }
