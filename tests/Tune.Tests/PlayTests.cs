@@ -91,6 +91,7 @@ public class PlayTests(ITestOutputHelper output)
         output.WriteLine(UIHost.Render());
 
         Assert.Equal(("Let's try again...", "15/15 notes, 1 extra"), (((Label)UIHost.Find("outcomeTitle")).text, ((Label)UIHost.Find("notes")).text));
+        Until(() => tune.App.Data.All<GradedAttempt>().Any(a => a.ExpectedScorePartScoreId == scale.Id));
         var attempt = tune.App.Data.All<GradedAttempt>().Single(a => a.ExpectedScorePartScoreId == scale.Id);
         Assert.Equal((15u, 15u, 1u), (attempt.NoteCount, attempt.NotesHit, attempt.NotesExtra));
         var heads = Drawn<GlyphRenderer>(viz.MusicContainer).Select(g => g.GetComponent<SpriteRenderer>())

@@ -69,7 +69,14 @@ public static class ShellScene
 
     public static void RunUntil(Func<bool> done, int maxFrames = 600)
     {
-        for (var i = 0; i < maxFrames && !done(); i++) PlayerLoop.RunFrame();
+        // Background work (file reads, the MIDI loop) finishes in wall-clock time, so frames keep
+        // coming for a while after maxFrames.
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        for (var i = 0; !done() && (i < maxFrames || clock.Elapsed.TotalSeconds < 20); i++)
+        {
+            PlayerLoop.RunFrame();
+            if (i >= maxFrames) Thread.Sleep(5);
+        }
         Assert.True(done(), $"the scene never got there: {TuneUnity.Singleton?.AppFlow.Screens?.CurrentScreen} at {TuneUnity.Singleton?.Navigator.CurrentPage?.Path}\n{UIHost.Render()}");
     }
 

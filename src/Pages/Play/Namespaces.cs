@@ -1,4 +1,4 @@
-// Namespaces that the play page's files import and take nothing from.
+// Namespaces that the Unity-side files import and take nothing from.
 namespace AppBrains { internal static class NamespaceMarker { } }
 namespace Lib.Services { internal static class NamespaceMarker { } }
 namespace Lib.Loading { internal static class NamespaceMarker { } }
@@ -16,3 +16,4 @@ namespace Veldetro.Core.Notation { internal static class NamespaceMarker { } }
 namespace Veldetro.Core.Songs.Scores.Probabilities { internal static class NamespaceMarker { } }
 namespace Veldetro.Midi.Chords { internal static class NamespaceMarker { } }
 namespace Veldetro.Midi.Converting { internal static class NamespaceMarker { } }
+namespace Lib.Analytics { internal static class NamespaceMarker { } }

@@ -27,3 +27,4 @@ namespace IZ.Core.Reactive { internal static class NamespaceMarker { } }
 namespace IZ.Core.DataObjects { internal static class NamespaceMarker { } }
 namespace IZ.Core.Utils.Extensions { internal static class NamespaceMarker { } }
 namespace IZ.Core.Anchors { internal static class NamespaceMarker { } }
+namespace IZ.Core.Settings.Prefs { internal static class NamespaceMarker { } }
