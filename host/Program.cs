@@ -18,7 +18,7 @@ public class Session(TextWriter output, bool paced)
 
     public static void Main()
     {
-        Application.productName = "Chordzy";
+        Application.productName = "Tune";
         Run(Console.In, Console.Out, paced: !Console.IsInputRedirected);
     }
 

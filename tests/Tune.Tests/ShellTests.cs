@@ -114,8 +114,8 @@ public class ShellTests(ITestOutputHelper output)
     }
 
     [Theory]
-    [InlineData("chordzy://help")]
-    [InlineData("https://chordzy.com/help")]
+    [InlineData("tune://help")]
+    [InlineData("https://host.test/help")]
     public void ADeepLinkFromOutsideOpensItsPage(string url)
     {
         ShellScene.Open<Pages.Home.HomeScreen>("home");
