@@ -32,9 +32,9 @@ public static class PlayPage
         var (a, b) = (Container("MusicRenderer A"), Container("MusicRenderer B"));
         (a.containerPrefab, b.containerPrefab, viz.MusicContainer.containerPrefab) = (b, a, a);
 
-        View(Bound<BeginPlayPrompt>("BeginPlay"), "BeginPlay").gameObject.SetActive(false);
-        var chordle = View(Bound<ChordlePrompt>("Chordle"), "Chordle");
-        Set(chordle, "questionNoteTemplate", ShellScene.View("ChordleNote"));
+        View(Bound<BeginPlayPrompt>("BeginPlay"), "BeginPlayPrompt").gameObject.SetActive(false);
+        var chordle = View(Bound<ChordlePrompt>("Chordle"), "ChordlePrompt");
+        Set(chordle, "questionNoteTemplate", ShellScene.View("ChordleQuestionNote"));
         Set(chordle, "answerRowTemplate", ShellScene.View("ChordleAnswerRow"));
         chordle.gameObject.SetActive(false);
         Bound<PlayNotesPrompt>("Hint");

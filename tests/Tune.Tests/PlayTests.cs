@@ -158,7 +158,7 @@ public class PlayTests(ITestOutputHelper output)
         Key(keys[1]);
         Until(() => Texts("notes") == "C D ♪ ♪");
         Assert.Equal(["successLightBk", "successLightBk", "grayDarkBk"],
-            Within("answers").Where(e => e.name == "chord").Take(3).Select(c => c.GetClasses().Single()));
+            Within("answers").Where(e => e.name == "chord").Take(3).Select(c => c.GetClasses().Single(k => k != "chord")));
         Key(keys[2]);
         Key(keys[3]);
         Until(() => UIHost.Find("nextButton") != null);
