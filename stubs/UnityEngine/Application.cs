@@ -24,7 +24,7 @@ public static class Application
     public static bool isPlaying => true;
     public static int targetFrameRate { get; set; } = -1;
 
-    public static string persistentDataPath => Dir(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", companyName, productName));
+    public static string persistentDataPath => Dir(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "unity3d", companyName, productName));
     public static string temporaryCachePath => Dir(Path.Combine(Path.GetTempPath(), companyName, productName));
     private static string Dir(string path) => Directory.CreateDirectory(path).FullName;
 

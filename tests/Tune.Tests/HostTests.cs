@@ -13,7 +13,7 @@ public class HostTests
         var output = await RunHost("link /lessons/browse\nclick hamburgerBtn\nquit\n");
 
         var start = Section(output, "> start");
-        Assert.Contains("#Home-container", start);
+        Assert.True(start.Contains("#Home-container"), output);
         var lessons = Section(output, "> link /lessons/browse");
         Assert.Contains("\"First Notes\"", lessons);
         Assert.Contains("\"First Chords\"", lessons);
