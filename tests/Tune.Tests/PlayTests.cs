@@ -68,10 +68,7 @@ public class PlayTests(ITestOutputHelper output)
     public void AScalePickedInExercisesIsPlayedOnTheKeyboardGradedAndDrawn()
     {
         var tune = SignedIn("pianist");
-        // the server holds the scale's part (the store keeps a seeded song's scores inside it)
         var scale = Lib.TuneLib.Find<ScalesSeed>().GetKeySignatureScores(new KeySignature()).First(s => s.Title == "C Major Scale");
-        tune.App.Data.Save(scale, DataState.Created);
-        tune.App.Data.Save(scale.Parts.Single(), DataState.Created);
         var notes = scale.Parts.Single().Staves[0].Measures.SelectMany(m => m.Marks).Where(m => m.BeatNumber < 32 && m.HasNote)
             .OrderBy(m => m.BeatNumber).Select(m => (int)m.PlayedNotes.Single().Pitch.ToSemitoneNumber()).ToList();
 

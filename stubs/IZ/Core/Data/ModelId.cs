@@ -16,6 +16,8 @@ public class ModelId : ApiObject, IHaveId<string>, IItemizable
     [Key] public string Id { get; set; }
 
     [JsonIgnore, NotMapped] public virtual string ItemId => Id;
+    /// <summary>The owner's id where an id is unique only within its owner (the rest of a composite key).</summary>
+    [JsonIgnore, NotMapped] public virtual string OwnerId => null;
 
     public ModelId() { }
 

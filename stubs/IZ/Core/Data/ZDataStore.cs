@@ -26,14 +26,14 @@ public class ZDataStore
         lock (_models) return _models.FirstOrDefault(m => type.IsInstanceOfType(m) && Equals(Key(m), id));
     }
 
-    /// <summary>Stores the model, replacing the one of the same type and id.</summary>
+    /// <summary>Stores the model, replacing the one of the same type, id and owner.</summary>
     public T Save<T>(T model, DataState state)
     {
         (model as IAutoUpdate)?.OnSavingData(state);
         if (model is ICreatedAt { CreatedAt: var at } c && at == default) c.CreatedAt = ZEnv.Now;
         lock (_models)
         {
-            var i = _models.FindIndex(m => ReferenceEquals(m, model) || (m.GetType() == model.GetType() && Key(m) != null && Equals(Key(m), Key(model))));
+            var i = _models.FindIndex(m => ReferenceEquals(m, model) || (m.GetType() == model.GetType() && Key(m) != null && Equals(Key(m), Key(model)) && (m as ModelId)?.OwnerId == (model as ModelId)?.OwnerId));
             if (i >= 0) _models[i] = model;
             else _models.Add(model);
         }

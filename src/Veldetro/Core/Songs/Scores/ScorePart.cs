@@ -29,6 +29,7 @@ public class ScorePart : ModelId, IAmPlayable
 
     [JsonIgnore] public Score Score { get; set; }
     public string ScoreId => Score?.Id;
+    public override string OwnerId => ScoreId;
 
     public override void SetParent(ApiObject parent) => Score = parent as Score;
 

@@ -39,6 +39,12 @@ namespace Veldetro.Core.Songs.Seeds.Exercises
             var ids = Stubs.Select(s => s.ItemId).ToList();
             var scores = context.QueryFor<Song>(s => ids.Contains(s.Id)).ToList().SelectMany(s => s.Scores);
             TuneLib.ExercisesSeed.AllScores.AddRange(scores.Where(s => !TuneLib.ExercisesSeed.AllScores.Contains(s)).ToList());
+            // The server finds a score and its parts by id when a player starts one.
+            foreach (var score in TuneLib.ExercisesSeed.AllScores)
+            {
+                context.App.Data.Save(score, IZ.Core.Data.DataState.Created);
+                foreach (var part in score.Parts) context.App.Data.Save(part, IZ.Core.Data.DataState.Created);
+            }
         }
     }
 }
