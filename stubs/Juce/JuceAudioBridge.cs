@@ -14,7 +14,8 @@ public static class JuceAudioBridge
     public static void Initialize(LogCallbackDelegate log)
     {
         _log = log;
-        _log?.Invoke($"audio engine up, inputs: {string.Join(", ", Inputs)}");
+        // The native engine calls back from its own thread later, never inside Initialize.
+        UnityEngine.PlayerLoop.Post(() => _log?.Invoke($"audio engine up, inputs: {string.Join(", ", Inputs)}"));
     }
 
     public static string[] GetInputDevices() => Inputs.ToArray();

@@ -25,7 +25,7 @@ public class HostTests
         app.GetProperty("companyName")!.SetValue(null, "tune-host-test-" + Guid.NewGuid());
         var run = fresh.LoadFromAssemblyName(new AssemblyName("Host")).GetType("TuneHost.Session")!.GetMethod("Run")!;
         var output = new StringWriter();
-        const string input = "link /lessons/browse\nclick Sign In\nclick signupBtn\ntype username ada\n" +
+        const string input = "link /lessons/browse\nclick hamburgerBtn\nclick Sign In\nclick signupBtn\ntype username ada\n" +
                              "type email ada@example.com\ntype password secret123\nclick submit\nquit\nshow\n";
         Exception error = null;
         var thread = new Thread(() =>
@@ -42,6 +42,7 @@ public class HostTests
         Assert.Contains("#Home-container", screens["start"]);
         Assert.Contains("#browseLessons", screens["link /lessons/browse"]);
         Assert.Contains("Button #selectBtn \"First Notes\"", screens["link /lessons/browse"]);
+        Assert.Contains("#sideMenu", screens["click hamburgerBtn"]);
         Assert.Contains("TextField #email Email=\"ada@example.com\"", screens["type email ada@example.com"]);
         Assert.Contains("Label #welcomeLbl \"Welcome, ada\"", screens["click submit"]);
         Assert.Contains("Button #userBtn \"My Account\"", screens["click submit"]);

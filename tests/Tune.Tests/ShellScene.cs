@@ -1,6 +1,7 @@
 using Lib;
 using Lib.Behaviours;
 using UnityEngine;
+using UnityEngine.UIElements;
 using Xunit;
 
 namespace Tune.Tests;
@@ -12,16 +13,16 @@ public static class ShellScene
     private static readonly object Lock = new();
     private static bool _loaded;
 
-    /// <summary>Loads the scene once, fills the store from the seeds and runs frames until the start page is open.</summary>
+    /// <summary>Loads the scene once, fills the store from the seeds and runs frames until the start page is open.
+    /// The calling test's thread then belongs to the player loop, so what it starts continues there.</summary>
     public static TuneUnity Load()
     {
         lock (Lock)
         {
+            SynchronizationContext.SetSynchronizationContext(PlayerLoop.Context);
             if (!_loaded)
             {
                 Application.companyName = "tune-tests-" + Guid.NewGuid();
-                // The page storage is process-wide: a link another test saved would be restored at start.
-                BlazorBridge.DelPref("RestoreLink");
                 var data = Path.GetDirectoryName(Application.persistentDataPath);
                 AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(data, true);
                 var log = Serilog.Log.Logger;
@@ -38,8 +39,15 @@ public static class ShellScene
 
     public static void RunUntil(Func<bool> done, int maxFrames = 600)
     {
-        for (var i = 0; i < maxFrames && !done(); i++) PlayerLoop.RunFrame();
-        Assert.True(done(), "the scene never got there");
+        // Background work (file reads, the MIDI loop) finishes in wall-clock time, so frames keep
+        // coming for a while after maxFrames.
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        for (var i = 0; !done() && (i < maxFrames || clock.Elapsed.TotalSeconds < 20); i++)
+        {
+            PlayerLoop.RunFrame();
+            if (i >= maxFrames) Thread.Sleep(5);
+        }
+        Assert.True(done(), $"the scene never got there: {TuneUnity.Singleton?.AppFlow.Screens?.CurrentScreen} at {TuneUnity.Singleton?.Navigator.CurrentPage?.Path}\n{UIHost.Render()}");
     }
 
     public static T Screen<T>() where T : TuneScreen => TuneUnity.Singleton.AppFlow.Screens.Screens.OfType<T>().Single();

@@ -1,9 +1,7 @@
-using System;
+using System.Collections.Generic;
 using System.Linq;
 using IZ.Core.Contexts;
-using IZ.Core.Utils;
 using Lib.Behaviours;
-using Lib.UI;
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Skills.Levels;
 using UnityEngine.Events;
@@ -11,43 +9,49 @@ using UnityEngine.UIElements;
 
 namespace Components.Skills {
 /// <summary>
-/// Picks the level and speed of the next attempt: the part's intro levels and the levels up to
-/// virtuoso, and the speed as a percent of the tempo (or waiting for the player). A new level
-/// takes its own speed.
+/// Picks the skill level ("skillDropdown", the part's allowed levels) and the speed ("speedDropdown":
+/// wait for me, or a percentage of the tempo); either change reports both. A new level starts at its
+/// own speed.
 /// </summary>
 public class SkillLevelSelector : TuneUiController {
-	private static readonly int[] Speeds = { 0, 40, 50, 60, 70, 80, 90, 100 };
-	private readonly SkillLevel[] _levels;
-	private readonly DropdownField _level = new() { name = "level" };
-	private readonly DropdownField _speed = new() { name = "speed" };
+	private static readonly int[] Speeds = { 0, 50, 60, 70, 80, 90, 100 };
+	private readonly DropdownField _skill;
+	private readonly DropdownField _speed;
+	private readonly List<SkillLevel> _levels;
+	private readonly ushort _bpm;
+	public readonly UnityEvent<SkillLevel, int> OnSkillSpeedChange = new UnityEvent<SkillLevel, int>();
 
-	public UnityEvent<SkillLevel, int> OnSkillSpeedChange { get; } = new();
-
-	public SkillLevelSelector(IZContext context, VisualElement root, SkillLevel skill, ushort bpm, SkillLevel[] introLevels) : base(context, root) {
-		_levels = introLevels.Concat(Enumerable.Range(0, (int)SkillLevel.Virtuoso + 1).Select(l => (SkillLevel)l)).Distinct().ToArray();
-		_level.choices = _levels.Select(l => StringUtils.ToProperTitle(l)).ToList();
-		_speed.choices = Speeds.Select(s => s == 0 ? "Wait for me" : $"{s}% ({bpm * s / 100} bpm)").ToList();
-		_level.index = Math.Max(0, Array.IndexOf(_levels, skill));
-		_speed.index = Math.Max(0, Array.IndexOf(Speeds, SpeedOf(skill)));
-		Root.RemoveAllChildren();
-		Root.Add(_level);
-		Root.Add(_speed);
-		_level.RegisterValueChangedCallback(OnLevel);
-		_speed.RegisterValueChangedCallback(OnSpeed);
+	public SkillLevelSelector(IZContext context, VisualElement root, SkillLevel skill, ushort bpm, SkillLevel[] levels) : base(context, root) {
+		_bpm = bpm;
+		_levels = levels.Distinct().ToList();
+		_skill = Q<DropdownField>("skillDropdown");
+		_speed = Q<DropdownField>("speedDropdown");
+		_skill.choices = _levels.Select(l => l.ToString()).ToList();
+		_speed.choices = Speeds.Select(SpeedName).ToList();
+		_skill.SetValueWithoutNotify(skill.ToString());
+		_speed.SetValueWithoutNotify(SpeedName(new GradingOptions().WithSkillLevel(skill).Speed));
+		_skill.RegisterValueChangedCallback(OnSkillChanged);
+		_speed.RegisterValueChangedCallback(OnSpeedChanged);
 	}
 
-	private static int SpeedOf(SkillLevel level) => new GradingOptions().WithSkillLevel(level).Speed;
+	/// <summary>
+	/// E.g. "80% (96 bpm)" at 120 bpm; 0 is "Wait for me".
+	/// </summary>
+	private string SpeedName(int speed) => speed <= 0 ? "Wait for me" : $"{speed}% ({_bpm * speed / 100} bpm)";
 
-	private void OnLevel(ChangeEvent<string> e) {
-		_speed.SetValueWithoutNotify(_speed.choices[Math.Max(0, Array.IndexOf(Speeds, SpeedOf(_levels[_level.index])))]);
-		OnSkillSpeedChange.Invoke(_levels[_level.index], SpeedOf(_levels[_level.index]));
+	private SkillLevel Skill => _levels[_skill.index];
+	private int Speed => Speeds[_speed.index];
+
+	private void OnSkillChanged(ChangeEvent<string> evt) {
+		_speed.SetValueWithoutNotify(SpeedName(new GradingOptions().WithSkillLevel(Skill).Speed));
+		OnSkillSpeedChange.Invoke(Skill, Speed);
 	}
 
-	private void OnSpeed(ChangeEvent<string> e) => OnSkillSpeedChange.Invoke(_levels[_level.index], Speeds[_speed.index]);
+	private void OnSpeedChanged(ChangeEvent<string> evt) => OnSkillSpeedChange.Invoke(Skill, Speed);
 
 	public override void Dispose() {
-		_level.UnregisterValueChangedCallback(OnLevel);
-		_speed.UnregisterValueChangedCallback(OnSpeed);
+		_skill.UnregisterValueChangedCallback(OnSkillChanged);
+		_speed.UnregisterValueChangedCallback(OnSpeedChanged);
 		base.Dispose();
 	}
 }
