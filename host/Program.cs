@@ -9,10 +9,11 @@ namespace TuneHost;
 
 /// <summary>The engine's part: loads the scene, runs frames and hands on the commands read from the input, one a
 /// line, printing the screen after each (see README). After a command it runs frames until the screen has stood
-/// still for <see cref="Quiet"/> frames and 30 ms (so background work can land), at most <see cref="MaxSettle"/>.</summary>
+/// still for <see cref="Quiet"/> frames, 2 ms apart when not paced (so work on other threads can land): at most a
+/// second of frames, or ten at the start, so a screen that keeps changing (a play session) gets a second a command.</summary>
 public class Session(TextWriter output, bool paced)
 {
-    private const int Quiet = 15, MaxSettle = 600;
+    private const int Quiet = 15;
     private readonly Stopwatch _clock = Stopwatch.StartNew();
     private double _nextFrame;
 
@@ -28,7 +29,7 @@ public class Session(TextWriter output, bool paced)
     {
         var session = new Session(output, paced);
         MainScene.Load();
-        session.Settle();
+        session.Settle(Fps * 10);
         session.Print("start");
         var lines = new BlockingCollection<string>();
         if (paced) new Thread(() => { while (input.ReadLine() is { } l) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
@@ -56,17 +57,17 @@ public class Session(TextWriter output, bool paced)
         PlayerLoop.RunFrame();
     }
 
-    private void Settle()
+    private void Settle(int max)
     {
         var last = UIHost.Render();
-        var still = Stopwatch.StartNew();
-        for (int i = 0, same = 0; i < MaxSettle && (same < Quiet || still.ElapsedMilliseconds < 30); i++)
+        for (int i = 0, same = 0; i < max && same < Quiet; i++)
         {
+            // Frames of a still screen are spaced out, so work on other threads can land before it counts as settled.
+            if (same > 0 && !paced) Thread.Sleep(2);
             Frame();
             var now = UIHost.Render();
             if (now == last) same++;
             else (last, same) = (now, 0);
-            if (same == 0) still.Restart();
         }
     }
 
@@ -118,7 +119,7 @@ public class Session(TextWriter output, bool paced)
         {
             output.WriteLine($"! {e.Message}");
         }
-        if (settle) Settle();
+        if (settle) Settle(Fps);
         Print(line);
         return true;
     }
