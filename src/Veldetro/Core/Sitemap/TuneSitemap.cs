@@ -47,11 +47,11 @@ namespace Veldetro.Core.Sitemap
         }
         
         /// <summary>
-        /// Sitemap entries for the pages and for published web-page content.
+        /// Sitemap entries for published web-page content.
         /// </summary>
         public override async Task<List<ISitemapPage>> GetSitemapPages(IZContext context)
         {
-            var ret = await base.GetSitemapPages(context);
+            var ret = new List<ISitemapPage>();
             // Published pages that redirect elsewhere are filtered out, since a redirect has no
             // content of its own.
             var models = await DataModelLoader.LoadDataModelsAsync(

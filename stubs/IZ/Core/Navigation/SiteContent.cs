@@ -1,6 +1,5 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Navigation), which can't be had: what a page of
 // the site shows and what the sitemap lists of it.
-using IZ.Core.Contexts;
 
 namespace IZ.Core.Navigation;
 
@@ -30,8 +29,6 @@ public interface ISitePage : ISiteContent
     string Path { get; }
     bool IncludeInSiteMap { get; }
     DeepLink GetDeepLink(params string[] paths);
-    /// <summary>This page, unless left out, and the pages under it.</summary>
-    Task<List<ISitemapPage>> GetSitemapPages(IZContext context);
 }
 
 /// <summary>Whether a page is shown by the app itself or as embedded web content.</summary>

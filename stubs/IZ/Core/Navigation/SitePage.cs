@@ -55,13 +55,5 @@ public abstract class SitePage : LogicBase, ISitePage
         return own.Length > 0;
     }
 
-    public virtual async Task<List<ISitemapPage>> GetSitemapPages(IZContext context)
-    {
-        var ret = new List<ISitemapPage>();
-        if (IncludeInSiteMap) ret.Add(this);
-        foreach (var sub in SubContent) ret.AddRange(await sub.GetSitemapPages(context));
-        return ret;
-    }
-
     public override string ToString() => $"<{GetType().Name} /{Path}>";
 }

@@ -17,13 +17,8 @@ public abstract class Sitemap
     public SitePage FindPage(string[] parts) =>
         parts.Length == 0 ? AllPages.FirstOrDefault() : AllPages.FirstOrDefault(p => p.MatchesParts(parts));
 
-    /// <summary>Every page of the sitemap, each followed by the pages under it.</summary>
-    public virtual async Task<List<ISitemapPage>> GetSitemapPages(IZContext context)
-    {
-        var ret = new List<ISitemapPage>();
-        foreach (var page in AllPages) ret.AddRange(await page.GetSitemapPages(context));
-        return ret;
-    }
+    /// <summary>The entries that the site's sitemap lists.</summary>
+    public abstract Task<List<ISitemapPage>> GetSitemapPages(IZContext context);
 }
 
 public abstract class Sitemap<P, L> : Sitemap where P : SitePage where L : DeepLink<P>
