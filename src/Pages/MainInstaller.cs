@@ -36,14 +36,11 @@ namespace Pages
         }
 
         /// <summary>
-        /// Keeps only the text after the last "//", so a scheme-prefixed URL becomes a path; an
-        /// http(s) URL's host is dropped as well.
+        /// Keeps only the text after the last "//", so a scheme-prefixed URL becomes a path.
         /// </summary>
         public void OnDeepLink(string url)
         {
-            var path = url.Split("//").Last();
-            if (url.StartsWith("http")) path = path.Contains('/') ? path[(path.IndexOf('/') + 1)..] : "";
-            var link = TuneDeepLink.FromPath(TuneUnity.Singleton, path);
+            var link = TuneDeepLink.FromPath(TuneUnity.Singleton, url.Split("//").Last());
 
             TuneUnity.Singleton.AppFlow.OpenLink(link).Forget();
         }

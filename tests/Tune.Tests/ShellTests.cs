@@ -113,14 +113,12 @@ public class ShellTests(ITestOutputHelper output)
         Assert.Contains("Label #label \"Admin\"", menu);
     }
 
-    [Theory]
-    [InlineData("tune://help")]
-    [InlineData("https://host.test/help")]
-    public void ADeepLinkFromOutsideOpensItsPage(string url)
+    [Fact]
+    public void ADeepLinkFromOutsideOpensItsPage()
     {
         ShellScene.Open<Pages.Home.HomeScreen>("home");
         var tune = ShellScene.Load();
-        Lib.TuneUnityApp.Singleton.SceneContext.GetComponent<MainInstaller>().OnDeepLink(url);
+        Lib.TuneUnityApp.Singleton.SceneContext.GetComponent<MainInstaller>().OnDeepLink("tune://help");
         ShellScene.RunUntil(() => tune.AppFlow.Screens.CurrentScreen is HelpScreen, 100);
     }
 

@@ -150,7 +150,7 @@ namespace Audio.Midi.Input
                 if (dev.DeviceState == DeviceState.Missing)
                     dev.DeviceState = DeviceState.Available;
 
-                ZContexts.Debug(Log, "[MIDI] input #{index} {device}", i, GetDevice(key));
+                ZContexts.Debug(Log, "[MIDI] input {device}", i, GetDevice(key));
             }
 
             foreach (var missingDevice in map.Values)

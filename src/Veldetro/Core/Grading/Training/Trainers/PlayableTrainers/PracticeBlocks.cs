@@ -231,12 +231,12 @@ namespace Veldetro.Core.Grading.Training.Trainers.PlayableTrainers
                     {
                         cur.WithChunk(c.ScaledToPlayCounts(minPc, maxPc));
                     }
-                    retVal.Add(cur = CreateForLastChunk(sp, state, playLevel, c));
+                    retVal.Add(cur = CreateForLastChunk(sp, state, playLevel, last));
                 }
                 else if (padIntros)
                 {
                     cur.WithChunk(c.ScaledToPlayCounts(minPc, maxPc));
-                    retVal.Add(cur = CreateForLastChunk(sp, state, playLevel, null));
+                    retVal.Add(cur = CreateForLastChunk(sp, state, playLevel, c));
                 }
                 else
                 {
