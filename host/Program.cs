@@ -3,6 +3,8 @@ using System.Diagnostics;
 using Audio.Midi.Shared;
 using Crosstales.FB;
 using UnityEngine;
+using UnityEngine.InputSystem;
+using UnityEngine.InputSystem.LowLevel;
 using UnityEngine.UIElements;
 
 namespace TuneHost;
@@ -14,6 +16,7 @@ namespace TuneHost;
 public class Session(TextWriter output, bool paced)
 {
     private const int Quiet = 15;
+    private static readonly InputDevice Mouse = new("Mouse"), Keyboard = new("Keyboard"), Midi = new("MIDI");
     private readonly Stopwatch _clock = Stopwatch.StartNew();
     private double _nextFrame;
 
@@ -90,14 +93,15 @@ public class Session(TextWriter output, bool paced)
         {
             switch (word[0])
             {
-                case "click": UIHost.Click(rest); break;
-                case "type": UIHost.Type(args[0], args.Length > 1 ? args[1] : ""); break;
-                case "select": UIHost.Select(args[0], args.Length > 1 ? args[1] : ""); break;
+                case "click": UIHost.Click(rest); InputSystem.QueueEvent(new InputEventPtr(Mouse)); break;
+                case "type": UIHost.Type(args[0], args.Length > 1 ? args[1] : ""); InputSystem.QueueEvent(new InputEventPtr(Keyboard)); break;
+                case "select": UIHost.Select(args[0], args.Length > 1 ? args[1] : ""); InputSystem.QueueEvent(new InputEventPtr(Mouse)); break;
                 case "note":
                     var n = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(int.Parse).ToArray();
                     if (args[0] == "on") MidiINDeviceSTANDALONE.NoteOn(n[0], n.Length > 1 ? n[1] : 64);
                     else if (args[0] == "off") MidiINDeviceSTANDALONE.NoteOff(n[0], n.Length > 1 ? n[1] : 0);
                     else throw new ArgumentException("note on|off PITCH [VELOCITY]");
+                    InputSystem.QueueEvent(new InputEventPtr(Midi));
                     break;
                 case "link": MainScene.Installer.OnDeepLink(rest); break;
                 case "file": FileBrowser.NextPick = Path.GetFullPath(rest); break;

@@ -32,7 +32,7 @@ namespace Audio
         public InstrumentsManager Instruments { get; }
         public IMicrophoneManager Microphones => _microphones;
         /// <summary>
-        /// There is no speaker or camera manager here, so their account tabs are left out.
+        /// Speakers and cameras are not managed, so their account tabs are left out.
         /// </summary>
         public ISpeakerManager Speakers => null;
         public IVideoManager Video => null;

@@ -67,8 +67,4 @@ public interface IOperationResultDataFactory<out T> : IOperationResultDataFactor
 }
 
 public abstract class StoreAccessor(IOperationStore operationStore, IEntityStore entityStore, IEntityIdSerializer entityIdSerializer,
-    IEnumerable<IOperationRequestFactory> requestFactories, IEnumerable<IOperationResultDataFactory> resultDataFactories)
-{
-    public IOperationStore OperationStore { get; } = operationStore;
-    public IEntityStore EntityStore { get; } = entityStore;
-}
+    IEnumerable<IOperationRequestFactory> requestFactories, IEnumerable<IOperationResultDataFactory> resultDataFactories);

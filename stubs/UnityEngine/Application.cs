@@ -82,7 +82,6 @@ public static class Time
 
     public static float deltaTime { get; private set; }
     public static float time { get; private set; }
-    public static int frameCount { get; private set; }
     /// <summary>When above 0, every frame advances time by exactly this much instead of the real time passed.</summary>
     public static float captureDeltaTime { get; set; }
 
@@ -92,7 +91,6 @@ public static class Time
         deltaTime = captureDeltaTime > 0 ? captureDeltaTime : (float)Math.Min(now - _last, 1 / 3.0);
         _last = now;
         time += deltaTime;
-        frameCount++;
     }
 }
 

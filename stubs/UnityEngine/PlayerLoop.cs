@@ -63,9 +63,8 @@ public static class PlayerLoop
         DrainPosted();
     }
 
-    /// <summary>Sends OnApplicationFocus / OnApplicationPause to every active behaviour, as the engine does when the window or app changes state.</summary>
+    /// <summary>Sends OnApplicationFocus to every active behaviour, as the engine does when the window changes state.</summary>
     public static void SendFocus(bool hasFocus) => Broadcast("OnApplicationFocus", hasFocus);
-    public static void SendPause(bool paused) => Broadcast("OnApplicationPause", paused);
 
     internal static void Quit()
     {

@@ -25,7 +25,6 @@ public class Texture2D : Texture
 
     public void SetPixels32(Color32[] colors) => Array.Copy(colors, _pixels, Math.Min(colors.Length, _pixels.Length));
     public void SetPixel(int x, int y, Color color) => _pixels[y * width + x] = color;
-    public Color GetPixel(int x, int y) => _pixels[y * width + x];
     /// <summary>Unity uploads the pixels to the GPU here; in memory there is nothing to do.</summary>
     public void Apply() { }
 }

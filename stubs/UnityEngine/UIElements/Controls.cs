@@ -139,7 +139,6 @@ public class ListView : VisualElement
     }
 
     public IEnumerable<int> selectedIndices => _selected.ToList();
-    public object selectedItem => selectedIndex >= 0 ? _items[selectedIndex] : null;
     public IEnumerable<object> selectedItems => _selected.Select(i => _items[i]).ToList();
 
     // Every row is made and bound (no virtualisation); a selection past the end is dropped.

@@ -14,9 +14,7 @@ public abstract class EventBase
     public VisualElement target { get; set; }
     public VisualElement currentTarget { get; internal set; }
     public bool isPropagationStopped { get; private set; }
-    internal bool isImmediateStopped { get; private set; }
     public void StopPropagation() => isPropagationStopped = true;
-    public void StopImmediatePropagation() => isPropagationStopped = isImmediateStopped = true;
 }
 
 public abstract class EventBase<T> : EventBase where T : EventBase<T>, new()
@@ -78,7 +76,6 @@ public partial class VisualElement
         {
             if (type != e.GetType() || (phase != null && ph != phase)) continue;
             Guard(() => run(e));
-            if (e.isImmediateStopped) break;
         }
         return !e.isPropagationStopped;
     }

@@ -10,7 +10,6 @@ public static class UIHost
     private static readonly List<UIDocument> _docs = new();
 
     public static VisualElement Focused { get; internal set; }
-    public static IReadOnlyList<UIDocument> Documents => _docs;
 
     internal static void Add(UIDocument d) { _docs.Remove(d); _docs.Add(d); }
     internal static void Remove(UIDocument d) => _docs.Remove(d);
