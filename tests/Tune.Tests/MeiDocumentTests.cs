@@ -15,7 +15,7 @@ public class MeiDocumentTests
         var work = doc.Root.MeiHead.WorkList.Work;
         Assert.Equal(new[] { "Menuett", "Minuet in G" }, work.Title.Select(t => t.TextValue));
         Assert.Equal("translated", work.Title[1].TypeAttr);
-        Assert.Equal("Christian Petzold", work.Composer.Single().TextValue);
+        Assert.Equal("Christian Petzold", work.Composer[1].TextValue);
         Assert.Equal("Menuett", doc.Root.MeiHead.FileDesc.TitleStmt.Title.Single().TextValue);
 
         var score = doc.Root.Music.Body.Mdiv.Score;
@@ -28,7 +28,7 @@ public class MeiDocumentTests
 
         var measure = score.Section.Single().Measure.Single();
         var tempo = measure.Tempo.Single();
-        Assert.Equal(("120", "4", "120", "1"), (tempo.MmAttr, tempo.MmUnitAttr, tempo.MidiBpmAttr, tempo.TstampAttr));
+        Assert.Equal(("108.5", "4", "108.5", "1"), (tempo.MmAttr, tempo.MmUnitAttr, tempo.MidiBpmAttr, tempo.TstampAttr));
         Assert.Equal("Allegretto", tempo.TextValue);
         var notes = measure.Staff.Single().Layer.Single().Note;
         Assert.Equal(new[] { "d5", "g4" }, notes.Select(n => n.PnameAttr + n.OctAttr));

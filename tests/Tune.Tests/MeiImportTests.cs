@@ -33,9 +33,9 @@ public class MeiImportTests
 
         var import = await _ctx.ScoreFromMeiXmlFile(DataFile("minuet.mei"));
 
-        Assert.Equal(("Menuett", "christian-petzold"), (import.Score.Title, import.Score.ArtistSlug));
+        Assert.Equal(("Minuet in G", "christian-petzold"), (import.Score.Title, import.Score.ArtistSlug));
         var part = import.Score.Parts.Single();
-        Assert.Equal(("G Major", "3/4", 120d), (part.GetKeySignature(0).ToString(), part.GetTempoAtBeatNumber(0).TimeSignature.ToString(), part.GetTempoAtBeatNumber(0).Bpm));
+        Assert.Equal(("G Major", "3/4", 108.5d), (part.GetKeySignature(0).ToString(), part.GetTempoAtBeatNumber(0).TimeSignature.ToString(), part.GetTempoAtBeatNumber(0).Bpm));
         var marks = part.PrimaryStaff.Measures.Single().Marks;
         Assert.Equal(new short[] { 74, 67 }, marks.Take(2).Select(m => m.Notes.Single().Pitch.ToSemitoneNumber()));
         // The measure is filled up with a rest after the quarter and the eighth.

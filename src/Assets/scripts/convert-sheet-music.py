@@ -161,11 +161,12 @@ class PartWriter:
 
 def convert(src, dst):
     mei = ET.parse(src).getroot()
-    head = mei.find(NS + 'meiHead')
-    work = head.find(f'{NS}workList/{NS}work') if head is not None else None
-    title = text_of(work.find(NS + 'title')) if work is not None else None
-    title = title or text_of(mei.find(f'.//{NS}titleStmt/{NS}title'))
-    composer = text_of(work.find(NS + 'composer')) if work is not None else None
+    # As the app's own MeiScoreConverter reads it: the translated title, else the first; the first composer with a name.
+    work = mei.find(f'{NS}meiHead/{NS}workList/{NS}work')
+    titles = work.findall(NS + 'title') if work is not None else []
+    title = text_of(next((t for t in titles if t.get('type') == 'translated'), titles[0] if titles else None))
+    composers = [text_of(c) for c in work.findall(NS + 'composer')] if work is not None else []
+    composer = next((c for c in composers if c), None)
     score = mei.find(f'.//{NS}mdiv/{NS}score')
     score_def = score.find(NS + 'scoreDef')
     staff_defs = score_def.findall(f'.//{NS}staffDef')
@@ -188,7 +189,7 @@ def convert(src, dst):
     tempo_el = score.find(f'.//{NS}tempo')
     bpm = (tempo_el.get('mm') or tempo_el.get('midi.bpm')) if tempo_el is not None else None
     bpm = bpm or score_def.get('midi.bpm')
-    tempo = (str(int(float(bpm))), tempo_el.get('mm.unit') if tempo_el is not None and tempo_el.get('mm') else '4') if bpm else None
+    tempo = (bpm, tempo_el.get('mm.unit') if tempo_el is not None and tempo_el.get('mm') else '4') if bpm else None
 
     writers = [PartWriter(root, sd, score_def.attrib) for sd in staff_defs]
     for measure in score.iter(NS + 'measure'):
