@@ -34,7 +34,7 @@ public class TrainingRuleTests
     [InlineData("0 0 0 0", false, "[0+16]")]
     [InlineData("0 5 0 0", false, "[0+8] [0+12]")]
     [InlineData("5 0 0 0", false, "[4+12]")]
-    [InlineData("-4 -4 -4 -4", true, "[0+4] [0+8] [4+8] [8+8] [12+4]")]
+    [InlineData("-4 -4 -4 -4", true, "[0+4] [4+4] [8+4] [12+4]")]
     public async Task PracticeBlocksGroupChunksAtOrBelowTheLevel(string levels, bool intro, string blocks)
     {
         using var app = new ZApp();

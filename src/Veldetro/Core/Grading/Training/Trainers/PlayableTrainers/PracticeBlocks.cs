@@ -236,7 +236,7 @@ namespace Veldetro.Core.Grading.Training.Trainers.PlayableTrainers
                 else if (padIntros)
                 {
                     cur.WithChunk(c.ScaledToPlayCounts(minPc, maxPc));
-                    retVal.Add(cur = CreateForLastChunk(sp, state, playLevel, c));
+                    retVal.Add(cur = CreateForLastChunk(sp, state, playLevel, null));
                 }
                 else
                 {
