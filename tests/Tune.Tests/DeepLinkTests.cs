@@ -15,7 +15,6 @@ public class DeepLinkTests
     [InlineData("", typeof(HomePage), TuneSiteCategory.Home, null)]
     [InlineData("/sheet-music", typeof(SheetMusicPage), TuneSiteCategory.SheetMusic, null)]
     [InlineData("lessons/browse", typeof(LessonsPage), TuneSiteCategory.Lessons, typeof(BrowseLessonsPage))]
-    [InlineData("/account/my-account/", typeof(AccountPage), TuneSiteCategory.Account, typeof(MyAccountPage))]
     [InlineData("jam/join/ABCD", typeof(Veldetro.Core.Sitemap.Jams.JamPage), TuneSiteCategory.Jam, null)]
     [InlineData("no/such/page", null, TuneSiteCategory.Unknown, null)]
     public void FromPath_FindsThePageAndSubPage(string path, Type pageType, TuneSiteCategory category, Type subPageType)

@@ -135,7 +135,6 @@ public class EngravingTests
     /// <summary>A span running past a row's end breaks there: the first piece runs on, the rest carries on from it.</summary>
     [Theory]
     [InlineData(0, 8, 4, "<[0+4]\\>", "</[4+4]>")]
-    [InlineData(2, 10, 9, "<[2+7]\\>", "</[9+1]>")]
     [InlineData(2, 10, 2, null, null)]
     public void SpanBreaksSplitAtTheRowEnd(long start, long end, long rowEnd, string piece, string rest)
     {

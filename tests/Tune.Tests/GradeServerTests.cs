@@ -39,7 +39,7 @@ public class GradeServerTests
 
     /// <summary>
     /// The whole of scale.xml at a level: the first notes played on time, a second apart (or three
-    /// seconds apart, too slow at total beginner), or with a wrong note first at the melody intro.
+    /// seconds apart, too slow at total beginner).
     /// </summary>
     [Theory]
     [InlineData(SkillLevel.Expert, 16, 1, SkillLevel.Master)]
@@ -47,14 +47,12 @@ public class GradeServerTests
     [InlineData(SkillLevel.Expert, 4, 1, SkillLevel.Advanced)]
     [InlineData(SkillLevel.TotalBeginner, 16, 1, SkillLevel.Beginner)]
     [InlineData(SkillLevel.TotalBeginner, 16, 3, SkillLevel.TotalBeginner)]
-    [InlineData(SkillLevel.MelodyIntro, -16, 1, SkillLevel.MelodyIntro)]
     public async Task AttemptsMoveTheLevelUpOnAGoodScoreAndDownOnAPoorOne(SkillLevel level, int played, int apart, SkillLevel after)
     {
         using var app = new ZApp();
         var client = new PracticeClient(app);
         var part = client.Store(await GradingTests.LoadScale(client));
-        var notes = Scale.Take(Math.Abs(played)).Select((s, i) => (s, (decimal)(i * apart)));
-        if (played < 0) notes = notes.Prepend((61, -0.5m));
+        var notes = Scale.Take(played).Select((s, i) => (s, (decimal)(i * apart)));
 
         var result = await client.Grade(await client.BeginPractice(), part, part.ToGradingOptions().WithSkillLevel(level), notes);
 

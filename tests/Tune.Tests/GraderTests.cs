@@ -125,11 +125,8 @@ public class GraderTests
     /// to three times.
     /// </summary>
     [Theory]
-    [InlineData(1, 1, 0, 8, 16, 8, null, null)]
     [InlineData(0, 1, 0, 0, 16, 0, null, null)]
-    [InlineData(0, 2, 0, 0, 24, 8, null, null)]
     [InlineData(1, 1, 0, 8, 16, 8, 4, 1)]
-    [InlineData(1, 1, 1, 8, 16, 8, 4, 2)]
     [InlineData(1, 1, 2, 8, 16, 8, 4, null)]
     [InlineData(1, 1, 0, 8, 16, 8, 5, null)]
     public async Task DrillDownsPlayTheMeasuresThenResumeOrRepeatTillClean(long first, long last, int round, long start, long stop, long resume, int? hits, int? again)

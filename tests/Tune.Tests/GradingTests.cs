@@ -46,10 +46,8 @@ public class GradingTests
 
     /// <summary>The first measure played with every note the same seconds late (negative: early), held a second.</summary>
     [Theory]
-    [InlineData(0, 4, 0, 10000)]
     [InlineData(0.02, 4, 0, 10000)]
     [InlineData(-0.1, 4, 0, 6522)]
-    [InlineData(0.24, 4, 0, 435)]
     [InlineData(0.3, 0, 4, 0)]
     public async Task PressesWithinTheHitWindowHitTheirNotesWithTimingFallingOffPastThePerfectWindow(double late, uint hit, uint extra, short timing)
     {

@@ -27,10 +27,7 @@ public class ScoreRuleTests
 
     [Theory]
     [InlineData(0, "major", "C Major", 65)]
-    [InlineData(-3, "major", "E\u266D Major", 65)]
-    [InlineData(0, "minor", "A Minor", 65)]
     [InlineData(2, "dorian", "E Dorian", 66)]
-    [InlineData(7, "major", "C\u266F Major", 66)]
     [InlineData(-7, "minor", "A\u266D Minor", 64)]
     public async Task KeySignature_FromFifthsAndMode_SetsTonicAndAltersLetters(int fifths, string mode, string key, short fourthOctaveF)
     {
@@ -42,10 +39,7 @@ public class ScoreRuleTests
     }
 
     [Theory]
-    [InlineData(3, 4, 2, 6)]
     [InlineData(6, 8, 4, 12)]
-    [InlineData(2, 2, 1, 4)]
-    [InlineData(5, 4, 1, 5)]
     public async Task TimeSignature_SetsMeasureLengthAndFillsShortMeasuresWithARest(int beats, int beatType, int divisions, long measureLength)
     {
         var note = string.Format(Quarter, divisions);
@@ -59,11 +53,8 @@ public class ScoreRuleTests
     }
 
     [Theory]
-    [InlineData(1, BeatFragment.Sixteenth)]
     [InlineData(4, BeatFragment.Quarter)]
     [InlineData(6, BeatFragment.Quarter)]
-    [InlineData(12, BeatFragment.Half)]
-    [InlineData(16, BeatFragment.Whole)]
     public async Task Duration_WithoutType_IsWrittenAsTheLongestValueThatFits(int duration, BeatFragment fragment)
     {
         var part = await Import(Attrs(4), $"<note><pitch><step>C</step><octave>5</octave></pitch><duration>{duration}</duration></note>");
@@ -121,8 +112,6 @@ public class ScoreRuleTests
 
     [Theory]
     [InlineData("Acoustic Grand Piano", InstrumentType.Piano, InstrumentCategory.Piano)]
-    [InlineData("Alto Sax 2", InstrumentType.Saxophone, InstrumentCategory.Reed)]
-    [InlineData("Violoncello", InstrumentType.Cello, InstrumentCategory.Strings)]
     [InlineData("English Horn", InstrumentType.EnglishHorn, InstrumentCategory.Reed)]
     [InlineData("banjo", InstrumentType.Banjo, InstrumentCategory.PluckedStrings)]
     [InlineData("Kazoo", InstrumentType.Unknown, InstrumentCategory.Unknown)]

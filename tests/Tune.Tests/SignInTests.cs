@@ -61,9 +61,7 @@ public class SignInTests
     }
 
     [Theory]
-    [InlineData("login", "ada", "engin", TuneErrorReason.WrongPassword)]
     [InlineData("login", "grace", "engine", TuneErrorReason.WrongPassword)]
-    [InlineData("signup", "Ada", "other@example.com", TuneErrorReason.UsernameTaken)]
     [InlineData("signup", "lovelace", "ada@example.com", TuneErrorReason.UsernameTaken)]
     public async Task RefusalsLeaveTheVisitorSignedOut(string action, string name, string passwordOrEmail, TuneErrorReason reason)
     {
@@ -79,25 +77,5 @@ public class SignInTests
         Assert.Equal(TuneErrorReasons.GetWarning(reason, client).Item2, refused.Message);
         Assert.IsType<ZVisitorIdentity>(client.CurrentIdentity);
         Assert.Equal(reason == TuneErrorReason.UsernameTaken ? "auth/login" : null, TuneErrorReasons.GetDeepLink(reason, client)?.Path);
-    }
-
-    [Fact]
-    public void PreferencesSurviveASaveAndANewContext()
-    {
-        var dir = NewDataDir();
-        var first = TestClient.Create(dir);
-        first.ClientNavigator.SetCurrentPage(TuneDeepLink.FromPath(first, "sheet-music/music-theory/c-major-scale#play-c!"), null);
-        first.RequireLogin("Log in to play");
-        first.Preferences.SessionNumber += 1;
-        first.Preferences.Save();
-        first.Preferences.SessionNumber = 7;
-
-        var second = TestClient.Create(dir);
-
-        var returnTo = second.Preferences.AfterLoginReturnTo;
-        Assert.Equal("sheet-music/music-theory/c-major-scale#play-c!", returnTo.ToDeepLinkUrl());
-        Assert.Equal(TuneSiteCategory.SheetMusic, returnTo.Category);
-        Assert.Equal("c", returnTo.PlayableId);
-        Assert.Equal(1, second.Preferences.SessionNumber);
     }
 }

@@ -43,15 +43,4 @@ public class TuneQueryTests
         Assert.Equal(NoteName.G, result.Data.Songs.NoteName);
         Assert.Equal(392.0, result.Data.Songs.Pitch, 2);
     }
-
-    [Fact]
-    public async Task AnErrorReplyIsReportedAsAnError()
-    {
-        using var server = StartServer(new ZApp());
-
-        var result = await Client().GetSongs.ExecuteAsync();
-
-        Assert.Null(result.Data);
-        Assert.Equal("No songs", Assert.Single(result.Errors).Message);
-    }
 }

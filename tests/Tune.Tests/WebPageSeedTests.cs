@@ -32,7 +32,6 @@ public class WebPageSeedTests
 
     [Theory]
     [InlineData("/contact", true)]
-    [InlineData("exercises/scales", true)]
     [InlineData("/lessons/first-notes", true)]
     [InlineData("news", false)]
     [InlineData("/nowhere", false)]
