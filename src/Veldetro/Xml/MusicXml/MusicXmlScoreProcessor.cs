@@ -60,6 +60,7 @@ namespace Veldetro.Xml.MusicXml {
             score.SongId = song.Id;
             score.Slug ??= score.Title?.ToKebabCase(true);
             _context.Data.Save(score, DataState.Created);
+            foreach (var part in score.Parts) _context.Data.Save(part, DataState.Created);
             _context.Data.Save(song, DataState.Created);
             ZContexts.Information(_context.Log, "[SCORE] {user} imported {score} into {song}", user.Id, score, song);
             return new SongImport { Song = song, Score = score, Warnings = import.Warnings.ToList(), Errors = import.Errors.ToList() };
