@@ -4,7 +4,9 @@ using IZ.Core.Data;
 using Lib;
 using Lib.Behaviours;
 using Lib.Utils;
+using Crosstales.FB;
 using Pages.Account;
+using Pages.CreateMusic;
 using Pages.Exercises;
 using Pages.Play.Engraving;
 using Pages.Play.InfiniteScroll;
@@ -167,5 +169,26 @@ public class PlayTests(ITestOutputHelper output)
         Assert.Null(UIHost.Find("replayButton"));
         Assert.Equal(("Excellent!", "Next Up: Next Section: Melody Only"), (((Label)UIHost.Find("outcomeTitle")).text, ((Label)UIHost.Find("nextText")).text));
         Quit();
+    }
+
+    /// <summary>
+    /// A MusicXML file uploaded on the Create screen is listed under My music; picked, it plays (its
+    /// new material quizzed as a chordle), and Exit returns to the Create screen.
+    /// </summary>
+    [Fact]
+    public void AScoreUploadedOnTheCreateScreenIsListedAndPlays()
+    {
+        SignedIn("composer");
+        ShellScene.Open<CreateScreen>("create-music");
+        FileBrowser.NextPick = Path.Combine(AppContext.BaseDirectory, "Data", "scale.xml");
+        UIHost.Click("uploadStartBtn");
+        Until(() => Texts("scoreList") == "Scale Up And Down");
+
+        UIHost.Select("scoreList", "Scale Up And Down");
+        PickInstrument();
+        Until(() => UIHost.Find("replayButton") != null);
+        Assert.Equal("1 2 3 4", Texts("questionNotes"));
+        Quit();
+        Until(() => UIHost.Find("uploadStartBtn") != null);
     }
 }

@@ -3,6 +3,7 @@ using Cysharp.Threading.Tasks;
 using Lib.Behaviours;
 using Pages.Account.UserSettings.Lists;
 using Pages.Account.UserSettings.Search;
+using Pages.Play.MusicLib;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Sitemap.CreateMusic;
 using Veldetro.Core.Songs.Scores;
@@ -11,11 +12,13 @@ using UnityEngine.UIElements;
 namespace Pages.CreateMusic
 {
     /// <summary>
-    /// Finds music: a search form over the published scores and the list of what it found.
+    /// Finds music: a search form over the published scores and the list of what it found; below it
+    /// the signed-in user's own scores and their upload.
     /// </summary>
     public class CreateScreen : TuneScreen
     {
         private ScoreListController _results;
+        private MyMusicController _myMusic;
 
         public override TuneSitePage Page => Tune.Sitemap.GetPage<CreateMusicPage>();
 
@@ -23,6 +26,31 @@ namespace Pages.CreateMusic
         {
             _results = AddController(new ScoreListController(Context, Q<ListView>("results"), OnSelectedScore));
             AddController(new SearchMusicFormController(Context, Q("search"), OnSearching));
+            _myMusic = AddController(new MyMusicController(this, Q("myMusic")));
+        }
+
+        public override void OnBecameVisible()
+        {
+            base.OnBecameVisible();
+            if (Tune.IsLoggedIn()) _myMusic.LoadMyScores().Forget();
+        }
+
+        /// <summary>
+        /// My music plays a score and leaves this screen hidden, so it shows again once play ends
+        /// (unless another screen was opened meanwhile).
+        /// </summary>
+        public override void OnBecameHidden()
+        {
+            base.OnBecameHidden();
+            if (_currentlyPlaying != null) ShowAfterPlay().Forget();
+        }
+
+        private async UniTask ShowAfterPlay()
+        {
+            await UniTask.WaitUntil(() => !Tune.AppFlow.Play.IsPlaying);
+            _currentlyPlaying = null;
+            // Set again, as PlaySheetMusic does, so the current page is this screen's once more.
+            if (Tune.AppFlow.Screens.CurrentScreen == this) Tune.AppFlow.Screens.CurrentScreen = this;
         }
 
         /// <summary>
