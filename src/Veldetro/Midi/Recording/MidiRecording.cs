@@ -5,8 +5,9 @@ using Veldetro.Core.Recording;
 namespace Veldetro.Midi.Recording;
 
 /// <summary>
-/// The notes of a MIDI input as they are played, while recording: a note-on presses a key (a
-/// note-on of velocity 0 releases it, as a note-off does). Its clock is the app's time provider
+/// The notes of a MIDI input as they are played: a note-on presses a key while recording (a
+/// note-on of velocity 0 releases it, as a note-off does, whether recording or not, so no key
+/// stays held). Its clock is the app's time provider
 /// (the system's when it has none), in seconds since recording (re)started.
 /// </summary>
 public class MidiRecording : LogicBase, IRecordingStream
@@ -44,10 +45,11 @@ public class MidiRecording : LogicBase, IRecordingStream
 
     private void OnMidiEvent(object sender, MidiEvent midiEvent)
     {
-        if (!IsActive || midiEvent is not NoteEvent noteEvent) return;
+        if (midiEvent is not NoteEvent noteEvent) return;
         var semitone = (short)(byte)noteEvent.NoteNumber;
         if (noteEvent is NoteOnEvent && noteEvent.Velocity > 0)
         {
+            if (!IsActive) return;
             var note = new PlayedNote(Context, semitone, CurrentTime);
             _pressed[semitone] = note;
             OnNotePressed?.Invoke(this, note);
