@@ -68,13 +68,14 @@ namespace Pages.Play.Chordle {
         }
 
         /// <summary>
-        /// Replays the question and refreshes the answers before the reveal; WaitUntilDone resolves
-        /// only after the reveal finishes.
+        /// Replays the question and refreshes the answers before the reveal, and stops it once the
+        /// reveal is done (Next); WaitUntilDone resolves only after the reveal finishes.
         /// </summary>
         public async UniTask OnComplete() {
             QuestionController.PlayAll().Forget();
             AnswerController.RenderData();
             await RevealController.OnComplete();
+            QuestionController.StopPlaying();
             _isDone = true;
         }
 
