@@ -29,8 +29,12 @@ public class ScoreChunk : ModelId, IBeatSpan, IHarmony, IAmPlayable
     /// <summary>The bass of the harmony: a slash chord's bass, else the root.</summary>
     public NoteProperName? BassNote => (Bass ?? Root)?.RootNote;
     [JsonIgnore] public List<Mark> Marks { get; set; } = new();
-    /// <summary>The chord the chunk's harmony names, inverted as its lowest note sounds; null with no harmony.</summary>
-    [JsonIgnore] public Chord ChordleChord => (Chord ?? Root) is { } chord
+    /// <summary>
+    /// The chord the chunk's harmony names (a score without chord symbols: the chord its notes sound
+    /// nearest), inverted as its lowest note sounds; null when it has neither.
+    /// </summary>
+    [JsonIgnore] public Chord ChordleChord => (Chord ?? Root ?? (PracticeScorePart?.GetKeySignature(BeatNumber) is { } key
+            ? ChordMarks.ApproximateChord(key, Marks.ToArray())?.Chord : null)) is { } chord
         ? new Chord(chord, Marks.SelectMany(m => m.PlayedNotes).MinBy(n => n.Pitch.ToSemitoneNumber())?.Pitch.NoteName)
         : null;
     [JsonIgnore] public ChordMarks ChordMarks { get; set; }
