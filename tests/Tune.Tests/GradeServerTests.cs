@@ -1,7 +1,11 @@
 using IZ.Client;
+using IZ.Core.Auth.Args;
 using IZ.Core.Contexts;
+using Microsoft.Extensions.DependencyInjection;
+using Veldetro.Core.Auth;
 using Veldetro.Core.Grading;
 using Veldetro.Core.Grading.Gradings;
+using Veldetro.Core.Jams;
 using Veldetro.Core.Skills;
 using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs;
@@ -90,5 +94,25 @@ public class GradeServerTests
 
         Assert.Equal(resumed, again.Id == first.Id);
         Assert.Same(first.PracticeDay, again.PracticeDay);
+    }
+
+    /// <summary>A login brings the user's minutes today: their own attempts (not another user's) and the jam they host.</summary>
+    [Fact]
+    public async Task ALoginBringsTheMinutesPlayedAndJammedToday()
+    {
+        using var app = new ZApp(new ServiceCollection().AddSingleton<IJamMessageDispatcher, JamMessageDispatcher>());
+        var client = new PracticeClient(app);
+        var part = client.Store(await GradingTests.LoadScale(client));
+        await client.Grade(await client.BeginPractice(), part, part.ToGradingOptions(), [(60, 0m), (62, 120m)]);
+        var ada = new SignUpArgs { Username = "ada", Password = "pw" };
+        client.SetCurrentUserSession(await client.BeginRequest<AuthMutation>().SignUp(ada, null).Execute());
+        var played = await client.Grade(await client.BeginPractice(), part, part.ToGradingOptions(), [(60, 0m), (62, 30m)]);
+        await client.BeginRequest<JamMutation>().CreateJamSession("LnlSession", null, []).Execute();
+
+        var stats = (await client.BeginRequest<AuthMutation>().Login(new LoginArgs { Username = "ada", Password = "pw" }, null).Execute()).User.Stats;
+
+        Assert.Equal(played.Attempt.Minutes, stats.MinutesPlayedToday);
+        Assert.InRange(played.Attempt.Minutes, 0.1, 1);
+        Assert.True(stats.MinutesJammedToday > 0);
     }
 }

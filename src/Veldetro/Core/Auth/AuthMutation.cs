@@ -79,6 +79,7 @@ namespace Veldetro.Core.Auth
             var session = Context.CreateModelId<TuneSession>();
             session.UserId = user.Id;
             session.User = user;
+            user.Stats = UserStats.Today(Context, user.Id);
             session.ClientId = install?.ClientId;
             ZContexts.Information(Log, "[AUTH] session {session} for {user}", session.Id, user);
             return Context.Data.Save(session, DataState.Created);
