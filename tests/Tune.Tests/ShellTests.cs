@@ -179,6 +179,35 @@ public class ShellTests(ITestOutputHelper output)
         ShellScene.RunUntil(() => UIHost.Find("hostBtn") != null);
     }
 
+    /// <summary>After the host signs out, another user joins the code and sees both by name; a Leave the server
+    /// refuses (the jam closed meanwhile) shows as a toast.</summary>
+    [Fact]
+    public void ASecondUserJoinsTheJamTheFirstHostsAndSeesBothByName()
+    {
+        var tune = ShellScene.Load();
+        if (tune.IsLoggedIn()) tune.Logout();
+        SignUp("hosta");
+        ShellScene.Open<Pages.Jams.JamScreen>("jam");
+        UIHost.Click("hostBtn");
+        ShellScene.RunUntil(() => UIHost.Find("leaveBtn") != null);
+        var code = ((Label)UIHost.Find("keyLbl")).text;
+        tune.Logout();
+        SignUp("guestb");
+
+        ShellScene.Open<Pages.Jams.JamScreen>("jam");
+        UIHost.Type("codeField", code);
+        UIHost.Click("joinBtn");
+        ShellScene.RunUntil(() => UIHost.Find("leaveBtn") != null);
+        var screen = Screen();
+        Assert.Contains("Label \"hosta (Host)\"", screen);
+        Assert.Contains("Label \"guestb (GuestConnected) (you)\"", screen);
+
+        tune.App.Data.All<Veldetro.Core.Jams.Data.JamSession>().Single(s => s.Key == code).ClosedAt = DateTime.UtcNow;
+        UIHost.Click("leaveBtn");
+        ShellScene.RunUntil(() => UIHost.Find("toastTitle") != null);
+        Assert.Contains("No open jam session " + code, Screen());
+    }
+
     [Fact]
     public void AnInstrumentIsPickedInAPopupByPressingAKeyOnIt()
     {

@@ -39,15 +39,17 @@ namespace Pages.Jams
             _codeField = Q<TextField>("codeField");
             AddButtonCallback(Q<Button>("hostBtn"), () => Tune.Navigator.OpenDeepLink(Veldetro.Core.Sitemap.TuneDeepLink.FromPath(Context, "jam/host")));
             AddButtonCallback(Q<Button>("joinBtn"), () => Tune.Navigator.OpenDeepLink(Veldetro.Core.Sitemap.TuneDeepLink.FromPath(Context, "jam/join/" + _codeField.value)));
-            AddButtonCallback(Q<Button>("leaveBtn"), () => Api.Disconnect(true).AsUniTask().Forget());
+            AddButtonCallback(Q<Button>("leaveBtn"), () => Leave().Forget());
         }
 
         /// <summary>
         /// "host" makes a new session; "join" enters the one with the code. A session already open is
-        /// left first; a refusal (e.g. no session with that code) shows as an error toast.
+        /// left first, one of a user signed out since is only forgotten; a refusal (e.g. no session
+        /// with that code) shows as an error toast.
         /// </summary>
         public async UniTask Open(string verb, string code)
         {
+            if (Api.Self != null && Api.Self.UserId != Tune.CurrentUserId()) OnQuitSession(true);
             if (verb is not ("host" or "join")) return;
             try
             {
@@ -61,6 +63,18 @@ namespace Pages.Jams
                 OnApiException(e);
             }
             RenderData();
+        }
+
+        private async UniTask Leave()
+        {
+            try
+            {
+                await Api.Disconnect(true);
+            }
+            catch (System.Exception e)
+            {
+                OnApiException(e);
+            }
         }
 
         public async Task OnMessage(JamMessage message)
@@ -119,7 +133,7 @@ namespace Pages.Jams
         {
             Root.RemoveAllChildren();
             foreach (var member in _jam.Api.ActiveMembers)
-                Root.Add(new Label { text = $"{member.UserId ?? member.Id} ({member.MemberState})" + (member.Id == _jam.Api.Self?.Id ? " (you)" : "") });
+                Root.Add(new Label { text = $"{member.Username} ({member.MemberState})" + (member.Id == _jam.Api.Self?.Id ? " (you)" : "") });
         }
     }
 }

@@ -10,11 +10,13 @@ public enum JamMemberState
 }
 
 /// <summary>
-/// A player in a jam: the user, their state and the connection options peers reach them by.
+/// A player in a jam: the user (and the name they go by), their state and the connection options
+/// peers reach them by.
 /// </summary>
 public class JamMember : ModelId
 {
     public string UserId { get; set; }
+    public string Username { get; set; }
     public JamMemberState MemberState { get; set; }
     public ushort? Ping { get; set; }
     public string[] ConnectionOptions { get; set; }

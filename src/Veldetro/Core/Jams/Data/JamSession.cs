@@ -61,6 +61,7 @@ public class JamSession : ModelId, ICreatedAt
     {
         var member = CreateChildModelId<JamMember>();
         member.UserId = user.UserId;
+        member.Username = user.User?.Username;
         member.MemberState = state;
         member.ConnectionOptions = connectionOptions;
         Members.Add(member);
