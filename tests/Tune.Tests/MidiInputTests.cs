@@ -3,6 +3,7 @@ using Audio.Midi.Shared;
 using Cysharp.Threading.Tasks;
 using Lib;
 using UnityEngine;
+using UnityEngine.UIElements;
 using Veldetro.Core.Recording;
 using Veldetro.Midi.Recording;
 using Xunit;
@@ -81,5 +82,25 @@ public class MidiInputTests
         Assert.Same(before.MidiInputDevice, after.MidiInputDevice);
         Assert.Equal(new[] { "gone " + before.Instrument.Id, "ready " + after.Instrument.Id }, heard);
         Assert.Equal(DeviceState.Selected, ((UnityMidiInputDevice)after.MidiInputDevice).DeviceState);
+    }
+
+    /// <summary>The Instruments tab names the device; the one picked there is picked again when the device is
+    /// ready again (as at the next start).</summary>
+    [Fact]
+    public void AnInstrumentPickedOnTheInstrumentsTabIsPickedAgainOnceItsDeviceIsReady()
+    {
+        var tune = StartMidi();
+        var instruments = tune.AudioVideo.Instruments;
+        ShellScene.Open<Pages.Account.AccountScreen>("account/my-account");
+        UIHost.Click("instrumentsTab");
+        UIHost.Click("Host Keyboard");
+        var picked = instruments.ConnectedMidiDevices.Single();
+        Assert.Same(picked, instruments.CurrentInstrument);
+
+        instruments.Reset();
+        Until(() => instruments.CurrentInstrument != null);
+        Assert.Same(picked.MidiInputDevice, instruments.CurrentInstrument.MidiInputDevice);
+        tune.Me.Prefs.CurrentInstrument = null;
+        instruments.CurrentInstrument = null;
     }
 }

@@ -23,7 +23,24 @@ namespace Audio.Instruments
         public readonly UnityEvent<InstrumentDevice> OnDeviceReady = new UnityEvent<InstrumentDevice>();
         public readonly UnityEvent<InstrumentDevice> OnDeviceDisconnected = new UnityEvent<InstrumentDevice>();
 
-        public InstrumentDevice CurrentInstrument { get; set; }
+        private InstrumentDevice _currentInstrument;
+
+        /// <summary>
+        /// The instrument picked is kept in the preferences by its device key, and picked again when
+        /// that device is ready.
+        /// </summary>
+        public InstrumentDevice CurrentInstrument
+        {
+            get => _currentInstrument;
+            set
+            {
+                _currentInstrument = value;
+                if (value?.MidiInputDevice is not UnityMidiInputDevice input) return;
+                var prefs = _audioVideo.Tune.Me.Prefs;
+                prefs.CurrentInstrument = input.DeviceKey;
+                prefs.Save();
+            }
+        }
         public List<InstrumentDevice> ConnectedMidiDevices => _devices.Values.ToList();
 
         public InstrumentsManager(AudioVideoManager audioVideo) : base(audioVideo.Context)
@@ -57,6 +74,8 @@ namespace Audio.Instruments
                     _devices[reg.DeviceKey] = device;
                     input.DeviceState = DeviceState.Selected;
                     input.AssociateDevice(device);
+                    if (_currentInstrument == null && reg.DeviceKey == _audioVideo.Tune.Me.Prefs.CurrentInstrument)
+                        _currentInstrument = device;
                     ZContexts.Information(Log, "[INST] ready: {device}", input);
                     OnDeviceReady.Invoke(device);
                 }

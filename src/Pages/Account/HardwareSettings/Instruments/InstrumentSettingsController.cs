@@ -1,5 +1,6 @@
 using System.Linq;
 using Audio.Instruments;
+using Audio.Midi.Input;
 using Lib.UI;
 using Veldetro.Core.Sitemap.Account;
 using UnityEngine.UIElements;
@@ -7,7 +8,7 @@ using UnityEngine.UIElements;
 namespace Pages.Account.HardwareSettings.Instruments
 {
     /// <summary>
-    /// Instruments tab: a button for each connected MIDI device (the one in use marked "selected"),
+    /// Instruments tab: a button for each connected MIDI device, by its name (the one in use marked "selected"),
     /// or the "noInstruments" note; the config panel shows once one is in use.
     /// </summary>
     public class InstrumentSettingsController : AccountScreenSubPageController<InstrumentsAccountPage>
@@ -42,7 +43,7 @@ namespace Pages.Account.HardwareSettings.Instruments
             _list.RemoveAllChildren();
             foreach (var device in devices)
             {
-                var btn = new Button { text = device.Instrument.Id };
+                var btn = new Button { text = (device.MidiInputDevice as UnityMidiInputDevice)?.DisplayName };
                 btn.clicked += () => Select(device);
                 btn.SetActiveClass(device == current, "selected");
                 _list.Add(btn);
