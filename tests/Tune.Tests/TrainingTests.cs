@@ -70,6 +70,22 @@ public class TrainingTests
     }
 
     [Fact]
+    public async Task TheTriadWarmUpOfAKeyHandsOutItsSegmentsInOrderThoughNoneIsPlayedYet()
+    {
+        using var app = new ZApp();
+        var client = new PracticeClient(app);
+        var triads = new UserTrainingState(client, client.User, await client.BeginPractice(), InstrumentType.Piano).TrainKeySignature(G).Plans[1];
+
+        var trainer = await triads.GetNextScoreTrainer(null);
+        var first = await trainer.GetNextGradingOptions(null);
+
+        var segments = ((Trainer)triads).Playables;
+        Assert.Equal(["Ascending Section", "Descending Section"], segments.Select(p => ((ScoreSegment)p).Heading));
+        Assert.Equal((segments[0], GradingGroup.WarmUp), (first.Playable, first.Focus));
+        Assert.Null(await triads.GetNextScoreTrainer(trainer));
+    }
+
+    [Fact]
     public async Task LessonTrainerGivesTheStepsWithAPartInOrderOnce()
     {
         using var app = new ZApp();

@@ -26,10 +26,14 @@ public class ScaleTrainer : Trainer
     protected override IPlayableTrainer GetTrainer(WeightedPlayable w) => ((PlayableTrainer)base.GetTrainer(w)).AsWarmup(WarmUpKey);
 }
 
-/// <summary>Warms up a key on the triads of its scale, up and down, as the scale trainer does on the scale.</summary>
+/// <summary>Warms up a key on the triads of its scale, up and down: its segments in order, each trained past
+/// beginner as a warm-up (unweighed: a triad not yet played would weigh nothing).</summary>
 public class VirtuosoPianistTrainer : ScaleTrainer
 {
     public VirtuosoPianistTrainer(IUserTrainingState user, KeySignature key)
         : base(user, key, new ScalesSeed { Context = user.Context }.GetChordScale(key).Stub(user.Context).Parts
             .Where(p => p.Instrument == user.InstrumentType).SelectMany(p => p.Segments).Cast<IAmPlayable>().ToArray()) { }
+
+    protected override Task<List<IPlayableTrainer>> GetTrainingSequence(int seq) => Task.FromResult(seq > 0 ? new List<IPlayableTrainer>()
+        : new TrainPlayablePastLevel(Context, UserState, SkillLevel.Beginner, Playables).AsWarmup(WarmUpKey).ToTrainingList());
 }
