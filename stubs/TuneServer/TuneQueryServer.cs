@@ -1,28 +1,28 @@
 // Stand-in for the app's GraphQL server, which is not rebuilt: answers the client's queries
-// (TuneQuery) over HTTP on loopback from the songs in the app's model store.
+// (TuneQuery) over HTTP on loopback, at the address the client posts to (the app's GraphQlUrl
+// setting), from the songs the app's model store serves to a caller without a session.
 using System.Net;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using IZ.Core.Contexts;
 using Veldetro.Client;
+using Veldetro.Core.Clients;
+using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 
 namespace TuneServer;
 
 public class TuneQueryServer : IDisposable
 {
-    /// <summary>The environment setting holding the server's address, e.g. http://127.0.0.1:5000/graphql/.</summary>
-    public const string UrlSetting = "TUNE_QUERY_URL";
-
     private record Field(string Name, List<Field> Selection);
 
     private readonly ZApp _app;
     private readonly HttpListener _listener = new();
 
-    public TuneQueryServer(ZApp app, string url = null)
+    public TuneQueryServer(ZApp app)
     {
         _app = app;
-        _listener.Prefixes.Add(url ?? Environment.GetEnvironmentVariable(UrlSetting));
+        _listener.Prefixes.Add(((TuneClientAppSettings)app.Settings).GraphQlUrl);
         _listener.Start();
         _ = Serve();
     }
@@ -80,10 +80,11 @@ public class TuneQueryServer : IDisposable
         _ => throw new ArgumentException($"Cannot query field '{field}' on type 'Query'."),
     };
 
-    /// <summary>NotePitch: the first played note of the songs held, with its frequency in Hz.</summary>
+    /// <summary>NotePitch: the first played note of the songs served (the client sends no session, so shared or
+    /// public scores that are not deleted), with its frequency in Hz.</summary>
     private Dictionary<string, object> Songs()
     {
-        var note = _app.Data.All<Score>().SelectMany(s => s.Parts).SelectMany(p => p.Staves).SelectMany(s => s.Measures)
+        var note = _app.Data.All<Score>().Where(s => s.DeletedAt == null && s.License >= License.Shared).SelectMany(s => s.Parts).SelectMany(p => p.Staves).SelectMany(s => s.Measures)
             .SelectMany(m => m.Marks).SelectMany(m => m.PlayedNotes).FirstOrDefault() ?? throw new KeyNotFoundException("No songs");
         var pitch = note.Pitch;
         return new()
