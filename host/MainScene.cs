@@ -7,6 +7,7 @@ using Components.SideMenu;
 using Components.Splash;
 using Components.Theme;
 using Components.Toasts;
+using IZ.Core.Auth;
 using Lib;
 using Lib.Behaviours;
 using Pages;
@@ -31,6 +32,7 @@ using Pages.SheetMusic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UIElements;
+using Veldetro.Core.Users;
 using Zenject;
 
 namespace TuneHost;
@@ -46,12 +48,19 @@ public static class MainScene
     public static VisualTreeAsset View(string name) =>
         VisualTreeAsset.FromFile(Path.Combine(AppContext.BaseDirectory, "Resources", "UI", name + ".uxml"));
 
-    /// <summary>Loads the scene (the SceneContext installs and injects as it wakes, which starts the app), then fills
-    /// the in-process server's store from the project's seeds, as the server does at its own start.</summary>
+    /// <summary>Loads the scene (the SceneContext installs and injects as it wakes, which starts the app), then does
+    /// what the in-process server does at its own start: reads its store from store.json in the app's data folder,
+    /// fills it from the project's seeds, and gives the Admin role to the account the TUNE_ADMIN setting names.</summary>
     public static void Load()
     {
         PlayerLoop.LoadScene("Main", Build);
-        Task.Run(() => Lib.TuneLib.SeedAll(TuneUnityApp.Singleton)).GetAwaiter().GetResult();
+        var app = TuneUnityApp.Singleton;
+        app.Data.Open(Path.Combine(app.Storage.DataDir, "store.json"), app);
+        Task.Run(() => Lib.TuneLib.SeedAll(app)).GetAwaiter().GetResult();
+        var admin = Environment.GetEnvironmentVariable("TUNE_ADMIN");
+        foreach (var user in app.Data.All<TuneUser>().Where(u => admin != null && string.Equals(u.Username, admin, StringComparison.OrdinalIgnoreCase)))
+            user.Role = ZUserRole.Admin;
+        app.Data.Flush();
     }
 
     private static T Add<T>(string name, string view = null, Transform parent = null) where T : MonoBehaviour

@@ -1,6 +1,8 @@
+using IZ.Client.Queries;
 using IZ.Client;
 using IZ.Core.Contexts;
 using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.PracticePlanning;
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Skills;
 using Veldetro.Core.Skills.Levels;
@@ -31,8 +33,8 @@ public class GradeServerTests
         var skills = await client.BeginRequest<SkillQuery>().GetSkillScores([part.ScoreId], InstrumentType.Piano).Execute();
 
         Assert.Equal((session.Id + "/0", 4u, 10000), (result.Attempt.Id, result.Attempt.NotesHit, (int)result.Attempt.Score));
-        Assert.Same(result.Attempt, session.Attempts.Single());
-        Assert.Equal(1u, practice.PracticeDay.ScoresOpened);
+        Assert.Equal(result.Attempt.Id, app.Data.All<UserScoreSession>().Single().Attempts.Single().Id);
+        Assert.Equal(1u, app.Data.All<UserPracticeDay>().Single().ScoresOpened);
         var skill = Assert.Single(skills);
         Assert.Equal((chunk.GetPlayableUuid(), SkillLevel.Master, (short)10000, 1), (skill.GetPlayableUuid(), skill.Skill, skill.Score, skill.PlayCount));
     }
@@ -72,8 +74,8 @@ public class GradeServerTests
         var session = await client.BeginRequest<GradeMutations>().GradeScoreBegin((await client.BeginPractice()).Id, part.ScoreId, part.Id).Execute();
         IZContext other = caller == "visitor" ? new ClientContext(app) : new PracticeClient(app, "u2");
 
-        await Assert.ThrowsAsync<UnauthorizedAccessException>(() =>
-            other.BeginRequest<GradeMutations>().GradeScoreAttempt(session.Id, ["60|0|1"], part.ToGradingOptions()).Execute());
+        Assert.IsType<UnauthorizedAccessException>((await Assert.ThrowsAsync<GraphException>(() =>
+            other.BeginRequest<GradeMutations>().GradeScoreAttempt(session.Id, ["60|0|1"], part.ToGradingOptions()).Execute())).InnerException);
     }
 
     [Theory]
@@ -84,11 +86,12 @@ public class GradeServerTests
         using var app = new ZApp();
         var client = new PracticeClient(app);
         var first = await client.BeginPractice();
-        first.CreatedAt = first.UpdatedAt = DateTime.UtcNow.AddMinutes(-minutesAgo);
+        var stored = app.Data.All<UserPracticeSession>().Single();
+        stored.CreatedAt = stored.UpdatedAt = DateTime.UtcNow.AddMinutes(-minutesAgo);
 
         var again = await client.BeginPractice();
 
         Assert.Equal(resumed, again.Id == first.Id);
-        Assert.Same(first.PracticeDay, again.PracticeDay);
+        Assert.Equal(first.PracticeDay.Id, again.PracticeDay.Id);
     }
 }

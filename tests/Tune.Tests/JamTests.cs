@@ -1,3 +1,4 @@
+using IZ.Client.Queries;
 using IZ.Client;
 using IZ.Core.Api.GraphQLWebSockets;
 using IZ.Core.Auth;
@@ -92,7 +93,7 @@ public class JamTests
             },
         };
 
-        await Assert.ThrowsAsync(refusal, act);
+        Assert.IsType(refusal, (await Assert.ThrowsAsync<GraphException>(act)).InnerException);
     }
 
     [Theory]
@@ -110,6 +111,6 @@ public class JamTests
             ? await host.BeginRequest<JamMutation>().UpdateJamSessionMember(jam.Key, member.Id, JamMemberState.GuestConnected, 70000).Execute()
             : await guest.BeginRequest<JamMutation>().UpdateJamSessionMemberLink(jam.Key, member.Id, jam.Host.Id, 70000).Execute();
 
-        Assert.Equal(ushort.MaxValue, what == "member" ? member.Ping : session.Links.Single().Ping);
+        Assert.Equal(ushort.MaxValue, what == "member" ? session.Members.Single(m => m.Id == member.Id).Ping : session.Links.Single().Ping);
     }
 }

@@ -1,3 +1,4 @@
+using IZ.Client.Queries;
 using IZ.Client;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
@@ -55,6 +56,6 @@ public class LessonTests
         var lessons = await client.BeginRequest<LessonQuery>().GetLessons().Execute();
 
         Assert.Equal("first-notes", Assert.Single(lessons).Id);
-        await Assert.ThrowsAsync<KeyNotFoundException>(() => client.BeginRequest<LessonQuery>().GetLesson("first-chords").Execute());
+        Assert.IsType<KeyNotFoundException>((await Assert.ThrowsAsync<GraphException>(() => client.BeginRequest<LessonQuery>().GetLesson("first-chords").Execute())).InnerException);
     }
 }

@@ -1,3 +1,4 @@
+using IZ.Client.Queries;
 using IZ.Client;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
@@ -23,7 +24,8 @@ public class RequestTests
         app.Data.Save(new JamSession { Id = "j1", Key = "ABCD" }, IZ.Core.Data.DataState.Created);
         var visitor = new ClientContext(app);
 
-        await Assert.ThrowsAsync<UnauthorizedAccessException>(() => visitor.BeginRequest<JamQuery>().GetJamSession("ABCD").Execute());
+        var refused = await Assert.ThrowsAsync<GraphException>(() => visitor.BeginRequest<JamQuery>().GetJamSession("ABCD").Execute());
+        Assert.IsType<UnauthorizedAccessException>(refused.InnerException);
 
         var session = await new VirtualUserClient(app).BeginRequest<JamQuery>().GetJamSession("ABCD").Execute();
         Assert.Equal("j1", session.Id);

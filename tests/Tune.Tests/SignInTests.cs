@@ -1,3 +1,4 @@
+using IZ.Client.Queries;
 using IZ.Core.Auth;
 using IZ.Core.Auth.Args;
 using Veldetro.Core;
@@ -30,8 +31,8 @@ public class SignInTests
         Assert.Null(client.CurrentUser);
         Assert.Equal("auth/login", OpenLink(client));
 
-        var refused = await Assert.ThrowsAsync<TuneErrorException>(() => client.Login(new LoginArgs { Username = "ada", Password = "wrong" }).AsTask());
-        Assert.Equal(TuneErrorReason.WrongPassword, refused.Reason);
+        var refused = await Assert.ThrowsAsync<GraphException>(() => client.Login(new LoginArgs { Username = "ada", Password = "wrong" }).AsTask());
+        Assert.Equal(nameof(TuneErrorReason.WrongPassword), refused.Errors.Single().Extensions.Reason);
         Assert.Null(client.CurrentUser);
 
         await client.Login(new LoginArgs { Username = "ADA@example.com", Password = "engine" });
@@ -71,11 +72,11 @@ public class SignInTests
         await client.Signup(Ada);
         await client.Logout();
 
-        var refused = await Assert.ThrowsAsync<TuneErrorException>(() => (action == "login"
+        var refused = await Assert.ThrowsAsync<GraphException>(() => (action == "login"
             ? client.Login(new LoginArgs { Username = name, Password = passwordOrEmail })
             : client.Signup(new SignUpArgs { Username = name, Email = passwordOrEmail, Password = "x" })).AsTask());
 
-        Assert.Equal(reason, refused.Reason);
+        Assert.Equal(reason.ToString(), refused.Errors.Single().Extensions.Reason);
         Assert.Equal(TuneErrorReasons.GetWarning(reason, client).Item2, refused.Message);
         Assert.IsType<ZVisitorIdentity>(client.CurrentIdentity);
         Assert.Equal(reason == TuneErrorReason.UsernameTaken ? "auth/login" : null, TuneErrorReasons.GetDeepLink(reason, client)?.Path);

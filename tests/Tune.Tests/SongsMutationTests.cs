@@ -1,3 +1,4 @@
+using IZ.Client.Queries;
 using IZ.Client;
 using IZ.Core.Api;
 using IZ.Core.Auth;
@@ -38,9 +39,9 @@ public class SongsMutationTests
         Assert.Equal(("Little Tune", "ann", License.Private), (import.Song.Title, import.Song.UserId, import.Score.License));
         Assert.Equal(import.Song.Id, import.Score.SongId);
         Assert.NotEmpty(import.Score.Parts.Single().PrimaryStaff.Measures);
-        Assert.Equal([import.Score], await ReadScores(ann, import.Song.Id));
+        Assert.Equal([import.Score.Id], (await ReadScores(ann, import.Song.Id)).Select(s => s.Id));
 
-        await Assert.ThrowsAsync<UnauthorizedAccessException>(() => new UserClient(app, "bob").BeginRequest<SongsMutation>().ScoreDelete(import.Score.Id).Execute());
+        Assert.IsType<UnauthorizedAccessException>((await Assert.ThrowsAsync<GraphException>(() => new UserClient(app, "bob").BeginRequest<SongsMutation>().ScoreDelete(import.Score.Id).Execute())).InnerException);
         var deleted = await ann.BeginRequest<SongsMutation>().ScoreDelete(import.Score.Id).Execute();
 
         Assert.NotNull(deleted.DeletedAt);

@@ -2,6 +2,7 @@
 // app, holding the identity its requests act as (a visitor until it signs in) and the session it
 // keeps for that. It starts by running its startup tasks together, then its ready tasks together.
 using System.Diagnostics;
+using IZ.Core.Api;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using IZ.Core.Observability.Analytics;
@@ -38,12 +39,12 @@ public class ClientContext : IZRootContext, IServiceScopeFactory, IDisposable
     protected virtual List<ZTask> GetStartupTasks() => new();
     protected virtual List<ZTask> GetReadyTasks() => new();
 
-    /// <summary>Keeps the install, restores the kept session, then runs the startup tasks and after them the
-    /// ready tasks; the client is started once all are done.</summary>
+    /// <summary>Keeps the install, restores the kept session as the server now holds it, then runs the startup
+    /// tasks and after them the ready tasks; the client is started once all are done.</summary>
     public async ZTask Startup(Installation install)
     {
         Install = install;
-        await RestoreSession(false);
+        await RestoreSession(true);
         await Task.WhenAll(GetStartupTasks().Select(t => t.AsTask()));
         await Task.WhenAll(GetReadyTasks().Select(t => t.AsTask()));
         IsStarted = true;
@@ -90,11 +91,12 @@ public class ClientContext : IZRootContext, IServiceScopeFactory, IDisposable
     }
 
     /// <summary>Acts as the kept session's user (with refresh, as the app's store holds the session
-    /// now), or as a visitor when none is kept.</summary>
+    /// now, which is kept in its place), or as a visitor when none is kept.</summary>
     public ZTask RestoreSession(bool refresh)
     {
         var session = SessionStore?.StoredSession;
-        if (refresh && session != null) session = App.Data.Find(session.GetType(), session.Id) as IZSession ?? session;
+        if (refresh && session != null && App.Data.Find(session.GetType(), session.Id) is IZSession stored)
+            SessionStore.StoredSession = session = ZCopy.Of(stored, this);
         ZContexts.Information(Log, "[AUTH] restore session {session} (refresh: {refresh})", session?.Id, refresh);
         UpdateUserIdentity(session?.IZUser ?? (IZIdentity)GetVisitorIdentity());
         return ZTask.CompletedTask;

@@ -1,6 +1,6 @@
 using System;
 using IZ.Core.Contexts;
-using IZ.Core.Exceptions;
+using IZ.Client.Queries;
 using Veldetro.Core.Sitemap;
 
 namespace Veldetro.Core.Api
@@ -34,19 +34,11 @@ namespace Veldetro.Core.Api
             TuneErrorReason.UsernameTaken => TuneDeepLink.FromCategory(context, TuneSiteCategory.Auth, "login"),
             _ => null,
         };
-    }
 
-    /// <summary>
-    /// A refusal from the server, with its reason; the message is the reason's warning text.
-    /// </summary>
-    public class TuneErrorException : ZException
-    {
-        public TuneErrorReason Reason { get; }
-
-        public TuneErrorException(IZContext context, TuneErrorReason reason)
-            : base(context, TuneErrorReasons.GetWarning(reason, context)?.Item2 ?? reason.ToString())
-        {
-            Reason = reason;
-        }
+        /// <summary>
+        /// A refusal from the server, as the client reads it: one error with the reason and its warning text.
+        /// </summary>
+        public static GraphException Refusal(IZContext context, TuneErrorReason reason) =>
+            new(context, null, new[] { new GraphError { Message = GetWarning(reason, context)?.Item2 ?? reason.ToString(), Extensions = new GraphErrorExtensions { Reason = reason.ToString() } } });
     }
 }

@@ -33,7 +33,7 @@ namespace Veldetro.Core.Auth
                 var user = Context.QueryFor<TuneUser>(u => string.Equals(u.Username, name, StringComparison.OrdinalIgnoreCase)
                                                           || string.Equals(u.Email, name, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                 if (user == null || user.PasswordHash != HashPassword(user.Id, args.Password))
-                    throw new TuneErrorException(Context, TuneErrorReason.WrongPassword);
+                    throw TuneErrorReasons.Refusal(Context, TuneErrorReason.WrongPassword);
                 return OpenSession(user, install);
             }, args, install);
         }
@@ -47,7 +47,7 @@ namespace Veldetro.Core.Auth
             {
                 var taken = Context.QueryFor<TuneUser>(u => string.Equals(u.Username, args.Username, StringComparison.OrdinalIgnoreCase)
                                                            || (args.Email != null && string.Equals(u.Email, args.Email, StringComparison.OrdinalIgnoreCase))).Any();
-                if (taken) throw new TuneErrorException(Context, TuneErrorReason.UsernameTaken);
+                if (taken) throw TuneErrorReasons.Refusal(Context, TuneErrorReason.UsernameTaken);
 
                 var user = Context.CreateModelId<TuneUser>();
                 user.Username = args.Username;

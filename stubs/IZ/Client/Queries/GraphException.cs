@@ -23,8 +23,8 @@ public class GraphException : ZException
     public string OperationId { get; }
     public IReadOnlyList<GraphError> Errors { get; }
 
-    public GraphException(IZContext context, string operationId, IReadOnlyList<GraphError> errors)
-        : base(context, string.Join("\n", errors.Select(e => e.Message)))
+    public GraphException(IZContext context, string operationId, IReadOnlyList<GraphError> errors, Exception innerException = null)
+        : base(context, string.Join("\n", errors.Select(e => e.Message)), innerException)
     {
         OperationId = operationId;
         Errors = errors;

@@ -2,8 +2,13 @@
 // request, run when executed. Execute enforces the operation's [ApiAuthorize] against the caller's
 // role, then runs the resolver's work in-process. Subscribe (for a subscription operation) runs
 // the operation again for each message published on its [ApiTopic] argument, with the message id
-// as its [EventMessage] argument, and hands the result to the receiver.
+// as its [EventMessage] argument, and hands the result to the receiver. As over a network, the work
+// gets copies of the arguments it captured, the caller gets a copy of the result, and a failure
+// reaches the caller as a GraphException (its errors' reasons kept), handed to the app first; the
+// store is written once the work is done.
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using IZ.Client.Queries;
 using IZ.Core.Api.GraphQLWebSockets;
 using IZ.Core.Auth;
 using IZ.Core.Contexts;
@@ -25,13 +30,15 @@ public class ZResult<T> : IZResult<T>
 {
     private readonly ZResolverBase _resolver;
     private readonly Func<ZRequestPlan, Task<T>> _resolve;
+    private readonly Delegate _work;
     public ZRequestPlan Plan { get; }
 
-    public ZResult(ZResolverBase resolver, ZRequestPlan plan, Func<ZRequestPlan, Task<T>> resolve)
+    public ZResult(ZResolverBase resolver, ZRequestPlan plan, Func<ZRequestPlan, Task<T>> resolve, Delegate work = null)
     {
         _resolver = resolver;
         Plan = plan;
         _resolve = resolve;
+        _work = work ?? resolve;
     }
 
     private void Authorize()
@@ -46,9 +53,25 @@ public class ZResult<T> : IZResult<T>
 
     public async Task<T> Execute(string tag = null)
     {
-        Authorize();
-        ZContexts.Debug(_resolver.Log, "[API] {type}.{op} {tag}", _resolver.GetType().Name, Plan.Name, tag);
-        return await _resolve(Plan);
+        var caller = (_resolver.Context as ZRequestContext)?.Caller ?? _resolver.Context;
+        try
+        {
+            Authorize();
+            ZContexts.Debug(_resolver.Log, "[API] {type}.{op} {tag}", _resolver.GetType().Name, Plan.Name, tag);
+            // The closure's captured arguments (not the resolver, nor an outer closure) are swapped for copies.
+            if (_work.Target is { } closure && closure.GetType().IsDefined(typeof(CompilerGeneratedAttribute)))
+                foreach (var f in closure.GetType().GetFields().Where(f => !f.Name.StartsWith('<') && !f.FieldType.IsDefined(typeof(CompilerGeneratedAttribute))))
+                    f.SetValue(closure, ZCopy.Of(f.GetValue(closure), _resolver.Context));
+            var result = await _resolve(Plan);
+            if (_resolver is ZMutationBase) _resolver.Context.Data.Flush();
+            return ZCopy.Of(result, caller);
+        }
+        catch (Exception e)
+        {
+            var gx = new GraphException(caller, Plan.Name, (e as GraphException)?.Errors ?? [new GraphError { Message = e.Message }], e);
+            caller.App.HandleZException(gx);
+            throw gx;
+        }
     }
 
     public Task<IGraphQlWebSocket<T>> Subscribe(IGraphQLWebSocketDelegate<T> receiver)

@@ -13,7 +13,7 @@ public abstract class ZResolverBase : LogicBase
         new ZResult<T>(this, new ZRequestPlan(name, args), resolve);
 
     protected IZResult<T> Result<T>(string name, Func<ZRequestPlan, T> resolve, params object[] args) =>
-        new ZResult<T>(this, new ZRequestPlan(name, args), plan => Task.FromResult(resolve(plan)));
+        new ZResult<T>(this, new ZRequestPlan(name, args), plan => Task.FromResult(resolve(plan)), resolve);
 
     protected static T GetRequiredService<T>(IZContext context) => context.GetRequiredService<T>();
 }

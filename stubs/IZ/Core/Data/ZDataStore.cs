@@ -1,10 +1,15 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Data), which can't be had: the app's model store,
 // kept in memory in place of the server's database. Models are held by type and id; queries see
 // the models stored when they are enumerated; related models are joined through the foreign keys
-// the classes declare ("<Nav>Id" or [ForeignKey]).
+// the classes declare ("<Nav>Id" or [ForeignKey]). Once opened on a file, it starts from the models
+// the file holds and writes them all back on Flush, as JSON by type, each model without the related
+// models it points at (they are joined again when read).
 using System.Collections;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
 using IZ.Core.Contexts;
 using IZ.Core.Utils;
 
@@ -13,6 +18,55 @@ namespace IZ.Core.Data;
 public class ZDataStore
 {
     private readonly List<object> _models = new();
+    private string _file;
+
+    private static readonly JsonSerializerOptions FileOptions = new()
+    {
+        ReferenceHandler = ReferenceHandler.IgnoreCycles,
+        TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { info =>
+        {
+            if (info.Kind == JsonTypeInfoKind.Object)
+                foreach (var p in info.Properties.Where(p => p.Set == null || IsModel(p.PropertyType) || IsModel(TypeUtils.GetListType(p.PropertyType))).ToList()) info.Properties.Remove(p);
+        } } },
+    };
+
+    private static bool IsModel(Type type) => type != null && typeof(ModelId).IsAssignableFrom(type);
+
+    /// <summary>Keeps the models in the file from now on, starting from those it holds: they join the
+    /// context once their related models are joined. A model whose classes JSON can't rebuild (such as a
+    /// score part's notation) is left out; the seeds make theirs again.</summary>
+    public void Open(string file, IZContext context)
+    {
+        _file = file;
+        if (!File.Exists(file)) return;
+        var loaded = new List<object>();
+        foreach (var (type, models) in JsonSerializer.Deserialize<Dictionary<string, JsonElement[]>>(File.ReadAllText(file)))
+        foreach (var m in models)
+        {
+            try { loaded.Add(m.Deserialize(Type.GetType(type, true), FileOptions)); }
+            catch (Exception e) when (e is InvalidOperationException or JsonException or NotSupportedException)
+            {
+                ZContexts.Warning(context.Log, "[DATA] a {type} can't be read back, left out: {error}", type, e.Message);
+            }
+        }
+        lock (_models) _models.AddRange(loaded);
+        foreach (var m in loaded)
+        foreach (var p in m.GetType().GetProperties().Where(p => p.CanWrite && (IsModel(p.PropertyType) || IsModel(TypeUtils.GetListType(p.PropertyType)))))
+            Resolve(m, p.Name);
+        foreach (var m in loaded) (m as ApiObject)?.OnDeserialized(context);
+    }
+
+    /// <summary>Writes every model to the opened file (replacing it whole), if any.</summary>
+    public void Flush()
+    {
+        if (_file == null) return;
+        lock (_models)
+        {
+            File.WriteAllText(_file + ".tmp", JsonSerializer.Serialize(_models.GroupBy(m => m.GetType())
+                .ToDictionary(g => $"{g.Key.FullName}, {g.Key.Assembly.GetName().Name}", g => g.ToList()), FileOptions));
+            File.Move(_file + ".tmp", _file, true);
+        }
+    }
 
     public List<T> All<T>()
     {
