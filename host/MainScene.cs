@@ -49,14 +49,14 @@ public static class MainScene
         VisualTreeAsset.FromFile(Path.Combine(AppContext.BaseDirectory, "Resources", "UI", name + ".uxml"));
 
     /// <summary>Loads the scene (the SceneContext installs and injects as it wakes, which starts the app), then does
-    /// what the in-process server does at its own start: reads its store from store.json in the app's data folder,
-    /// fills it from the project's seeds, and gives the Admin role to the account the TUNE_ADMIN setting names.</summary>
+    /// what the in-process server does at its own start: fills its store from the project's seeds, reads what it
+    /// kept in store.json in the app's data folder over them, and gives the Admin role to the account the TUNE_ADMIN setting names.</summary>
     public static void Load()
     {
         PlayerLoop.LoadScene("Main", Build);
         var app = TuneUnityApp.Singleton;
-        app.Data.Open(Path.Combine(app.Storage.DataDir, "store.json"), app);
         Task.Run(() => Lib.TuneLib.SeedAll(app)).GetAwaiter().GetResult();
+        app.Data.Open(Path.Combine(app.Storage.DataDir, "store.json"), app);
         var admin = Environment.GetEnvironmentVariable("TUNE_ADMIN");
         foreach (var user in app.Data.All<TuneUser>().Where(u => admin != null && string.Equals(u.Username, admin, StringComparison.OrdinalIgnoreCase)))
             user.Role = ZUserRole.Admin;

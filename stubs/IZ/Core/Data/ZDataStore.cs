@@ -3,7 +3,7 @@
 // the models stored when they are enumerated; related models are joined through the foreign keys
 // the classes declare ("<Nav>Id" or [ForeignKey]). Once opened on a file, it starts from the models
 // the file holds and writes them all back on Flush, as JSON by type, each model without the related
-// models it points at (they are joined again when read).
+// models stored on their own that it points at (they are joined again by their keys when read).
 using System.Collections;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Reflection;
@@ -26,15 +26,22 @@ public class ZDataStore
         TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { info =>
         {
             if (info.Kind == JsonTypeInfoKind.Object)
-                foreach (var p in info.Properties.Where(p => p.Set == null || IsModel(p.PropertyType) || IsModel(TypeUtils.GetListType(p.PropertyType))).ToList()) info.Properties.Remove(p);
+                foreach (var p in info.Properties.Where(p => p.Set == null || IsJoined(info.Type, p.Name, p.PropertyType)).ToList()) info.Properties.Remove(p);
         } } },
     };
 
     private static bool IsModel(Type type) => type != null && typeof(ModelId).IsAssignableFrom(type);
 
-    /// <summary>Keeps the models in the file from now on, starting from those it holds: they join the
-    /// context once their related models are joined. A model whose classes JSON can't rebuild (such as a
-    /// score part's notation) is left out; the seeds make theirs again.</summary>
+    /// <summary>Whether the member points at models stored on their own, which the store joins by a foreign key
+    /// (models owned by the member, with no key back, are kept in it).</summary>
+    private static bool IsJoined(Type owner, string member, Type type) =>
+        IsModel(type) ? owner.GetProperty(member + "Id") != null || owner.GetProperties().Any(p => p.GetCustomAttribute<ForeignKeyAttribute>()?.Name == member)
+        : IsModel(TypeUtils.GetListType(type)) && ForeignKeyTo(TypeUtils.GetListType(type), owner, owner.GetProperty(member)?.GetCustomAttribute<ForeignKeyAttribute>()?.Name) != null;
+
+    /// <summary>Keeps the models in the file from now on, starting from those it holds, each in place of the
+    /// stored one of the same type and id: they join the context once their related models are joined. A
+    /// model whose classes JSON can't rebuild (such as a score part's notation) is left out, so opening
+    /// after seeding keeps the seeded one.</summary>
     public void Open(string file, IZContext context)
     {
         _file = file;
@@ -49,9 +56,9 @@ public class ZDataStore
                 ZContexts.Warning(context.Log, "[DATA] a {type} can't be read back, left out: {error}", type, e.Message);
             }
         }
-        lock (_models) _models.AddRange(loaded);
+        lock (_models) loaded.ForEach(Put);
         foreach (var m in loaded)
-        foreach (var p in m.GetType().GetProperties().Where(p => p.CanWrite && (IsModel(p.PropertyType) || IsModel(TypeUtils.GetListType(p.PropertyType)))))
+        foreach (var p in m.GetType().GetProperties().Where(p => p.CanWrite && IsJoined(m.GetType(), p.Name, p.PropertyType)))
             Resolve(m, p.Name);
         foreach (var m in loaded) (m as ApiObject)?.OnDeserialized(context);
     }
@@ -87,11 +94,16 @@ public class ZDataStore
         if (model is ICreatedAt { CreatedAt: var at } c && at == default) c.CreatedAt = ZEnv.Now;
         lock (_models)
         {
-            var i = _models.FindIndex(m => ReferenceEquals(m, model) || (m.GetType() == model.GetType() && Key(m) != null && Equals(Key(m), Key(model)) && (m as ModelId)?.OwnerId == (model as ModelId)?.OwnerId));
-            if (i >= 0) _models[i] = model;
-            else _models.Add(model);
+            Put(model);
         }
         return model;
+    }
+
+    private void Put(object model)
+    {
+        var i = _models.FindIndex(m => ReferenceEquals(m, model) || (m.GetType() == model.GetType() && Key(m) != null && Equals(Key(m), Key(model)) && (m as ModelId)?.OwnerId == (model as ModelId)?.OwnerId));
+        if (i >= 0) _models[i] = model;
+        else _models.Add(model);
     }
 
     public Task AddAsync(object model)
