@@ -125,7 +125,7 @@ public class ShellTests(ITestOutputHelper output)
     }
 
     [Fact]
-    public void AWrongPasswordShowsAnErrorToastAndStaysSignedOut()
+    public void AWrongPasswordShowsLoginFailedAndStaysSignedOut()
     {
         var tune = ShellScene.Load();
         if (tune.IsLoggedIn()) tune.Logout();
@@ -134,9 +134,25 @@ public class ShellTests(ITestOutputHelper output)
         UIHost.Type("password", "wrong");
         UIHost.Click("submit");
         ShellScene.RunUntil(() => UIHost.Find("toastTitle") != null);
+        Assert.Contains("Label #toastTitle \"Login failed\"", Screen());
         Assert.Contains("Label #toastTitle \"Server Error\"", Screen());
         Assert.False(tune.IsLoggedIn());
         Assert.IsType<AuthScreen>(tune.AppFlow.Screens.CurrentScreen);
+    }
+
+    [Fact]
+    public void SigningUpWithATakenNameOpensTheLoginPage()
+    {
+        var tune = ShellScene.Load();
+        SignUp("taken");
+        tune.Logout();
+        ShellScene.Open<AuthScreen>("auth/signup");
+        UIHost.Type("username", "taken");
+        UIHost.Type("email", "other@example.com");
+        UIHost.Type("password", "secret");
+        UIHost.Click("submit");
+        ShellScene.RunUntil(() => tune.Navigator.CurrentPage?.Path == "auth/login");
+        Assert.Contains("Label #toastTitle \"Already signed up\"", Screen());
     }
 
     [Fact]

@@ -1,0 +1,56 @@
+using IZ.Client.Queries;
+using IZ.Core.Api;
+using IZ.Core.Auth;
+using IZ.Core.Auth.Args;
+using IZ.Core.Contexts;
+using Veldetro.Core.Synths;
+using Xunit;
+
+namespace Tune.Tests;
+
+public class ServerStoreTests : IDisposable
+{
+    private readonly string _dir = Path.Combine(Path.GetTempPath(), "tune-tests", Guid.NewGuid().ToString());
+
+    /// <summary>A client of an app whose store is kept in the folder, as the host's start opens it.</summary>
+    private TestClient Start()
+    {
+        var client = TestClient.Create(_dir);
+        new SynthSeed().Seed(client.App);
+        client.App.Data.Open(Path.Combine(client.App.Storage.DataDir, "store.json"), client.App);
+        return client;
+    }
+
+    public void Dispose() => Directory.Delete(_dir, true);
+
+    [Fact]
+    public async Task AUserStaysSignedInAcrossARestartAndLogsInAgain()
+    {
+        await Start().Signup(new SignUpArgs { Username = "ada", Email = "ada@example.com", Password = "engine" });
+
+        var again = Start();
+        await again.Startup(new Installation());
+        Assert.Equal("ada", again.CurrentUser.Username);
+        await again.Logout();
+        Assert.Null(again.CurrentUser);
+        await again.Login(new LoginArgs { Username = "ada", Password = "engine" });
+        Assert.Equal("ada", Start().GetRequiredService<IStoredUserSession>().StoredSession.IZUser.Username);
+    }
+
+    [Fact]
+    public async Task ARefusedSynthDeleteLeavesTheStoredSynthAndAnAdminsPromotionIsKept()
+    {
+        var client = Start();
+        await client.Signup(new SignUpArgs { Username = "bob", Email = "bob@example.com", Password = "keys" });
+        var listed = (await client.BeginRequest<SynthQuery>().GetSynths().Execute()).Single();
+        listed.PublicOrder = -1;
+
+        var refused = await Assert.ThrowsAsync<GraphException>(() => client.BeginRequest<SynthMutation>().SetSynthOrder(listed.Id, -1).Execute());
+        Assert.IsType<UnauthorizedAccessException>(refused.InnerException);
+        Assert.Single(await client.BeginRequest<SynthQuery>().GetSynths().Execute());
+
+        client.App.Data.All<Veldetro.Core.Users.TuneUser>().Single().Role = ZUserRole.Admin;
+        await client.BeginRequest<SynthMutation>().SetSynthOrder(listed.Id, 3).Execute();
+        Assert.Equal(3, (await Start().BeginRequest<SynthQuery>().GetSynths().Execute()).Single().PublicOrder);
+    }
+}
