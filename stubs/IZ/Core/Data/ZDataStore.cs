@@ -1,10 +1,15 @@
 // Stand-in for the maker's IZ framework (IZ.Core.Data), which can't be had: the app's model store,
 // kept in memory in place of the server's database. Models are held by type and id; queries see
 // the models stored when they are enumerated; related models are joined through the foreign keys
-// the classes declare ("<Nav>Id" or [ForeignKey]).
+// the classes declare ("<Nav>Id" or [ForeignKey]). Once opened on a file, it starts from the models
+// the file holds and writes them all back on Flush, as JSON by type, each model without the related
+// models stored on their own that it points at (they are joined again by their keys when read).
 using System.Collections;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
 using IZ.Core.Contexts;
 using IZ.Core.Utils;
 
@@ -13,6 +18,62 @@ namespace IZ.Core.Data;
 public class ZDataStore
 {
     private readonly List<object> _models = new();
+    private string _file;
+
+    private static readonly JsonSerializerOptions FileOptions = new()
+    {
+        ReferenceHandler = ReferenceHandler.IgnoreCycles,
+        TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { info =>
+        {
+            if (info.Kind == JsonTypeInfoKind.Object)
+                foreach (var p in info.Properties.Where(p => p.Set == null || IsJoined(info.Type, p.Name, p.PropertyType)).ToList()) info.Properties.Remove(p);
+        } } },
+    };
+
+    private static bool IsModel(Type type) => type != null && typeof(ModelId).IsAssignableFrom(type);
+
+    /// <summary>Whether the member points at models stored on their own, which the store joins by a foreign key
+    /// (models owned by the member, with no key back, are kept in it).</summary>
+    private static bool IsJoined(Type owner, string member, Type type) =>
+        IsModel(type) ? owner.GetProperty(member + "Id") != null || owner.GetProperties().Any(p => p.GetCustomAttribute<ForeignKeyAttribute>()?.Name == member)
+        : IsModel(TypeUtils.GetListType(type)) && ForeignKeyTo(TypeUtils.GetListType(type), owner, owner.GetProperty(member)?.GetCustomAttribute<ForeignKeyAttribute>()?.Name) != null;
+
+    /// <summary>Keeps the models in the file from now on, starting from those it holds, each in place of the
+    /// stored one of the same type and id: they join the context once their related models are joined. A
+    /// model whose classes JSON can't rebuild (such as a score part's notation) is left out, so opening
+    /// after seeding keeps the seeded one.</summary>
+    public void Open(string file, IZContext context)
+    {
+        _file = file;
+        if (!File.Exists(file)) return;
+        var loaded = new List<object>();
+        foreach (var (type, models) in JsonSerializer.Deserialize<Dictionary<string, JsonElement[]>>(File.ReadAllText(file)))
+        foreach (var m in models)
+        {
+            try { loaded.Add(m.Deserialize(Type.GetType(type, true), FileOptions)); }
+            catch (Exception e) when (e is InvalidOperationException or JsonException or NotSupportedException)
+            {
+                ZContexts.Warning(context.Log, "[DATA] a {type} can't be read back, left out: {error}", type, e.Message);
+            }
+        }
+        lock (_models) loaded.ForEach(Put);
+        foreach (var m in loaded)
+        foreach (var p in m.GetType().GetProperties().Where(p => p.CanWrite && IsJoined(m.GetType(), p.Name, p.PropertyType)))
+            Resolve(m, p.Name);
+        foreach (var m in loaded) (m as ApiObject)?.OnDeserialized(context);
+    }
+
+    /// <summary>Writes every model to the opened file (replacing it whole), if any.</summary>
+    public void Flush()
+    {
+        if (_file == null) return;
+        lock (_models)
+        {
+            File.WriteAllText(_file + ".tmp", JsonSerializer.Serialize(_models.GroupBy(m => m.GetType())
+                .ToDictionary(g => $"{g.Key.FullName}, {g.Key.Assembly.GetName().Name}", g => g.ToList()), FileOptions));
+            File.Move(_file + ".tmp", _file, true);
+        }
+    }
 
     public List<T> All<T>()
     {
@@ -33,11 +94,16 @@ public class ZDataStore
         if (model is ICreatedAt { CreatedAt: var at } c && at == default) c.CreatedAt = ZEnv.Now;
         lock (_models)
         {
-            var i = _models.FindIndex(m => ReferenceEquals(m, model) || (m.GetType() == model.GetType() && Key(m) != null && Equals(Key(m), Key(model)) && (m as ModelId)?.OwnerId == (model as ModelId)?.OwnerId));
-            if (i >= 0) _models[i] = model;
-            else _models.Add(model);
+            Put(model);
         }
         return model;
+    }
+
+    private void Put(object model)
+    {
+        var i = _models.FindIndex(m => ReferenceEquals(m, model) || (m.GetType() == model.GetType() && Key(m) != null && Equals(Key(m), Key(model)) && (m as ModelId)?.OwnerId == (model as ModelId)?.OwnerId));
+        if (i >= 0) _models[i] = model;
+        else _models.Add(model);
     }
 
     public Task AddAsync(object model)
