@@ -104,6 +104,36 @@ public class PlayTests(ITestOutputHelper output)
         Quit();
     }
 
+    /// <summary>
+    /// A visitor who picks a scale is sent to sign up and comes back; the new user's pick starts the
+    /// keyboard (no Account page opened), and Exit while the begin prompt is up goes back to Exercises
+    /// with no error.
+    /// </summary>
+    [Fact]
+    public void AVisitorPicksAScaleSignsUpPlaysItAndExitsBackToExercises()
+    {
+        var tune = ShellScene.Load();
+        if (tune.IsLoggedIn()) tune.Logout();
+        Until(() => !tune.IsLoggedIn());
+        var exercises = ShellScene.Open<ExercisesScreen>("exercises");
+        UIHost.Select("scales", "C Major Scale");
+        Until(() => UIHost.Find("Create a free account to play") != null && UIHost.Find("email") != null);
+        UIHost.Type("username", "newcomer");
+        UIHost.Type("email", "newcomer@example.com");
+        UIHost.Type("password", "secret");
+        UIHost.Click("submit");
+        Until(() => tune.AppFlow.Screens.CurrentScreen == exercises && UIHost.Find("scales") != null);
+
+        UIHost.Select("scales", "C Major Scale");
+        PickInstrument();
+        Until(() => UIHost.Find("Press any key to begin.") != null);
+        UIHost.Click("exitButton");
+        Until(() => UIHost.Find("exitButton") == null && UIHost.Find("scales") != null);
+        Frames(10);
+        Assert.Null(UIHost.Find("Train"));
+        tune.AudioVideo.Instruments.CurrentInstrument = null;
+    }
+
     /// <summary>What is in the element named, in order.</summary>
     private static IEnumerable<VisualElement> Within(string name)
     {

@@ -129,8 +129,10 @@ public abstract class TuneScreen : TuneUiBehaviour, IPlayBehaviourDelegate, IWeb
     }
   }
   
-  private async UniTask PrepareToPlay()
+  private async UniTask<bool> PrepareToPlay()
   {
+    // Play keeps grades for a user, so a visitor is sent to sign up first and comes back here.
+    if (!Tune.RequireLogin("Create a free account to play")) return false;
     // Only when no MIDI device is listed does it restart MIDI and force a refresh; otherwise play
     // starts at once.
     if (!Tune.AudioVideo.Instruments.ConnectedMidiDevices.Any())
@@ -140,11 +142,12 @@ public abstract class TuneScreen : TuneUiBehaviour, IPlayBehaviourDelegate, IWeb
       await Tune.AudioVideo.Instruments.Refresh(true);
       Log.Information("[MIDI] instruments refreshed");
     }
+    return true;
   }
 
   public virtual async UniTask PlayPlayableId(string playableId)
   {
-    await PrepareToPlay();
+    if (!await PrepareToPlay()) return;
     await Tune.AppFlow.Play.PlayPlayable(this, playableId, InstrumentType.Piano);
     // Runs after the play call completes: show this screen again, drop the trainer set in
     // OnBeginningToPlay and make it current.
@@ -189,7 +192,7 @@ public abstract class TuneScreen : TuneUiBehaviour, IPlayBehaviourDelegate, IWeb
 
   protected virtual async UniTask PlaySheetMusic(IPlayBehaviourDelegate delly, string artistSlug, string scoreSlug)
   {
-    await PrepareToPlay();
+    if (!await PrepareToPlay()) return;
     await Tune.AppFlow.Play.PlaySheetMusic(delly, artistSlug, scoreSlug, InstrumentType.Piano);
     IsHidden = false;
     _currentlyPlaying = null;

@@ -38,7 +38,7 @@ namespace Pages.Exercises
         private void OnSelectedScale(Score score)
         {
             _scales.Root.ClearSelection();
-            Tune.AppFlow.Play.PlayScore(this, score, InstrumentType.Piano).Forget();
+            PlaySheetMusic(this, score.ArtistSlug, score.Slug).Forget();
         }
     }
 }

@@ -245,6 +245,9 @@ namespace Veldetro.Core.Grading.Gradings
 			// starts. While it runs, grading is held as paused and the stream captures presses for
 			// the banner.
 			await CaptureNotePresses(g => g.OnAttemptBeginning(this, CurrentAttempt));
+			// Play quit while the attempt began (its prompt up) ends it: nothing is left to draw or record.
+			if (CurrentAttempt == null)
+				return null;
 
 			// draw the first range and start recording
 			_drawAt = startBeat;
