@@ -119,6 +119,17 @@ public class GraderTests
         Assert.True(view.SessionEnded);
     }
 
+    /// <summary>The points shown while a tune is played are those kept by the server for the same notes.</summary>
+    [Fact]
+    public void LivePointsAgreeWithTheStoredGrade()
+    {
+        var (grader, _) = PlaySession(SkillLevel.Expert, (_, _) => "on time");
+        var live = grader.Attempts.Single();
+        var stored = grader.Context.App.Data.All<GradedAttempt>().Single();
+        Assert.NotSame(live, stored);
+        Assert.Equal((live.NotesHit, live.Points), (stored.NotesHit, stored.Points));
+    }
+
     /// <summary>
     /// A drill-down plays the measures missed in, then resumes the section from the last of them
     /// (the one before it when there are several); it plays them again while they aren't clean, up

@@ -45,10 +45,10 @@ public class IncrementalGrade
     /// <summary>A played bass note of the chord, which counts neither as hit nor as extra.</summary>
     public void AddBassNote(PlayedNote note) => BassNotes.Add(note);
 
-    /// <summary>Notes not hit; when it is a miss they count as missed and end the streak.</summary>
+    /// <summary>Notes not hit; when it is a miss they count as missed and end the streak (none missed ends nothing).</summary>
     public void AddMissedNotes(bool isMiss, params GradedNote[] notes)
     {
-        _isMiss |= isMiss;
+        _isMiss |= isMiss && notes.Length > 0;
         MissedNotes.AddRange(notes);
         if (isMiss) foreach (var n in notes) n.IsMissed = true;
     }
