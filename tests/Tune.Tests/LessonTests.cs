@@ -24,7 +24,7 @@ public class LessonTests
 
         var lessons = await app.QueryFor<Lesson>().Fetch(l => l.Steps).LoadDataModelsAsync();
         var firstNotes = lessons.Single(l => l.Id == "first-notes");
-        Assert.Equal(["first-chords", "first-notes"], lessons.Select(l => l.Id).Order());
+        Assert.Equal(["first-chords", "first-notes", "first-scales"], lessons.Select(l => l.Id).Order());
         Assert.Equal("First Notes", firstNotes.Title);
         Assert.Equal("lessons/first-notes", firstNotes.WebPageContentId);
         Assert.Equal(["first-notes/middle-c", "first-notes/c-major-scale"], firstNotes.Steps.OrderBy(s => s.Order).Select(s => s.Id));
@@ -40,7 +40,7 @@ public class LessonTests
         var lessons = await client.BeginRequest<LessonQuery>().GetLessons().Execute();
         var lesson = await client.BeginRequest<LessonQuery>().GetLesson("first-chords").Execute();
 
-        Assert.Equal(2, lessons.Count);
+        Assert.Equal(3, lessons.Count);
         Assert.Equal("First Chords", lesson.WebPageContent.Title);
         Assert.Equal(2, lesson.Steps.Count);
     }
@@ -54,7 +54,7 @@ public class LessonTests
 
         var lessons = await client.BeginRequest<LessonQuery>().GetLessons().Execute();
 
-        Assert.Equal("first-notes", Assert.Single(lessons).Id);
+        Assert.Equal(["first-notes", "first-scales"], lessons.Select(l => l.Id).Order());
         await Assert.ThrowsAsync<KeyNotFoundException>(() => client.BeginRequest<LessonQuery>().GetLesson("first-chords").Execute());
     }
 }

@@ -58,25 +58,47 @@ public class ShellTests(ITestOutputHelper output)
         return (TuneUser)ShellScene.Load().CurrentUser;
     }
 
+    /// <summary>
+    /// A three-step lesson walked to its end: the middle step plays its scale (left at the begin
+    /// prompt) and then goes on; the last completes the lesson, and the next lesson opens at its start.
+    /// </summary>
     [Fact]
     public void APlayerWalksALessonStepByStepToItsEnd()
     {
         var user = SignUp("lea");
         ShellScene.Open<LessonsScreen>("lessons");
-        ShellScene.RunUntil(() => UIHost.Find("First Notes") != null);
-        UIHost.Click("First Notes");
+        ShellScene.RunUntil(() => UIHost.Find("First Scales") != null);
+        UIHost.Click("First Scales");
         ShellScene.RunUntil(() => UIHost.Find("start") != null);
         UIHost.Click("start");
-        ShellScene.RunUntil(() => UIHost.Find("Middle C") != null);
-        Assert.Equal("next", ((Button)UIHost.Find("nextBtn")).text);
+        ShellScene.RunUntil(() => UIHost.Find("Thumb Under") != null);
+        UIHost.Click("nextBtn");
+        ShellScene.RunUntil(() => UIHost.Find("The G Major Scale") != null);
+        Assert.Equal("play", ((Button)UIHost.Find("nextBtn")).text);
 
         UIHost.Click("nextBtn");
+        var pick = "Press any key on the instrument you want to play.";
+        ShellScene.RunUntil(() => UIHost.Find(pick) != null || UIHost.Find("Press any key to begin.") != null);
+        if (UIHost.Find(pick) != null) Audio.Midi.Shared.MidiINDeviceSTANDALONE.NoteOn(60);
+        ShellScene.RunUntil(() => UIHost.Find("Press any key to begin.") != null);
+        Audio.Midi.Shared.MidiINDeviceSTANDALONE.NoteOff(60);
+        ShellScene.RunUntil(() => UIHost.Render().Contains("Label #title \"G Major Scale\""));
+        UIHost.Click("exitButton");
+        ShellScene.RunUntil(() => (UIHost.Find("nextBtn") as Button)?.text == "next");
+        UIHost.Click("nextBtn");
         ShellScene.RunUntil(() => UIHost.Find("Lesson complete!") != null);
-        var screen = Screen();
-        Assert.Contains("Label #title .page-title \"The C Major Scale\"", screen);
-        Assert.Contains("Button #nextBtn \"finish!\"", screen);
+        Assert.Contains("Label #title .page-title \"F Sharp\"", Screen());
         var progress = Assert.Single(user.Lessons);
-        Assert.Equal(("first-notes", true), (progress.LessonId, progress.IsComplete));
+        Assert.Equal(("first-scales", true), (progress.LessonId, progress.IsComplete));
+
+        ShellScene.Open<LessonsScreen>("lessons");
+        ShellScene.RunUntil(() => UIHost.Find("First Chords") != null);
+        UIHost.Click("First Chords");
+        ShellScene.RunUntil(() => UIHost.Render().Contains("page-title \"First Chords\""));
+        var screen = Screen();
+        Assert.Contains("Button #joinBtn \"start\"", screen);
+        Assert.DoesNotContain("Lesson complete!", screen);
+        ShellScene.Load().AudioVideo.Instruments.CurrentInstrument = null;
     }
 
     private static string MenuAfterOpening()

@@ -37,7 +37,7 @@ namespace Pages.Lessons
             Log.Information("[LESSON] loading {id}", item.Id);
             var lesson = await Tune.Me.Cache.LoadLesson(item.Id);
             LessonsPage.AddLesson(lesson);
-            Navigator.OpenPage<LessonsPage, PreviewLessonsPage>(item.Id);
+            Navigator.OpenPage(LessonsPage.GetLessonPreview(item.Id));
             RenderData();
         }
 

@@ -27,6 +27,7 @@ namespace Pages.Lessons
         private string _stepPlayableId;
         private int _curStepIdx;
         private bool _isComplete;
+        private Lesson _shownLesson;
         
         private LessonsScreen _lessonsScreen;
 
@@ -174,21 +175,21 @@ namespace Pages.Lessons
         {
             if (ItemData == null) return;
 
+            // The step shown again (as after its play) keeps its play used up.
+            var played = _curStep?.Id == stepId && _stepPlayableId == null;
             _curStep = null;
             _stepPlayableId = null;
             var pageUrl = $"lessons/{ItemData.Id}";
             if (stepId != null)
             {
-                // The index comes from ItemData.Steps but is used on the Order-sorted Steps, so
-                // both must hold the same steps in the same order.
-                _curStepIdx = ItemData?.Steps.FindIndex(s => s.Id == stepId) ?? -1;
+                _curStepIdx = Steps.FindIndex(s => s.Id == stepId);
                 if (_curStepIdx >= 0)
                 {
                     _curStep = Steps[_curStepIdx];
-                    _stepPlayableId = _curStep.PlayableId;
+                    _stepPlayableId = played ? null : _curStep.PlayableId;
                     pageUrl = $"lessons/{_curStep.Id}";
-                    // Don't track first step
-                    if (_curStepIdx > 0) 
+                    // Don't track first step, nor the step already saved (saving redraws, which loads it again)
+                    if (_curStepIdx > 0 && stepId != GetCurrentUserStep()) 
                         UpdateStep(ZContexts.BeginRequest<LessonMutation>(Context).SetLessonProgressStep(stepId)).Forget();
                 }
                 else
@@ -210,6 +211,13 @@ namespace Pages.Lessons
         public override void RenderData()
         {
             base.RenderData();
+
+            // Completion is the shown lesson's: the user's progress in it, until it is finished here.
+            if (_shownLesson != ItemData)
+            {
+                _shownLesson = ItemData;
+                _isComplete = GetCurrentUserProgress()?.IsComplete == true;
+            }
 
             if (_isComplete)
             {
