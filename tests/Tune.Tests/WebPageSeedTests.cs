@@ -57,6 +57,18 @@ public class WebPageSeedTests
     }
 
     [Fact]
+    public async Task PageFoldersAreReadInTheOrderOfTheirNames()
+    {
+        var dir = Directory.CreateTempSubdirectory().FullName;
+        string[] names = ["e", "b", "d", "a", "c", "f"];
+        foreach (var name in names) Directory.CreateDirectory(Path.Combine(dir, "web_pages", name));
+        using var app = new ZApp(new ZAppSettings { Storage = new ApplicationStorage { Assets = new BaseAssetProvider { AssetDirectory = dir } } });
+
+        await Lib.TuneLib.SeedAll(app);
+        Assert.Equal(names.Order(), TuneLib.WebPageSeed.Stubs.Select(s => s.ItemId));
+    }
+
+    [Fact]
     public async Task ASectionOver3000CharactersIsRefused()
     {
         var dir = Directory.CreateTempSubdirectory().FullName;

@@ -12,7 +12,7 @@ namespace Veldetro.Core.Sitemap.Lessons
 
         public PreviewLessonsPage(LessonsPage lp, Lesson lesson) : base(lp, lesson)
         {
-            foreach (var step in lesson.Steps)
+            foreach (var step in lesson.Steps.OrderBy(s => s.Order))
             {
                 var newStepPage = new PlayStepLessonsPage(this, step);
                 // Each step is added both as a sub-page and to Steps.

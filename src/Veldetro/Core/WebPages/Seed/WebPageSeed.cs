@@ -70,7 +70,7 @@ namespace Veldetro.Core.WebPages.Seed
             var relPath = string.Join(Path.DirectorySeparatorChar, paths);
             var path = Path.Join(_rootDir, relPath);
             
-            var dirs = Directory.GetDirectories(path);
+            var dirs = Directory.GetDirectories(path).OrderBy(d => d, StringComparer.Ordinal);
             var ret = new List<WebPageContentStub>();
             // The root folder itself is not a page; only its subfolders at any depth become pages.
             if (paths.Any())
