@@ -14,6 +14,7 @@ public class SitemapTests
         var pages = await client.Sitemap.GetSitemapPages(client);
 
         Assert.Equal(["about", "help", "lessons", "lessons/first-chords", "lessons/first-chords/c-major-chord", "lessons/first-chords/g-major-chord",
-            "lessons/first-notes", "lessons/first-notes/c-major-scale", "lessons/first-notes/middle-c"], pages.Select(p => p.CanonicalPath).Order());
+            "lessons/first-notes", "lessons/first-notes/c-major-scale", "lessons/first-notes/middle-c",
+            "lessons/first-scales", "lessons/first-scales/f-sharp", "lessons/first-scales/g-major-scale", "lessons/first-scales/thumb-under"], pages.Select(p => p.CanonicalPath).Order());
     }
 }
