@@ -3,6 +3,7 @@ using IZ.Core.Api;
 using IZ.Core.Auth;
 using IZ.Core.Auth.Args;
 using IZ.Core.Contexts;
+using Veldetro.Core.Songs;
 using Veldetro.Core.Synths;
 using Xunit;
 
@@ -52,5 +53,19 @@ public class ServerStoreTests : IDisposable
         client.App.Data.All<Veldetro.Core.Users.TuneUser>().Single().Role = ZUserRole.Admin;
         await client.BeginRequest<SynthMutation>().SetSynthOrder(listed.Id, 3).Execute();
         Assert.Equal(3, (await Start().BeginRequest<SynthQuery>().GetSynths().Execute()).Single().PublicOrder);
+    }
+
+    [Fact]
+    public async Task AnUploadedScoreKeepsItsPartsAcrossARestart()
+    {
+        var client = Start();
+        await client.Signup(new SignUpArgs { Username = "cy", Email = "cy@example.com", Password = "staves" });
+        var part = (await client.BeginRequest<SongsMutation>().ScoreUpload(new FileUploadArg("scale.xml",
+            File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Data", "scale.xml")), "application/xml")).Execute()).Score.Parts.Single();
+
+        var again = Start();
+        await again.Startup(new Installation());
+        var kept = (await again.BeginRequest<SongsQuery>().MyScores().Execute()).Single().Parts.Single();
+        Assert.Equal((part.PlayableId, part.Instrument, part.BeatDuration), (kept.PlayableId, kept.Instrument, kept.BeatDuration));
     }
 }

@@ -21,6 +21,8 @@ namespace Pages.CreateMusic
         private MyMusicController _myMusic;
 
         public override TuneSitePage Page => Tune.Sitemap.GetPage<CreateMusicPage>();
+        /// <summary>My music plays straight away, so the MIDI devices start as the screen opens.</summary>
+        public override bool RequiresInstruments => true;
 
         protected override void InflateUI()
         {

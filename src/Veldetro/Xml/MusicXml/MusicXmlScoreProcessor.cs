@@ -28,7 +28,9 @@ namespace Veldetro.Xml.MusicXml {
 
         public async Task<SongImport> UploadScore(TuneUser user, IFileUpload file, ScoreUploadArgs opts) {
             if (file?.Contents == null || file.Contents.Length == 0) throw new ArgumentException("No score file was uploaded");
-            var import = await _context.ScoreFromMusicXmlString(Encoding.UTF8.GetString(file.Contents));
+            var xml = Encoding.UTF8.GetString(file.Contents);
+            var import = await _context.ScoreFromMusicXmlString(xml);
+            import.Score.MusicXml = xml;
             return Store(user, import, opts);
         }
 

@@ -2,7 +2,7 @@
 // kept in memory in place of the server's database. Models are held by type and id; queries see
 // the models stored when they are enumerated; related models are joined through the foreign keys
 // the classes declare ("<Nav>Id" or [ForeignKey]). Once opened on a file, it starts from the models
-// the file holds and writes them all back on Flush, as JSON by type, each model without the related
+// the file holds and writes them back on Flush (all but those of a [NotMapped] class), as JSON by type, each model without the related
 // models stored on their own that it points at (they are joined again by their keys when read).
 using System.Collections;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -63,13 +63,13 @@ public class ZDataStore
         foreach (var m in loaded) (m as ApiObject)?.OnDeserialized(context);
     }
 
-    /// <summary>Writes every model to the opened file (replacing it whole), if any.</summary>
+    /// <summary>Writes every model but those of a [NotMapped] class to the opened file (replacing it whole), if any.</summary>
     public void Flush()
     {
         if (_file == null) return;
         lock (_models)
         {
-            File.WriteAllText(_file + ".tmp", JsonSerializer.Serialize(_models.GroupBy(m => m.GetType())
+            File.WriteAllText(_file + ".tmp", JsonSerializer.Serialize(_models.Where(m => m.GetType().GetCustomAttribute<NotMappedAttribute>() == null).GroupBy(m => m.GetType())
                 .ToDictionary(g => $"{g.Key.FullName}, {g.Key.Assembly.GetName().Name}", g => g.ToList()), FileOptions));
             File.Move(_file + ".tmp", _file, true);
         }

@@ -1,5 +1,7 @@
+using IZ.Core.Contexts;
 using IZ.Core.Data;
 using Veldetro.Core.Songs.SongCredits;
+using Veldetro.Xml.MusicXml;
 
 namespace Veldetro.Core.Songs.Scores;
 
@@ -17,6 +19,8 @@ public class Score : ModelId, IAmLicensed
     public string UserId { get; set; }
     public License License { get; set; } = License.Private;
     public DateTime? DeletedAt { get; set; }
+    /// <summary>The MusicXML a user uploaded it from, which its parts are imported from again when the store is read (the store keeps no parts).</summary>
+    public string MusicXml { get; set; }
 
     /// <summary>A new part for the instrument, numbered after the existing ones; the caller adds it to Parts.</summary>
     public ScorePart CreatePart(InstrumentType instrument = InstrumentType.Unknown)
@@ -37,6 +41,14 @@ public class Score : ModelId, IAmLicensed
             part.SetParent(this);
             part.AssignParents();
         }
+    }
+
+    public override void OnDeserialized(IZContext context)
+    {
+        base.OnDeserialized(context);
+        if (MusicXml == null || Parts.Count > 0) return;
+        Task.Run(() => context.ScoreFromMusicXmlString(MusicXml, null, this)).GetAwaiter().GetResult();
+        foreach (var part in Parts) context.Data.Save(part, DataState.Created);
     }
 
     public override string ToString() => $"<Score {Id} '{Title}' x{Parts.Count}>";

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Text.Json.Serialization;
 using IZ.Core.Data;
 using Veldetro.Core.Grading.Training.Trainers;
@@ -11,8 +12,10 @@ namespace Veldetro.Core.Songs.Scores;
 
 /// <summary>
 /// One instrument's music in a score: staves of measures, spans over them, its tempo and key
-/// changes, and the segments it is practised in.
+/// changes, and the segments it is practised in. The store's file doesn't keep it (JSON can't rebuild its notation):
+/// seeds make it again, and an uploaded score imports it again from its MusicXML.
 /// </summary>
+[NotMapped]
 public class ScorePart : ModelId, IAmPlayable
 {
     public InstrumentType Instrument { get; set; }
