@@ -69,7 +69,7 @@ public class ZDataStore
         if (_file == null) return;
         lock (_models)
         {
-            File.WriteAllText(_file + ".tmp", JsonSerializer.Serialize(_models.Where(m => m.GetType().GetCustomAttribute<NotMappedAttribute>() == null).GroupBy(m => m.GetType())
+            File.WriteAllText(_file + ".tmp", JsonSerializer.Serialize(_models.GroupBy(m => m.GetType()).Where(g => g.Key.GetCustomAttribute<NotMappedAttribute>() == null)
                 .ToDictionary(g => $"{g.Key.FullName}, {g.Key.Assembly.GetName().Name}", g => g.ToList()), FileOptions));
             File.Move(_file + ".tmp", _file, true);
         }
