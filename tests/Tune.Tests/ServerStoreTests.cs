@@ -3,6 +3,9 @@ using IZ.Core.Api;
 using IZ.Core.Auth;
 using IZ.Core.Auth.Args;
 using IZ.Core.Contexts;
+using IZ.Core.Data;
+using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Synths;
 using Xunit;
@@ -67,5 +70,22 @@ public class ServerStoreTests : IDisposable
         await again.Startup(new Installation());
         var kept = (await again.BeginRequest<SongsQuery>().MyScores().Execute()).Single().Parts.Single();
         Assert.Equal((part.PlayableId, part.Instrument, part.BeatDuration), (kept.PlayableId, kept.Instrument, kept.BeatDuration));
+    }
+
+    [Fact]
+    public async Task AStoredAttemptCountsInTodaysMinutesAfterARestart()
+    {
+        var client = Start();
+        await client.Signup(new SignUpArgs { Username = "di", Email = "di@example.com", Password = "scales" });
+        var part = await GradingTests.LoadScale(client);
+        client.App.Data.Save(part.Score, DataState.Created);
+        client.App.Data.Save(part, DataState.Created);
+        var practice = await client.BeginRequest<GradeMutations>().PracticeSessionBegin(InstrumentType.Piano).Execute();
+        var session = await client.BeginRequest<GradeMutations>().GradeScoreBegin(practice.Id, part.ScoreId, part.Id).Execute();
+        await client.BeginRequest<GradeMutations>().GradeScoreAttempt(session.Id, ["60|0|1", "62|1|2"], GradingOptions.ForPlayable(part.Segments[0].Chunks[0])).Execute();
+
+        var again = Start();
+        await again.Login(new LoginArgs { Username = "di", Password = "scales" });
+        Assert.True(((Veldetro.Core.Users.TuneUser)again.CurrentUser).Stats.MinutesPlayedToday > 0);
     }
 }

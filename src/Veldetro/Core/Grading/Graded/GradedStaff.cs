@@ -30,6 +30,9 @@ public class GradedStaff : GradedObject
             GradedMeasures.Add(new GradedMeasure(this, m, opts));
     }
 
+    /// <summary>A staff read back from the store with its grades, not its measures.</summary>
+    [JsonConstructor] private GradedStaff() : base(null, null) { }
+
     /// <summary>Links the grades back to the staff's measures, marks and notes, as after loading.</summary>
     public void LoadExpectedParts(Staff staff, GradingOptions opts)
     {
