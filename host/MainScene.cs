@@ -102,6 +102,7 @@ public static class MainScene
             Add<ContactScreen>("Contact", "ContactScreen"), Add<AdminScreen>("Admin", "AdminScreen"),
             Add<DummyScreen>("Dummy", "DummyScreen"),
         ];
+        ((CreateScreen)screens[3]).ChooseLessonTemplate = View("ChooseLesson");
         Add<AppBarUI>("AppBar", "AppBar");
         Add<SideMenuController>("SideMenu", "SideMenu").Items = screens
             .Where(s => s is not (DummyScreen or AuthScreen or SheetMusicScreen))

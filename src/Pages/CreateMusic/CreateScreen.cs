@@ -1,24 +1,33 @@
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
 using Lib.Behaviours;
+using Pages.Account.Lessons;
 using Pages.Account.UserSettings.Lists;
 using Pages.Account.UserSettings.Search;
+using Pages.Play.Lessons;
 using Pages.Play.MusicLib;
 using Veldetro.Core.Sitemap;
 using Veldetro.Core.Sitemap.CreateMusic;
 using Veldetro.Core.Songs.Scores;
 using UnityEngine.UIElements;
+using Zenject;
 
 namespace Pages.CreateMusic
 {
     /// <summary>
     /// Finds music: a search form over the published scores and the list of what it found; below it
-    /// the signed-in user's own scores and their upload.
+    /// the signed-in user's own scores and their upload, and the lesson chooser.
     /// </summary>
     public class CreateScreen : TuneScreen
     {
         private ScoreListController _results;
         private MyMusicController _myMusic;
+        private LessonBehaviour _lesson;
+        /// <summary>The lesson chooser's view (holding its lessonList).</summary>
+        public VisualTreeAsset ChooseLessonTemplate;
+
+        [Inject]
+        public void Constructor(LessonBehaviour lesson) => _lesson = lesson;
 
         public override TuneSitePage Page => Tune.Sitemap.GetPage<CreateMusicPage>();
 
@@ -27,6 +36,8 @@ namespace Pages.CreateMusic
             _results = AddController(new ScoreListController(Context, Q<ListView>("results"), OnSelectedScore));
             AddController(new SearchMusicFormController(Context, Q("search"), OnSearching));
             _myMusic = AddController(new MyMusicController(this, Q("myMusic")));
+            AddButtonCallback(Q<Button>("lessonsBtn"), () => Tune.AppFlow.Popups.ShowPopup("Choose a lesson",
+                new ChooseLessonController(Context, ChooseLessonTemplate.Instantiate(), _lesson)));
         }
 
         public override void OnBecameVisible()

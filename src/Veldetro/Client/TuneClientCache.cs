@@ -54,7 +54,11 @@ namespace Veldetro.Client
         public async Task<Lesson> LoadLesson(string id)
         {
             if (_lessons.TryGetValue(id, out var lesson)) return lesson;
-            return _lessons[id] = await Context.BeginRequest<LessonQuery>().GetLesson(id).Execute();
+            lesson = _lessons[id] = await Context.BeginRequest<LessonQuery>().GetLesson(id).Execute();
+            // Each step that names a score part carries it, for play.
+            foreach (var step in lesson.Steps.Where(s => s.ScorePartId != null))
+                step.ScorePart = (await LoadScore(step.ScorePartScoreId)).Parts.First(p => p.Id == step.ScorePartId);
+            return lesson;
         }
     }
 }

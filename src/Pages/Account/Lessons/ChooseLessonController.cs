@@ -28,7 +28,11 @@ namespace Pages.Account.Lessons
             _listController = new LessonListController(context, 
                 Q<ListView>("lessonList"),
                 OnSelectedLesson);
+            LoadLessons().Forget();
         }
+
+        private async UniTask LoadLessons() => _listController.Items = await Tune.Me.Cache.LoadLessons();
+
         public override void RenderData()
         {
             ZContexts.Information(Log, "[LESSONS] COUNT: {count}", _listController.Items.Count);
@@ -36,9 +40,9 @@ namespace Pages.Account.Lessons
 
         private void OnSelectedLesson(Lesson lesson)
         {
-            // The lesson start is not awaited, so popups close straight away.
-            _lesson.StartLesson(lesson.Id).Forget();
+            // Popups close before the lesson starts, which may open the instrument popup at once.
             Tune.AppFlow.ClosePopups();
+            _lesson.StartLesson(lesson.Id).Forget();
         }
     }
 }

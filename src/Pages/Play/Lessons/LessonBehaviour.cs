@@ -43,13 +43,14 @@ public class LessonBehaviour : TuneBehaviour, IPlayBehaviourDelegate
 
         Tune.Navigator.SetCurrentPage(TuneDeepLink.FromCategory(Context, TuneSiteCategory.CreateMusic, lessonId, id));
 
-        // CurrentLesson is never assigned in this class, so it must be set elsewhere before the
-        // lesson can run.
+        // The lesson with its steps' score parts, the steps in order (the saved step's order indexes them).
+        CurrentLesson = await Tune.Me.Cache.LoadLesson(lessonId);
         if (CurrentLesson == null)
         {
             ZContexts.Warning(Log, "[LESSON] missing: {id} {part}", lessonId, partId);
             return;
         }
+        CurrentLesson.Steps.Sort((a, b) => a.Order.CompareTo(b.Order));
         
         // The training state comes from the instrument of the first step that has a score part;
         // this throws if no step has one.
