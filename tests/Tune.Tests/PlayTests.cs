@@ -136,6 +136,33 @@ public class PlayTests(ITestOutputHelper output)
         tune.AudioVideo.Instruments.CurrentInstrument = null;
     }
 
+    /// <summary>
+    /// The Create screen's lesson chooser lists the seeded lessons; First Scales picked, its G major scale step
+    /// plays and the right notes pass it, so the student's saved step is the last, the lesson complete.
+    /// </summary>
+    [Fact]
+    public void ALessonPickedOnTheCreateScreenPlaysItsStepsInOrder()
+    {
+        var tune = SignedIn("student");
+        tune.AudioVideo.Instruments.CurrentInstrument = null; // none picked by an earlier test
+        var scale = Lib.TuneLib.Find<ScalesSeed>().GetKeySignatureScores(new KeySignature(Veldetro.Core.Sounds.Notes.NoteProperName.G, SongKeyMode.Major))
+            .First(s => s.Title == "G Major Scale");
+        ShellScene.Open<CreateScreen>("create-music");
+        UIHost.Click("lessonsBtn");
+        Until(() => Texts("lessonList") == "First Chords First Notes First Scales");
+        UIHost.Select("lessonList", "First Scales");
+        PickInstrument();
+        Until(() => UIHost.Find("Press any key to begin.") != null);
+        Assert.Equal(1, tune.Me.UserData.Lessons.Single().CurrentStepOrder);
+        Key(60);
+        Until(() => UIHost.Find("Press any key to begin.") == null);
+        foreach (var mark in scale.Parts.Single().Staves[0].Measures.SelectMany(m => m.Marks).Where(m => m.HasNote).OrderBy(m => m.BeatNumber))
+            Key(mark.PlayedNotes.Select(n => (int)n.Pitch.ToSemitoneNumber()).ToArray());
+        Until(() => tune.Me.UserData.Lessons.Single().IsComplete);
+        Assert.Equal(2, tune.Me.UserData.Lessons.Single().CurrentStepOrder);
+        TuneUnity.Singleton.AudioVideo.Instruments.CurrentInstrument = null;
+    }
+
     /// <summary>What is in the element named, in order.</summary>
     private static IEnumerable<VisualElement> Within(string name)
     {

@@ -7,6 +7,7 @@ using Veldetro.Core.Grading.Training.Trainers;
 using Veldetro.Core.Grading.Training.Trainers.PlayableTrainers;
 using Veldetro.Core.Lessons;
 using Veldetro.Core.Sitemap;
+using Veldetro.Core.Skills.Levels;
 using Veldetro.Core.Songs.Scores.Segmentation;
 using Veldetro.Core.Skills.Patterns;
 using Veldetro.Core.Songs.Scores.Signatures;
@@ -63,11 +64,22 @@ public class LessonBehaviour : TuneBehaviour, IPlayBehaviourDelegate
             var stepOrder = (studentLesson?.CurrentStepOrder) ?? 0;
             for (;stepOrder <  CurrentLesson.Steps.Count;stepOrder++)
             {
+                await SaveStep(CurrentLesson.Steps[stepOrder]);
                 await StartLessonStep(CurrentLesson.Steps[stepOrder]);
+                // A step left (Exit) before its part passed ends the lesson there; a later start resumes from it.
+                if (CurrentLesson.Steps[stepOrder].ScorePart is { } part && _userTrainingState.GetPlayableSkillLevel(part) <= (CurrentLesson.Steps[stepOrder].PassingLevel ?? SkillLevel.TotalBeginner)) return;
             }
            
             ZContexts.Information(Log, "[LESSON] ALL COMPLETE");
         }
+    }
+
+    /// <summary>The step is the student's saved one from its start, as the lesson preview saves the step it shows.</summary>
+    private async UniTask SaveStep(LessonStep step)
+    {
+        var progress = await Context.BeginRequest<LessonMutation>().SetLessonProgressStep(step.Id).Execute();
+        Tune.Me.UserData.Lessons.RemoveAll(l => l.LessonId == progress.LessonId);
+        Tune.Me.UserData.Lessons.Add(progress);
     }
 
     async UniTask StartLessonStep(LessonStep step)
@@ -80,9 +92,8 @@ public class LessonBehaviour : TuneBehaviour, IPlayBehaviourDelegate
             segment.ScorePart = step.ScorePart;
             ZContexts.Information(Log, "[LESSON] segment {segment} vs {beat}", segment, step.ScorePart.BeatDuration);
 
-            // Every step with a score part starts key-signature training in E major, whatever the
-            // segment.
-            await _play.Train(this, TrainingSessions.TrainKeySignature(_userTrainingState!, new KeySignature(NoteProperName.E,SongKeyMode.Major)));
+            // The step's part is trained past the step's passing level, as the lesson trainer trains its steps.
+            await _play.Train(this, new TrainingSession(_userTrainingState!, new LessonTrainer(_userTrainingState!, new Lesson { Steps = [step] })));
             ZContexts.Information(Log, "[LESSON] BEGINNER COMPLETE");
         }
     }
