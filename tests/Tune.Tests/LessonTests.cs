@@ -2,7 +2,10 @@ using IZ.Client.Queries;
 using IZ.Client;
 using IZ.Core.Contexts;
 using IZ.Core.Data;
+using Veldetro.Client;
+using Veldetro.Core.Grading.Training;
 using Veldetro.Core.Lessons;
+using Veldetro.Core.Songs;
 using Veldetro.Core.WebPages;
 using Xunit;
 
@@ -44,6 +47,27 @@ public class LessonTests
         Assert.Equal(3, lessons.Count);
         Assert.Equal("First Chords", lesson.WebPageContent.Title);
         Assert.Equal(2, lesson.Steps.Count);
+    }
+
+    private class Cache(IZContext context) : TuneClientCache(context)
+    {
+        public override string DiskPath => "";
+    }
+
+    /// <summary>A seeded lesson loaded through the client cache carries its steps' score parts: the lesson trainer
+    /// walks First Scales' one playing step, the G major scale's part, once.</summary>
+    [Fact]
+    public async Task LessonTrainerWalksTheStepsOfASeededLesson()
+    {
+        using var app = await SeededApp();
+        var client = new PracticeClient(app);
+        var lesson = await new Cache(client).LoadLesson("first-scales");
+        var trainer = new LessonTrainer(new UserTrainingState(client, client.User, null, InstrumentType.Piano), lesson);
+
+        var steps = new List<(string, string)>();
+        for (var t = await trainer.GetNextScoreTrainer(null); t != null; t = await trainer.GetNextScoreTrainer(t)) steps.Add((t.ScorePart.ScoreId, t.ScorePart.Id));
+
+        Assert.Equal([("g-major-scale", "0")], steps);
     }
 
     [Fact]
