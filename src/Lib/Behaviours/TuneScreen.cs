@@ -129,7 +129,7 @@ public abstract class TuneScreen : TuneUiBehaviour, IPlayBehaviourDelegate, IWeb
     }
   }
   
-  private async UniTask<bool> PrepareToPlay()
+  protected async UniTask<bool> PrepareToPlay()
   {
     // Play keeps grades for a user, so a visitor is sent to sign up first and comes back here.
     if (!Tune.RequireLogin("Create a free account to play")) return false;

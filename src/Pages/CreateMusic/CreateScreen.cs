@@ -36,8 +36,7 @@ namespace Pages.CreateMusic
             _results = AddController(new ScoreListController(Context, Q<ListView>("results"), OnSelectedScore));
             AddController(new SearchMusicFormController(Context, Q("search"), OnSearching));
             _myMusic = AddController(new MyMusicController(this, Q("myMusic")));
-            AddButtonCallback(Q<Button>("lessonsBtn"), () => Tune.AppFlow.Popups.ShowPopup("Choose a lesson",
-                new ChooseLessonController(Context, ChooseLessonTemplate.Instantiate(), _lesson)));
+            AddButtonCallback(Q<Button>("lessonsBtn"), () => ChooseLesson().Forget());
         }
 
         public override void OnBecameVisible()
@@ -62,6 +61,13 @@ namespace Pages.CreateMusic
             _currentlyPlaying = null;
             // Set again, as PlaySheetMusic does, so the current page is this screen's once more.
             if (Tune.AppFlow.Screens.CurrentScreen == this) Tune.AppFlow.Screens.CurrentScreen = this;
+        }
+
+        /// <summary>A lesson is played, so the chooser opens as play does: signed in, with the instruments started.</summary>
+        private async UniTask ChooseLesson()
+        {
+            if (!await PrepareToPlay()) return;
+            Tune.AppFlow.Popups.ShowPopup("Choose a lesson", new ChooseLessonController(Context, ChooseLessonTemplate.Instantiate(), _lesson));
         }
 
         /// <summary>

@@ -81,6 +81,7 @@ public class LessonStepStub : DataStubId<LessonStep>
     protected override Task UpdateDataModel(IZContext context, LessonStep dbData, bool isInsert)
     {
         dbData.WebPageContentId = WebPage.ItemId;
+        dbData.LessonId = Lesson.ItemId;
         dbData.ScorePartScoreId = Score?.Id;
         dbData.ScorePartId = ScorePart?.Id;
         dbData.ScoreSegmentId = ScoreSegment?.Id;
