@@ -1,5 +1,7 @@
 using System.Globalization;
+using IZ.Core.Contexts;
 using Veldetro.Core.Grading;
+using Veldetro.Core.Grading.Graded;
 using Veldetro.Core.Grading.Gradings;
 using Veldetro.Core.Recording;
 using Veldetro.Core.Skills.Levels;
@@ -58,5 +60,34 @@ public class GradingTests
         var attempt = part.Grade(opts, Play(Scale.Take(4).Select((s, i) => (s, i + (decimal)late))));
 
         Assert.Equal((hit, extra, timing), (attempt.NotesHit, attempt.NotesExtra, attempt.Timing));
+    }
+
+    /// <summary>
+    /// A C major triad waited for at the intro level, its keys pressed one by one and held: each
+    /// press regrades the held keys, and a held key is still one press, so the chord passes.
+    /// </summary>
+    [Fact]
+    public async Task AChordPressedKeyByKeyAndHeldPassesTheIntroLevel()
+    {
+        var part = (await _ctx.ScoreFromMusicXmlString("""
+            <score-partwise><part-list><score-part id="P1"><part-name>Piano</part-name></score-part></part-list><part id="P1"><measure number="1">
+            <attributes><divisions>1</divisions><time><beats>4</beats><beat-type>4</beat-type></time><clef><sign>G</sign><line>2</line></clef></attributes>
+            <note><pitch><step>C</step><octave>4</octave></pitch><duration>4</duration><type>whole</type></note>
+            <note><chord/><pitch><step>E</step><octave>4</octave></pitch><duration>4</duration><type>whole</type></note>
+            <note><chord/><pitch><step>G</step><octave>4</octave></pitch><duration>4</duration><type>whole</type></note>
+            </measure></part></score-partwise>
+            """)).Score.Parts[0];
+        var attempt = _ctx.CreateModelId<GradedAttempt>();
+        attempt.LoadScorePartGrading(part, part.ToGradingOptions().WithSkillLevel(SkillLevel.MelodyIntro));
+        var held = new List<PlayedNote>();
+        foreach (var key in new short[] { 60, 64, 67 })
+        {
+            held.Add(new PlayedNote(_ctx, key, held.Count * .2m));
+            attempt.AddPlayedNote(held[^1], true, held.ToArray());
+        }
+        attempt.OnEnding();
+
+        Assert.Equal((3u, 0m), (attempt.NotesHit, attempt.TimingAttack));
+        Assert.Empty(attempt.GetReasonsNotLevelUp());
     }
 }

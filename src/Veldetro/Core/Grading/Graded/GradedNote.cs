@@ -29,8 +29,9 @@ public class GradedNote : GradedObject, IGradedObject
     public bool IsHit { get; private set; }
     public bool IsMissed { get; internal set; }
     public int Streak { get; private set; }
-    /// <summary>Times a press matched this note while grading waited at its beat.</summary>
+    /// <summary>Times a press matched this note while grading waited at its beat (a held press, graded again, once).</summary>
     public int WaitForMeHit { get; private set; }
+    private PlayedNote _waitForMePress;
 
     [JsonIgnore] internal GradingOptions Options { get; private set; }
 
@@ -79,7 +80,8 @@ public class GradedNote : GradedObject, IGradedObject
         IsHit = true;
         IsMissed = false;
         Streak = streak;
-        if (Options.WaitForMe) WaitForMeHit++;
+        if (Options.WaitForMe && _waitForMePress != note) WaitForMeHit++;
+        _waitForMePress = note;
         UpdatePointScore();
     }
 
