@@ -43,6 +43,7 @@ public class CardItemController<T> : TuneUiItemController<T> where T : ICardItem
 	}
 
 	private void OnClick(ClickEvent evt) {
+		if (evt.target == _selectBtn) return;
 		OpenItem();
 	}
 
