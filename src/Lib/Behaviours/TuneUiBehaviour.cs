@@ -234,6 +234,7 @@ namespace Lib.Behaviours
       if (IsInflated) return;
       InflateUI();
 
+      ApplySafeArea(Screen.safeArea);
       ApplySafeArea();
 
       Root.SetDpiClass();
