@@ -77,6 +77,7 @@ namespace Pages.Play.Chordle
             if (_chordle != null) await _chordle.OnComplete();
             // Cleared after completion, so Chunk and IsActive read as empty until the next
             // BeginAttempt.
+            _chordle?.Dispose();
             _chordle = null;
         }
 
@@ -110,6 +111,7 @@ namespace Pages.Play.Chordle
                 chunk.Id, Chunk?.Id);
 
             await Activate();
+            _chordle?.Dispose();
             _chordle = new ChordleController(attempt, chunk.Segment, chunk, this);
             _chordle.IsVisible = true;
         }
@@ -143,6 +145,7 @@ namespace Pages.Play.Chordle
             IsHidden = true;
             if (_chordle == null) return;
             ZContexts.Information(Log, "[CHORDLE] hide/destroy");
+            _chordle.Dispose();
             _chordle = null;
         }
 
