@@ -66,14 +66,21 @@ namespace Pages.Play.Chordle
         public async UniTask Play(CancellationToken? ct = null)
         {
             IsPlaying = true;
-            for (var i = 0; i < Chord.PlayCount; ++i)
+            try
             {
-                // Cancelling returns early and skips the reset below, so IsPlaying stays true.
-                if (ct?.IsCancellationRequested ?? false) return;
-                await PlayNotes(i, ct ?? CancellationToken.None);
+                for (var i = 0; i < Chord.PlayCount; ++i)
+                {
+                    // Cancelling returns early; the reset below still runs.
+                    if (ct?.IsCancellationRequested ?? false) return;
+                    await PlayNotes(i, ct ?? CancellationToken.None);
+                }
             }
-            IsPlaying = false;
-            RenderData();
+            finally
+            {
+                _repeatIndex = null;
+                IsPlaying = false;
+                RenderData();
+            }
         }
     }
 }
