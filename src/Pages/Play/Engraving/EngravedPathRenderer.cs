@@ -25,6 +25,7 @@ namespace Pages.Play.Engraving
         #region Fields
 
         private SpriteRenderer _spriteRenderer;
+        private Sprite _rasterizedSprite;
 
         #endregion
 
@@ -44,7 +45,13 @@ namespace Pages.Play.Engraving
             _spriteRenderer.size = size;
             // A fresh texture and sprite are rasterized on every call, including when a pooled
             // instance is reused.
-            _spriteRenderer.sprite = Rasterize(path);
+            if (_rasterizedSprite != null)
+            {
+                Destroy(_rasterizedSprite.texture);
+                Destroy(_rasterizedSprite);
+            }
+            _rasterizedSprite = Rasterize(path);
+            _spriteRenderer.sprite = _rasterizedSprite;
             _spriteRenderer.color = EngravingStyles.ToZColor(opts.Style, opts.Grade).ToUnityColor();
 
             var rect = (RectTransform)transform;
