@@ -91,12 +91,11 @@ namespace Veldetro.Core.Engraving.Engravings.Outline
         }
 
         /// <summary>
-        /// The lambda sums this frame's own Width for each overlapping voice, not the other voice's
-        /// width.
+        /// The lambda sums each overlapping voice's own offset, so rest-only voices add nothing.
         /// </summary>
-        public float VoiceLeftOffset => PriorVoices.Where(IsOverlappingVoice).Sum(v => Width);
+        public float VoiceLeftOffset => PriorVoices.Where(IsOverlappingVoice).Sum(v => v.VoiceOffset);
 
-        public float VoiceRightOffset => FollowingVoices.Where(IsOverlappingVoice).Sum(v => Width);
+        public float VoiceRightOffset => FollowingVoices.Where(IsOverlappingVoice).Sum(v => v.VoiceOffset);
 
         internal EngravingOptions Options => _outline.Options;
 
@@ -354,8 +353,8 @@ namespace Veldetro.Core.Engraving.Engravings.Outline
                     // for now, they are aligned to the middle of the stem
                     // (and it is down outside the right of the note)
                     annotation.Rect.Y = IsStemDown
-                        ? (NoteBottom + StemActualY) / 2f
-                        : (NoteTop + StemActualY) / 2f;
+                        ? (NoteFrames.First().NoteBottom + StemActualY) / 2f
+                        : (NoteFrames.Last().NoteTop + StemActualY) / 2f;
                     annotation.Rect.X = (IsStemDown ? Options.GlyphNoteSize.Width : 0) - annotation.Rect.Width / 2 + annotation.XOffset;
                 }
                 else if (annotation.Below)
