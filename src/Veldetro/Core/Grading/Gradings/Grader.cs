@@ -67,6 +67,7 @@ namespace Veldetro.Core.Grading.Gradings
 					_stream.StartRecording(false);
 
 				_isPaused = value;
+				_requestedPause = value;
 			}
 		}
 		
@@ -78,6 +79,7 @@ namespace Veldetro.Core.Grading.Gradings
 		private bool _isComplete;
 		private bool _isEnded;
 		private bool _isPaused;
+		private bool _requestedPause;
 		private int _attemptCount;
 		private decimal _lastTime;
 		private readonly Queue<BeatRange> _drawQueue = new Queue<BeatRange>();
@@ -269,10 +271,10 @@ namespace Veldetro.Core.Grading.Gradings
 				_stream.StartRecording(true);
 
 				// pause the grading, but not engraving (which is running asyncronously)
-				var isPaused = _isPaused;
+				_requestedPause = _isPaused;
 				_isPaused = true;
 				await runner(_engraving);
-				_isPaused = isPaused;
+				_isPaused = _requestedPause;
 			}
 		}
 
@@ -462,7 +464,15 @@ namespace Veldetro.Core.Grading.Gradings
 			// least one second and as long as the server needs.
 			var nextOptsTask = SubmitRetry(attempt);
 			var delayTask = ZTask.Delay(1000);
-			var retryOpts = await nextOptsTask;
+			GradingOptions retryOpts = null;
+			try
+			{
+				retryOpts = await nextOptsTask;
+			}
+			catch (Exception e)
+			{
+				ZContexts.Error(Log, "[GRADE] submit failed {error}", e.Message);
+			}
 			await delayTask;
 			ZContexts.Information(Log, "[GRADE] submitted; ready for next {opts}", retryOpts);
 
@@ -657,11 +667,16 @@ namespace Veldetro.Core.Grading.Gradings
 							.FirstOrDefault(s => s != null) != null;
 					if (isAvail)
 					{
-						SubmitAttempt(endedAttempt, false).Forget();
 						if (endedAttempt.Options.ResumeOptions != null)
+						{
+							SubmitAttempt(endedAttempt, false).Forget();
 							StartAttempt(endedAttempt.Options.ResumeOptions, "Resuming Section").Forget();
+						}
 						else
+						{
 							ZContexts.Information(Log, "[ATTEMPT] drill-down completed, but no resume options...");
+							ProgressAfterAttempt(endedAttempt).Forget();
+						}
 						return true;
 					}
 
