@@ -25,7 +25,7 @@ namespace Veldetro.Core.Grading.Training
         /// </summary>
         public UserPracticeSession PracticeSession => ScoreSession?.PracticeSession ?? _origSession;
         public UserScoreSession ScoreSession { get; private set; }
-        public UserSkillSet Skills { get; }
+        public UserSkillSet Skills { get; private set; }
         readonly Dictionary<string, UserSkillSong> _states = new();
         readonly HashSet<string> _requestedPlayables = new();
         readonly UserPracticeSession _origSession;
@@ -82,6 +82,7 @@ namespace Veldetro.Core.Grading.Training
             // instrument remains.
             User.Skills.RemoveAll(s => s.Instrument == InstrumentType);
             User.Skills.Add(result.Skills);
+            Skills = result.Skills;
             SetScoreSession(result.Session, scorePart);
         }
 
