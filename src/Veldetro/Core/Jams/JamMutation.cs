@@ -47,6 +47,9 @@ public class JamMutation : ZMutationBase
         {
             JamSession session = await Context.QueryFor<JamSession>().LoadAsGuest(key, true);
             JamMember member = session.Members.FirstOrDefault(s => s.Id == memberId) ?? throw new ArgumentException("Missing member '" + memberId + "'");
+            TuneUser user = Context.CurrentIdentity.GetTuneUser();
+            if (member.UserId != user.Id && session.Host.UserId != user.Id)
+                throw new ArgumentException("Member " + memberId + " is not represented by user " + user.Id);
             
             member.MemberState = state;
             member.Ping = ping >= 0 ? (ushort?)(ping > ushort.MaxValue ? ushort.MaxValue : ping) : null;
