@@ -34,9 +34,13 @@ namespace Veldetro.Core.Sitemap.SheetMusic
 
             if (ret == null)
             {
-                // An unknown artist id still gets a page, with null data.
-                var data = TuneLib.ArtistSeed.All.FirstOrDefault(a => a.ItemId == artistId)?.Data;
-                AddSubPage(ret = new ArtistSheetMusicPage(this, artistId, data));
+                // An unknown artist id still gets a page, with null data, but it is not kept in the tree.
+                var seed = TuneLib.ArtistSeed.All.FirstOrDefault(a => a.ItemId == artistId);
+                ret = new ArtistSheetMusicPage(this, artistId, seed?.Data);
+                if (seed != null)
+                {
+                    AddSubPage(ret);
+                }
             }
 
             return ret;
