@@ -47,10 +47,10 @@ namespace Veldetro.Core.Sitemap
 
         protected List<TuneSubPage> SubPages { get; } = new List<TuneSubPage>();
         /// <summary>
-        /// By default the suffix is the type name with "SubPage" replaced by "Page"; subclasses
+        /// By default the suffix is "SubPage" when the type name ends with it, otherwise "Page"; subclasses
         /// override this with a fixed suffix.
         /// </summary>
-        protected virtual string SubPageSuffix => GetType().Name.Replace(@"SubPage", @"Page");
+        protected virtual string SubPageSuffix => GetType().Name.EndsWith(@"SubPage") ? @"SubPage" : @"Page";
 
         protected TuneSubPage(TuneSitePage sitePage, TuneSubPage parent = null) : base(sitePage.Context)
         {
