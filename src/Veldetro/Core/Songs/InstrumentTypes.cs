@@ -152,8 +152,13 @@ public static class InstrumentTypes
             return InstrumentType.Violin;
         }
 
-        // "harp" also matches "harpsichord", so Harpsichord is never produced by the substring
-        // checks and the enum parse below never sees it.
+        // "harp" also matches "harpsichord", so Harpsichord must be tested before the plain
+        // "harp" check.
+        if (lower.Contains("harpsichord"))
+        {
+            return InstrumentType.Harpsichord;
+        }
+
         if (lower.Contains("harp"))
         {
             return InstrumentType.Harp;
