@@ -64,6 +64,7 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
                 Context = context,
                 Id = Id,
                 Title = Title,
+                About = About,
                 Classification = Classification
             };
 
