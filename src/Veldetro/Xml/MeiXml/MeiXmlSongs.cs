@@ -48,8 +48,7 @@ public static class MeiXmlSongs
             : null;
         var fpInClean = fpTmp ?? fpIn;
         // Both temp names come from string.GetHashCode, which is not stable across runs. The same
-        // input path therefore reuses the same names within one run, and File.Copy throws if that
-        // temp file already exists.
+        // input path therefore reuses the same names within one run.
         var fpOut = Path.Combine(context.App.Storage.TmpDir, $"{fpIn.GetHashCode()}.xml");
         if (isTmp)
         {
@@ -73,24 +72,33 @@ public static class MeiXmlSongs
                 }
         };
         p.Start();
-        // Both streams are drained before checking the result. Output and error are read one after
-        // the other, not together.
-        var output = await p.StandardOutput.ReadToEndAsync();
-        var pErr = await p.StandardError.ReadToEndAsync();
+        // Both streams are drained before checking the result. Output and error are read together,
+        // so neither pipe can fill while the other is being waited on.
+        var outputTask = p.StandardOutput.ReadToEndAsync();
+        var errTask = p.StandardError.ReadToEndAsync();
+        var output = await outputTask;
+        var pErr = await errTask;
         // Success is judged only by whether the output file exists. The process exit code is never
         // checked.
-        if (!File.Exists(fpOut))
+        MusicXmlDocument musicXml;
+        try
         {
-            ZContexts.Error(((IHaveLogger)context).Log, "[MEI] '{cmd}' error '{err}' (output: '{out}')", $"{python} {args}", pErr, output);
-            throw new System.ArgumentException($"failed to convert {fpIn} to {fpOut}");
+            if (!File.Exists(fpOut))
+            {
+                ZContexts.Error(((IHaveLogger)context).Log, "[MEI] '{cmd}' error '{err}' (output: '{out}')", $"{python} {args}", pErr, output);
+                throw new System.ArgumentException($"failed to convert {fpIn} to {fpOut}");
+            }
+            musicXml = await MusicXmlDocument.FromFile(context, fpOut);
         }
-        var musicXml = await MusicXmlDocument.FromFile(context, fpOut);
-        // Temp files are removed only on success. An exception leaves them behind.
-        if (isTmp)
+        finally
         {
-            File.Delete(fpTmp!);
+            // Temp files are removed whether the conversion and parsing succeed or fail.
+            if (isTmp)
+            {
+                File.Delete(fpTmp!);
+            }
+            File.Delete(fpOut);
         }
-        File.Delete(fpOut);
         return musicXml;
     }
 }
