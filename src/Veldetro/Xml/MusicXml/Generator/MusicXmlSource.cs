@@ -47,6 +47,7 @@ namespace Veldetro.Xml.MusicXml.Generator
 
             // Each "</ul>" chunk is one content group. The text just before its last "<ul>" holds
             // the group's repetition phrase, such as "Zero or more times".
+            var childNames = new List<string>();
             var props = content.Split("</ul>", StringSplitOptions.None)
                 .SelectMany(s =>
                 {
@@ -91,15 +92,16 @@ namespace Veldetro.Xml.MusicXml.Generator
                         }).ToList();
 
                     // A repeating group collapses into one Children list. Its Names lists every
-                    // tag the group allows.
+                    // tag that any repeating group allows.
                     if (repetition is MusicXmlRepetition.ZeroOrMoreTimes)
                     {
+                        childNames.AddRange(local.Select(p => p.Name));
                         return new List<MusicXmlProperty>
                         {
                             new MusicXmlProperty("Children", MusicXmlDataType.GetType("MXml", true))
                             {
                                 PropertyName = "Children",
-                                Names = local.Select(p => p.Name).ToList(),
+                                Names = childNames,
                                 Repetition = MusicXmlRepetition.ZeroOrMoreTimes,
                                 Purpose = MusicXmlPurpose.Content
                             }
