@@ -16,7 +16,7 @@ namespace Veldetro.Xml.MusicXml
 {
     public static class MusicXmlAnnotations
     {
-        private static readonly Regex PureNumberRegex = new Regex(@"^.*([\d]+)");
+        private static readonly Regex PureNumberRegex = new Regex(@"^.*?([\d]+)");
         private static readonly Regex AnyIntRegex = new Regex(@"([\d]+)");
 
         /// <summary>
@@ -48,19 +48,19 @@ namespace Veldetro.Xml.MusicXml
 
         private static List<int> ParseInts(ScoreImport import, string val)
         {
-            var match = AnyIntRegex.Match(val);
+            var matches = AnyIntRegex.Matches(val);
 
             var numbers = new List<int>();
 
-            for (var i = 1; i < match.Groups.Count; i++)
+            foreach (Match match in matches)
             {
-                if (int.TryParse(match.Groups[i].Value, out var x))
+                if (int.TryParse(match.Groups[1].Value, out var x))
                 {
                     numbers.Add(x);
                 }
                 else
                 {
-                    import.AddWarning("Value", match.Groups[i].Value + " was not a number");
+                    import.AddWarning("Value", match.Groups[1].Value + " was not a number");
                 }
             }
 
@@ -107,7 +107,7 @@ namespace Veldetro.Xml.MusicXml
                 if (child is Fingering fingering)
                 {
                     note.AddNoteFingering(import, fingering);
-                    return;
+                    continue;
                 }
 
                 var sym = TechnicalSymbol.None;
@@ -325,11 +325,11 @@ namespace Veldetro.Xml.MusicXml
                 {
                     if (strongAccent.Type?.ToLower() == "down")
                     {
-                        annotated.Articulation = ArticulationSymbol.StrongAccentDown;
+                        annotated.Articulation |= ArticulationSymbol.StrongAccentDown;
                     }
                     else
                     {
-                        annotated.Articulation = ArticulationSymbol.StrongAccentUp;
+                        annotated.Articulation |= ArticulationSymbol.StrongAccentUp;
                     }
                 }
                 else if (Enum.TryParse(child.GetType().Name, out ArticulationSymbol articulationSymbol))
@@ -609,7 +609,7 @@ namespace Veldetro.Xml.MusicXml
             var approach = xml.Approach?.ToLowerInvariant();
             // Approach and departure values are compared in lower case; any other value sets no
             // flag.
-            if (approach == "approach")
+            if (approach == "above")
             {
                 ornament.Flags |= OrnamentFlag.ApproachAbove;
             }
@@ -621,7 +621,7 @@ namespace Veldetro.Xml.MusicXml
 
             var departure = xml.Departure?.ToLowerInvariant();
 
-            if (departure == "approach")
+            if (departure == "above")
             {
                 ornament.Flags |= OrnamentFlag.DepartAbove;
             }
@@ -809,7 +809,10 @@ namespace Veldetro.Xml.MusicXml
 
                         break;
                     case AccidentalMark accidental:
-                        note.AddNoteAccidental(import, accidental.Value);
+                        foreach (var n in notes)
+                        {
+                            n.AddNoteAccidental(import, accidental.Value);
+                        }
 
                         break;
                     case Dynamics dynamics:
