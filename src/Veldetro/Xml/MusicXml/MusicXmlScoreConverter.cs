@@ -78,7 +78,8 @@ namespace Veldetro.Xml.MusicXml {
 
                 // Reuses an existing score part at the same index, so re-importing into an
                 // existing score lines parts up by position.
-                var convertedPart = Score.Parts.Count > partIdx ? Score.Parts[partIdx] : Score.CreatePart(instrumentType);
+                var reusedPart = Score.Parts.Count > partIdx;
+                var convertedPart = reusedPart ? Score.Parts[partIdx] : Score.CreatePart(instrumentType);
                 if (prevConvertedPart != null) {
                     // Each later part inherits the previous part's key signature at position 0 and
                     // all its tempos.
@@ -93,8 +94,9 @@ namespace Veldetro.Xml.MusicXml {
                 }
 
                 // The previous converted part is passed on so the part converter can draw on it.
-                Score.Parts.Add(new MusicXmlPartConverter(Context, convertedPart, part, this, prevConvertedPart)
-                    .Convert());
+                var converted = new MusicXmlPartConverter(Context, convertedPart, part, this, prevConvertedPart)
+                    .Convert();
+                if (!reusedPart) Score.Parts.Add(converted);
                 prevConvertedPart = convertedPart;
 
                 partIdx++;
