@@ -357,7 +357,7 @@ namespace Veldetro.Xml.MusicXml {
                 if (xmlNote.Notehead.Parentheses == true)
                     note.Flags |= NoteFlag.NoteHeadParenthesis;
                 if (xmlNote.Notehead.Filled != null)
-                    note.Flags |= xmlNote.Notehead.Filled.Value ? NoteFlag.NoteHeadHollow : NoteFlag.NoteHeadFilled;
+                    note.Flags |= xmlNote.Notehead.Filled.Value ? NoteFlag.NoteHeadFilled : NoteFlag.NoteHeadHollow;
             }
 
             if (xmlNote.NoteheadText != null) {
