@@ -70,6 +70,7 @@ public class JamTests
     [InlineData("host leaves", typeof(UnauthorizedAccessException))]
     [InlineData("stranger updates a member", typeof(UnauthorizedAccessException))]
     [InlineData("guest links from the host", typeof(ArgumentException))]
+    [InlineData("guest updates the host", typeof(ArgumentException))]
     [InlineData("guest joins a closed jam", typeof(KeyNotFoundException))]
     public async Task AnOperationOutsideTheCallersPartIsRefused(string what, Type refusal)
     {
@@ -85,6 +86,7 @@ public class JamTests
             "guest closes" => () => guest.BeginRequest<JamMutation>().CloseJamSession(jam.Key).Execute(),
             "host leaves" => () => host.BeginRequest<JamMutation>().LeaveJamSession(jam.Key).Execute(),
             "stranger updates a member" => () => stranger.BeginRequest<JamMutation>().UpdateJamSessionMember(jam.Key, member.Id, JamMemberState.GuestDisconnected, -1).Execute(),
+            "guest updates the host" => () => guest.BeginRequest<JamMutation>().UpdateJamSessionMember(jam.Key, jam.Host.Id, JamMemberState.GuestDisconnected, -1).Execute(),
             "guest links from the host" => () => guest.BeginRequest<JamMutation>().UpdateJamSessionMemberLink(jam.Key, jam.Host.Id, member.Id, 10).Execute(),
             _ => async () =>
             {

@@ -51,5 +51,9 @@ public class ScoreImportTests
         var violin = score.Parts[1];
         Assert.Equal(new long[] { 0, 3 }, violin.PrimaryStaff.Measures.Select(m => m.BeatNumber));
         Assert.True(violin.PrimaryStaff.Measures[1].Marks.Last().Notes.Single().Flags.HasFlag(NoteFlag.Rest));
+        // Every technical mark and articulation is kept, a fingering keeps each finger, and filled="no" is hollow.
+        var d = violin.PrimaryStaff.Measures[0].Marks[0].Notes.Single();
+        Assert.Equal((ArticulationSymbol.Staccato | ArticulationSymbol.StrongAccentUp, TechnicalSymbol.UpBow, FingerNumbers.FromInts(1, 3), true),
+            (d.Articulation, d.Technical, d.Fingering, d.Flags.HasFlag(NoteFlag.NoteHeadHollow)));
     }
 }
