@@ -29,14 +29,14 @@ public class JamSession : ModelId, ICreatedAt
     /// <summary>
     /// A new open jam under a key no open jam uses, hosted by the session's user.
     /// </summary>
-    public static async Task<JamSession> Create(string type, TuneSession user, Installation install, string[] connectionOptions)
+    public static async Task<JamSession> Create(string type, TuneSession userSession, Installation install, string[] connectionOptions)
     {
-        var context = user.Context;
+        var context = userSession.Context;
         var session = context.CreateModelId<JamSession>();
         session.Type = type;
         do session.Key = new string(Random.Shared.GetItems(KeyChars.ToCharArray(), 6));
         while (context.QueryFor<JamSession>(s => s.Key == session.Key && s.ClosedAt == null).Any());
-        session.AddMember(user, JamMemberState.Host, connectionOptions);
+        session.AddMember(userSession, JamMemberState.Host, connectionOptions);
         await context.Data.AddAsync(session);
         return session;
     }
@@ -45,23 +45,23 @@ public class JamSession : ModelId, ICreatedAt
     /// Joins the open jam under the key as a guest (again, for a user who was one before) and
     /// tells its subscribers.
     /// </summary>
-    public static async Task<JoinedJamSession> Join(string key, TuneSession user, Installation install, string[] connectionOptions)
+    public static async Task<JoinedJamSession> Join(string key, TuneSession userSession, Installation install, string[] connectionOptions)
     {
-        var session = await user.Context.QueryFor<JamSession>().LoadOpen(key);
-        var member = session.Guests.FirstOrDefault(m => m.UserId == user.UserId);
+        var session = await userSession.Context.QueryFor<JamSession>().LoadOpen(key);
+        var member = session.Guests.FirstOrDefault(m => m.UserId == userSession.UserId);
         if (member == null)
-            member = session.AddMember(user, JamMemberState.GuestConnected, connectionOptions);
+            member = session.AddMember(userSession, JamMemberState.GuestConnected, connectionOptions);
         member.MemberState = JamMemberState.GuestConnected;
         member.ConnectionOptions = connectionOptions;
-        await ZContexts.GetRequiredService<IJamMessageDispatcher>(user.Context).DispatchMessageType(session, member, JamMessageType.Join);
+        await ZContexts.GetRequiredService<IJamMessageDispatcher>(userSession.Context).DispatchMessageType(session, member, JamMessageType.Join);
         return new JoinedJamSession { Session = session, Member = member };
     }
 
-    private JamMember AddMember(TuneSession user, JamMemberState state, string[] connectionOptions)
+    private JamMember AddMember(TuneSession userSession, JamMemberState state, string[] connectionOptions)
     {
         var member = CreateChildModelId<JamMember>();
-        member.UserId = user.UserId;
-        member.Username = user.User?.Username;
+        member.UserId = userSession.UserId;
+        member.Username = userSession.User?.Username;
         member.MemberState = state;
         member.ConnectionOptions = connectionOptions;
         Members.Add(member);

@@ -20,7 +20,7 @@ namespace Veldetro.Core.Sitemap.Lessons
             Data = data;
         }
 
-        protected LessonsSubPage(LessonsPage subPage, TData data) : base(subPage)
+        protected LessonsSubPage(LessonsPage sitePage, TData data) : base(sitePage)
         {
             Data = data;
         }

@@ -21,9 +21,9 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
 
         public long BeatDuration { get; set; }
 
-        public StaffStub(ClefSign clef, params IMarkStub[] intervals)
+        public StaffStub(ClefSign clef, params IMarkStub[] marks)
         {
-            Marks = intervals.ToList();
+            Marks = marks.ToList();
 
             Clef = clef;
         }
@@ -103,7 +103,7 @@ namespace Veldetro.Core.Songs.Seeds.Stubs
                 {
                     foreach (var noteStub in mark.Notes)
                     {
-                        var note = newMark.CreateChildModelId<Note, long>((long) newMark.Notes.Count);
+                        var note = newMark.CreateChildModelId<Note, long>(newMark.Notes.Count);
 
                         // A note with no duration of its own takes the mark's duration.
                         note.BeatDuration = noteStub.Duration <= 0 ? newMark.BeatDuration : noteStub.Duration;
