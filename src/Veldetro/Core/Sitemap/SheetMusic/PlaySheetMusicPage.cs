@@ -21,7 +21,7 @@ namespace Veldetro.Core.Sitemap.SheetMusic
         /// <summary>
         /// Built from a slug alone, with no score data.
         /// </summary>
-        public PlaySheetMusicPage(ArtistSheetMusicPage subPage, string scoreSlug) : base(subPage, (Score) null)
+        public PlaySheetMusicPage(ArtistSheetMusicPage subPage, string scoreSlug) : base(subPage, null)
         {
             ArtistPage = subPage;
             _path = scoreSlug;

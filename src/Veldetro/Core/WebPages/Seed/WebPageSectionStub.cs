@@ -87,7 +87,7 @@ namespace Veldetro.Core.WebPages.Seed
         public string PageId { get; set; }
         [OutputIgnore] public WebPageSectionFlags Flags { get; set; }
         [NotMapped] public uint FlagVal {
-            get => (uint?)Flags ?? default;
+            get => (uint)Flags;
             set => Flags = (WebPageSectionFlags)value;
         }
 
@@ -201,10 +201,7 @@ namespace Veldetro.Core.WebPages.Seed
             var pipeline = new MarkdownPipelineBuilder()
                 .UsePreciseSourceLocation()
                 .Build();
-            var document = Markdig.Markdown.Parse(md, pipeline);
-            
-            
-            return document;
+            return Markdig.Markdown.Parse(md, pipeline);
         }
 
         /// <summary>
@@ -257,9 +254,8 @@ namespace Veldetro.Core.WebPages.Seed
         /// </summary>
         public string GetSectionHash()
         {
-            var ret = $"{ItemId},{Slug},{Order},{Heading},{Body},{PreviewImage?.Checksum},{Flags}," + 
-                      string.Join(",", Actions.Select(a => a.Title + "|" + a.Url));
-            return ret;
+            return $"{ItemId},{Slug},{Order},{Heading},{Body},{PreviewImage?.Checksum},{Flags}," + 
+                   string.Join(",", Actions.Select(a => a.Title + "|" + a.Url));
         }
     }
 }

@@ -285,8 +285,7 @@ namespace Veldetro.Core.Songs.Scores.Segmentation
         internal void AddMarks(ScoreImport import, params Mark[] marks)
         {
             var lastChunk = Chunks.LastOrDefault();
-            var markBeat = marks.First();
-            var beat = markBeat.BeatNumber;
+            var beat = marks.First().BeatNumber;
 
             if (marks.Any(m => m.BeatNumber != beat))
             {

@@ -112,13 +112,13 @@ namespace Veldetro.Core.Songs.Seeds.Exercises
                 // next octave.
                 for (uint i = 0; i < 1 * 7 + 1; i++)
                 {
-                    singleOct.Add(new ScaleNote(key, key.Scale.Notes[(int)((long)i % key.Scale.Notes.Count)], (short)Math.Floor(i / 7.0), false));
+                    singleOct.Add(new ScaleNote(key, key.Scale.Notes[(int)(i % key.Scale.Notes.Count)], (short)Math.Floor(i / 7.0), false));
                 }
                 var ascending = new List<ScaleNote>();
                 // 2 * 7 + 1 = 15 notes cover two octaves, with octave indexes 0, 1 and 2.
                 for (uint i = 0; i < 2 * 7 + 1; i++)
                 {
-                    ascending.Add(new ScaleNote(key, key.Scale.Notes[(int)((long)i % key.Scale.Notes.Count)], (short)Math.Floor(i / 7.0), false));
+                    ascending.Add(new ScaleNote(key, key.Scale.Notes[(int)(i % key.Scale.Notes.Count)], (short)Math.Floor(i / 7.0), false));
                 }
                 if (degreeNum == 5) degreeNum *= -1;
                 // Tonic scales start at difficulty 0, and every other degree starts at 0.25.
