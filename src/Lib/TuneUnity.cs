@@ -298,8 +298,8 @@ namespace Lib
 		private SemVersion LoadSemver()
 		{
 			// A blank semver resource falls back to Application.version.
-			var ask = Resources.Load<TextAsset>("semver").text.Trim();
-			var desired = string.IsNullOrWhiteSpace(ask) ? Device.version : ask;
+			var storedVersion = Resources.Load<TextAsset>("semver").text.Trim();
+			var desired = string.IsNullOrWhiteSpace(storedVersion) ? Device.version : storedVersion;
 
 			try
 			{
@@ -309,7 +309,7 @@ namespace Lib
 			}
 			catch
 			{
-				Log.Warning("[VER] semver {orig} falling back on Application.version={version}", ask, Device.version);
+				Log.Warning("[VER] semver {orig} falling back on Application.version={version}", storedVersion, Device.version);
 				return SemVersion.Parse(Device.version);
 			}
 		}

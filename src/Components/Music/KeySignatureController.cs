@@ -39,13 +39,13 @@ public class KeySignatureController : TuneUiController {
         }
         // The initial value is set without notify, so listeners see only changes made by the user.
         _keyDropdown.SetValueWithoutNotify(_keyDropdown.choices[index]);
-        _keyDropdown.RegisterValueChangedCallback(OnInstrumentCategoryChanged);
+        _keyDropdown.RegisterValueChangedCallback(OnKeySignatureDropdownChanged);
     }
 
     /// <summary>
     /// Fires on any dropdown change and passes null when "Any" is chosen.
     /// </summary>
-    private void OnInstrumentCategoryChanged(ChangeEvent<string> evt) {
+    private void OnKeySignatureDropdownChanged(ChangeEvent<string> evt) {
         OnKeySignatureChanged.Invoke(CurrentKeySignature);
     }
 }

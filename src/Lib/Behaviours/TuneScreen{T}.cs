@@ -27,8 +27,7 @@ where T : TuneSubPage
 
   public override TuneDeepLink GetCurrentDeepLink()
   {
-    var subpage = SubPage?.GetTuneDeepLink();
-    return subpage ?? base.GetCurrentDeepLink();
+    return SubPage?.GetTuneDeepLink() ?? base.GetCurrentDeepLink();
   }
   
   public override TuneSubPage? GetPageForSubPath(params string[] components)

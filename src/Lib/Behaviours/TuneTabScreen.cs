@@ -81,12 +81,12 @@ where T : TuneSubPage
   }
 
 
-  private void OnTabChanged(Tab t1, Tab t2)
+  private void OnTabChanged(Tab previousTab, Tab newTab)
   {
     // Hides the old tab, then opens the new tab's sub-page, which shows it through
     // SetCurrentSubPageVisible.
-    HideTab(t1.tabIndex);
-    var controller = GetTabController(t2.tabIndex);
+    HideTab(previousTab.tabIndex);
+    var controller = GetTabController(newTab.tabIndex);
     if (controller is not null)
     {
       OpenSubPage(controller.SubPageType);

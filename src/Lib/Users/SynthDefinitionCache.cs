@@ -77,9 +77,9 @@ namespace Lib.Users
         /// </summary>
         public InstrumentSynthesizer DefaultForInstrumentCategory(InstrumentCategory category)
         {
-            if (SynthSeed.DefaultsForInstruments.TryGetValue(category, out var defaults))
+            if (SynthSeed.DefaultsForInstruments.TryGetValue(category, out var defaultSynthId))
             {
-                var defaultSynth = PublicSynthesizers.FirstOrDefault(s => s.Id == defaults);
+                var defaultSynth = PublicSynthesizers.FirstOrDefault(s => s.Id == defaultSynthId);
                 if (defaultSynth is not null)
                 {
                     return defaultSynth;

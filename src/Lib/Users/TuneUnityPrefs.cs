@@ -15,7 +15,7 @@ namespace Lib.Users
     /// </summary>
     public class TuneUnityPrefs : TunePrefs
     {
-        TuneDeepLink? _restorePage = null;
+        TuneDeepLink? _restoreLink = null;
         /// <summary>
         /// Null values are cached too, so a missing key is fetched from the bridge only once until
         /// ClearCache.
@@ -83,10 +83,10 @@ namespace Lib.Users
         public TuneDeepLink? RestoreLink
         {
             // The parsed link is memoised; the setter keeps the memo and the stored URL in step.
-            get => _restorePage ??= TuneDeepLink.FromPath(Context, Get(nameof(RestoreLink)));
+            get => _restoreLink ??= TuneDeepLink.FromPath(Context, Get(nameof(RestoreLink)));
             set
             {
-                _restorePage = value;
+                _restoreLink = value;
                 Set(nameof(RestoreLink), value?.ToDeepLinkUrl());
             }
         }

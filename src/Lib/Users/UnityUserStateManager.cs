@@ -85,18 +85,18 @@ namespace Lib.Users
                 .Where(f => Path.GetExtension(f).ToLowerInvariant() == ".json" &&
                     Path.GetFileName(f).ToLowerInvariant().StartsWith("log"))
                 .ToList();
-            var sorted = files
+            var recent = files
                 .Where(f => DateTime.UtcNow - File.GetLastWriteTimeUtc(f) < maxAge)
                 .ToList();
             // If none is newer than maxAge, the last by name is sent alone; an empty folder makes
             // Last throw.
-            if (!sorted.Any())
+            if (!recent.Any())
             {
                 ZContexts.Information(Log, "[LF] timestamps failed: {files}", files.Select(f => f + ": " + (DateTime.UtcNow - File.GetLastWriteTimeUtc(f)).TotalDays.ToString()));
                 files.Sort();
-                sorted = new() { files.Last() };
+                recent = new() { files.Last() };
             }
-            return sorted;
+            return recent;
         }
 
         public async UniTask SubmitLogFiles(TimeSpan? maxAge = null)

@@ -39,10 +39,10 @@ namespace Pages.Admin
             127
         };
             
-        public SynthTesterItemController(SynthTesterListController context, 
-            VisualElement root) : base(context.Context, root)
+        public SynthTesterItemController(SynthTesterListController list, 
+            VisualElement root) : base(list.Context, root)
         {
-            _controller = context;
+            _controller = list;
             _itemId = Q<Label>("itemId");
             _deleteButton = Q<Button>("delete");
             _playButton = Q<Button>("play");

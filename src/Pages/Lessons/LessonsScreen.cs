@@ -56,9 +56,9 @@ namespace Pages.Lessons
         {
             // The preview sub page carries the lesson data handed to the preview controller, and
             // only one of the two controllers is visible.
-            if (SubPage is PreviewLessonsPage browsePage)
+            if (SubPage is PreviewLessonsPage previewPage)
             {
-                _previewLessonsController.ItemData = browsePage.Data;
+                _previewLessonsController.ItemData = previewPage.Data;
                 _previewLessonsController.IsVisible = true;
                 _browseLessonsController.IsVisible = false;
             }

@@ -16,9 +16,9 @@ namespace Pages.WebPages
     {
         public WebPageController WebPageController { get; private set; }
 
-        public WebPageContentController(WebPageController context, ScrollView root) : base(
-            context.Context, root) =>
-            WebPageController = context;
+        public WebPageContentController(WebPageController webPage, ScrollView root) : base(
+            webPage.Context, root) =>
+            WebPageController = webPage;
 
         protected override WebPageSectionController CreateControllerForItem(WebPageSection item) =>
             new WebPageSectionController(this, TuneUnityApp.Singleton.Theme.WebPageSectionTemplate.Instantiate(), item);

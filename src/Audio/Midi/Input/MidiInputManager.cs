@@ -125,7 +125,7 @@ namespace Audio.Midi.Input
             var map = AllDevices.ToDictionary(d => d.DeviceKey, d => d);
 
             var deviceCount = _midiInBridge.GetDeviceCount();
-            var dis = new Dictionary<string, List<UnityMidiInputDevice>>();
+            var devicesByName = new Dictionary<string, List<UnityMidiInputDevice>>();
 
             for (var i = 0; i < deviceCount; i++)
             {
@@ -133,17 +133,17 @@ namespace Audio.Midi.Input
                 // Repeated names get disambiguators 0, then Count + 1. Three inputs named "X" get
                 // 0, 2 and 3, so each key stays distinct.
                 var disambig = 0;
-                if (dis.TryGetValue(name, out var already))
+                if (devicesByName.TryGetValue(name, out var already))
                     disambig = already.Count + 1;
                 else
-                    dis[name] = new List<UnityMidiInputDevice>();
+                    devicesByName[name] = new List<UnityMidiInputDevice>();
 
                 var key = UnityMidiDevice.GetDeviceKey(name, disambig);
                 var dev = AddDevice(
                     i, key,
                     idx => new UnityMidiInputDevice(this, name, _midiInBridge.ConnectDevice(idx, false), disambig));
 
-                dis[name].Add(dev);
+                devicesByName[name].Add(dev);
                 map.Remove(key);
                 // Only Missing turns back into Available, so a Selected device stays selected
                 // across a refresh.
@@ -229,9 +229,9 @@ namespace Audio.Midi.Input
             _midiIn.AssociateDevice(this, device);
         }
 
-        public UnityMidiInputDevice(MidiInputManager context, string deviceName, int deviceId, int disambiguator) : base(context.Context, deviceName, deviceId, disambiguator)
+        public UnityMidiInputDevice(MidiInputManager midiIn, string deviceName, int deviceId, int disambiguator) : base(midiIn.Context, deviceName, deviceId, disambiguator)
         {
-            _midiIn = context;
+            _midiIn = midiIn;
         }
 
         private void OnKeyAfterTouch(int deviceId, int midiEventCount) { }

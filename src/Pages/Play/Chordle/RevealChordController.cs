@@ -33,11 +33,11 @@ namespace Pages.Play.Chordle
         /// </summary>
         protected override bool QuizIntervals => false;
 
-        public RevealChordController(ScoreChunk chunk, ChordleAttempt attempt, NotePitch pitches, VisualElement root, bool isPrimary) : base(attempt, root)
+        public RevealChordController(ScoreChunk chunk, ChordleAttempt attempt, NotePitch pitch, VisualElement root, bool isPrimary) : base(attempt, root)
         {
             _pitches = new()
             {
-                pitches
+                pitch
             };
 
             var key = attempt.StartingKeySignature;

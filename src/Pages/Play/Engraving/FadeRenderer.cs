@@ -54,11 +54,11 @@ namespace Pages.Play.Engraving
             RectTransform.rotation = Quaternion.Euler(0, 0, fadeIn ? 270 : 90);
             RectTransform.localPosition = new Vector3(pos.X + (fadeIn ? 0 : size.Width), pos.Y + size.Height / 2f, 0);
 
-            var bInner = (RectTransform)_blockImage.transform;
+            var blockRect = (RectTransform)_blockImage.transform;
             // A solid block 10000 long by default is offset by half its length. It extends from
             // the pivot past the gradient to cover everything beyond the faded edge.
             _blockImage.size = new Vector2(size.Height, blockSize);
-            bInner.localPosition = new Vector3(0, -(blockSize / 2), 0);
+            blockRect.localPosition = new Vector3(0, -(blockSize / 2), 0);
         }
         
         void SetColor(Color c, bool fadeIn)

@@ -129,13 +129,13 @@ namespace Pages.Play.InfiniteScroll
                 //-- If no wait-for-me, then display if the note was on time
                 if (!Grader.CurrentAttempt.Options.WaitForMe &&
                     opts.Style == EngravingStyle.Note &&
-                    opts.Grade is GradedNote leftNote &&
-                    leftNote.NotesHit > 0)
+                    opts.Grade is GradedNote gradedNote &&
+                    gradedNote.NotesHit > 0)
                 {
                     // The timing marker is only added for notes that were hit and only when
                     // wait-for-me is off. It is spawned under the id ShapeId + "-grade", so it
                     // never clashes with the glyph itself.
-                    EngraveTiming(opts, leftNote);
+                    EngraveTiming(opts, gradedNote);
                 }
 
                 // An existing GlyphRenderer is reused when one is passed in; otherwise a pooled

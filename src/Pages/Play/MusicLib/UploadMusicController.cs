@@ -18,9 +18,9 @@ public class UploadMusicController : TuneUiController
 {
     private readonly MyMusicController _myMusicController;
 
-    public UploadMusicController(MyMusicController context, Button root) : base(context.Context, root)
+    public UploadMusicController(MyMusicController myMusic, Button root) : base(myMusic.Context, root)
     {
-        _myMusicController = context;
+        _myMusicController = myMusic;
         root.RegisterCallback<ClickEvent>(
             e =>
             {
@@ -44,16 +44,16 @@ public class UploadMusicController : TuneUiController
     /// The first argument is false when the dialog was cancelled. The file bytes are read from the
     /// browser's current single-file data.
     /// </summary>
-    void OnOpenedFile(bool arg0, string s, string s1)
+    void OnOpenedFile(bool picked, string path, string paths)
     {
-        if (!arg0)
+        if (!picked)
         {
-            ZContexts.Information(Log, "[FILE] cancelled? {s} {s1}", s, s1);
+            ZContexts.Information(Log, "[FILE] cancelled? {s} {s1}", path, paths);
             return;
         }
 
         Tune.AppFlow.LoadingScreen.RunLoadingTask("Uploading...",
-            UploadFile(s, Singleton<FileBrowser>.Instance.CurrentOpenSingleFileData)).Forget();
+            UploadFile(path, Singleton<FileBrowser>.Instance.CurrentOpenSingleFileData)).Forget();
     }
 
     public override void RenderData()

@@ -10,8 +10,8 @@ namespace Veldetro.Xml.MeiXml;
 public abstract class MeiXml : XmlObject
 {
     private static Dictionary<string, Type> _types;
-    private static Dictionary<string, Type> MXmlTypes => _types ??= GetTypeMap<MeiXml>();
-    protected override Dictionary<string, Type> XmlTypes => MXmlTypes;
+    private static Dictionary<string, Type> MeiTypes => _types ??= GetTypeMap<MeiXml>();
+    protected override Dictionary<string, Type> XmlTypes => MeiTypes;
 
     [MusicXmlAttribute("xml:id")]
     public string? Id { get; set; }

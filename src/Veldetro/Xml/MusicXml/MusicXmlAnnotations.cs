@@ -453,28 +453,28 @@ namespace Veldetro.Xml.MusicXml
         /// Clamps a decimal into 0..255 and logs a warning for each adjustment. For example, -3
         /// gives 0, and 300 gives 255.
         /// </summary>
-        private static byte ConvertByte(this ScoreImport import, decimal v1, string reason)
+        private static byte ConvertByte(this ScoreImport import, decimal value, string reason)
         {
-            if (v1 < 0)
+            if (value < 0)
             {
-                import.AddWarning(reason, $"{v1} is less than zero");
-                v1 = 0;
+                import.AddWarning(reason, $"{value} is less than zero");
+                value = 0;
             }
 
-            if (v1 > 255)
+            if (value > 255)
             {
-                import.AddWarning(reason, $"{v1} is greater than a byte");
-                v1 = 255;
+                import.AddWarning(reason, $"{value} is greater than a byte");
+                value = 255;
             }
 
             // Fractions are only reported, not rounded. The cast below truncates, so 2.7 is stored
             // as 2.
-            if (v1 % 1 != 0)
+            if (value % 1 != 0)
             {
-                import.AddWarning(reason, $"{v1} has a remainder");
+                import.AddWarning(reason, $"{value} has a remainder");
             }
 
-            return (byte) v1;
+            return (byte) value;
         }
 
         private static Ornament WithValue1(this Ornament ornament, ScoreImport import,

@@ -933,13 +933,13 @@ namespace Veldetro.Xml.MusicXml {
         }
 
         private void AddClef(Clef c) {
-            var colf = ClefSigns.FromString(c.Sign.Value);
-            if (colf == null) {
+            var clefSign = ClefSigns.FromString(c.Sign.Value);
+            if (clefSign == null) {
                 Import.AddWarning("Clef", $"Unknown clef {c.Sign.Value}");
                 return;
             }
 
-            var clef = new MusicClef(colf.Value, c.Line?.Value != null ? (byte?)c.Line.Value : null,
+            var clef = new MusicClef(clefSign.Value, c.Line?.Value != null ? (byte?)c.Line.Value : null,
                 (sbyte)(c.ClefOctaveChange?.Value ?? 0));
             var matched = false;
             foreach (var staff in _staves) {

@@ -73,8 +73,8 @@ namespace Veldetro.Xml.MusicXml {
             foreach (var part in Document.Partwise.Part) {
                 // Throws if a part's id has no matching score-part entry. Only the first
                 // instrument counts.
-                var instrumentName = scoreParts[part.Id].Children.FirstOrDefault( d => d is ScoreInstrument) as ScoreInstrument;
-                var instrumentType = InstrumentTypes.FromString(instrumentName?.InstrumentName.Value, InstrumentType.Unknown);
+                var scoreInstrument = scoreParts[part.Id].Children.FirstOrDefault( d => d is ScoreInstrument) as ScoreInstrument;
+                var instrumentType = InstrumentTypes.FromString(scoreInstrument?.InstrumentName.Value, InstrumentType.Unknown);
 
                 // Reuses an existing score part at the same index, so re-importing into an
                 // existing score lines parts up by position.
@@ -90,7 +90,7 @@ namespace Veldetro.Xml.MusicXml {
                 }
 
                 if (convertedPart.Instrument == InstrumentType.Unknown) {
-                    Imported.AddDetails("Part", $"Unknown instrument: {instrumentName?.InstrumentName.Value}");
+                    Imported.AddDetails("Part", $"Unknown instrument: {scoreInstrument?.InstrumentName.Value}");
                 }
 
                 // The previous converted part is passed on so the part converter can draw on it.

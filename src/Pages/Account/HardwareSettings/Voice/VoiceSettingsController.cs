@@ -44,7 +44,7 @@ namespace Pages.Account.HardwareSettings.Voice
         private List<string?> _deviceIdChoices = new List<string?>();
         private readonly IMicrophoneManager _microphones;
         private readonly VolumeMeter _volumeMeter;
-        public VoiceSettingsController(AccountScreen context, VisualElement root, int tabIdx = -1) : base(context, root, tabIdx)
+        public VoiceSettingsController(AccountScreen screen, VisualElement root, int tabIdx = -1) : base(screen, root, tabIdx)
         {
             // Only constructed when a microphone manager exists, which AccountScreen checks before
             // creating this tab.
