@@ -74,7 +74,7 @@ public class GradeMutations : ZMutationBase
                              s.InstrumentId == iid &&
                              (s.CreatedAt > timeout || s.UpdatedAt > timeout)
                 );
-            var updated = await Context
+            return await Context
                 .UpsertModel(query, (s, state) =>
                 {
                     // Fields are set only when a new row is created; a resumed session is returned
@@ -94,7 +94,6 @@ public class GradeMutations : ZMutationBase
 
                     return Task.CompletedTask;
                 });
-            return updated;
         }, instrumentType, instrumentId, practicePlanId);
 
     public IZResult<UserScoreSession> GradeScoreBegin(string practiceSessionId,

@@ -674,7 +674,7 @@ namespace Veldetro.Core.Grading.Graded
             {
                 // A level-down drops one skill level and resets the retry count; a plain repeat
                 // raises the count by one.
-                retryOptions = retryOptions.WithSkillLevel((SkillLevel)Options.Skill - 1);
+                retryOptions = retryOptions.WithSkillLevel(Options.Skill - 1);
                 retryOptions.RetryAttempt = 0;
             }
             else

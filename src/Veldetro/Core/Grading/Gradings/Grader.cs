@@ -112,8 +112,7 @@ namespace Veldetro.Core.Grading.Gradings
 
 			if (_engraving != null)
 			{
-				var engraveBegin = _engraving.OnSessionBegan(this);
-				await engraveBegin;
+				await _engraving.OnSessionBegan(this);
 			}
 
 			Context.Analytics?.SelectContent("ScorePart", ScorePart.GetScoreUuid());
@@ -140,8 +139,7 @@ namespace Veldetro.Core.Grading.Gradings
 
 			if (_engraving != null)
 			{
-				var engraveEnd = _engraving.OnSessionEnded(this);
-				await engraveEnd;
+				await _engraving.OnSessionEnded(this);
 			}
 
 			ZContexts.Information(Log, "[SESSION] grader complete");
@@ -454,8 +452,7 @@ namespace Veldetro.Core.Grading.Gradings
 		private async ZTask<GradingOptions> SubmitRetry(GradedAttempt attempt)
 		{
 			await SubmitAttempt(attempt, false);
-			var nextOpts = await Trainer.GetRetryGradingOptions(attempt);
-			return nextOpts;
+			return await Trainer.GetRetryGradingOptions(attempt);
 		}
 
 		private async ZTask ProgressAfterAttempt(GradedAttempt attempt)

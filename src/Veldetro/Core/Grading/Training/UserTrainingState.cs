@@ -68,9 +68,9 @@ namespace Veldetro.Core.Grading.Training
 
         void SaveScoreSkills(params UserSkillSong[] skills)
         {
-            foreach (var userInfo in skills)
+            foreach (var skill in skills)
             {
-                _states[userInfo.GetPlayableUuid()] = userInfo;
+                _states[skill.GetPlayableUuid()] = skill;
             }
         }
 

@@ -41,9 +41,9 @@ namespace Veldetro.Core.Skills.Patterns
             {
                 // Every run is analysed in the key of the first measure, even if the key changes
                 // later in the part.
-                var firstMesNum = measures.First().KeySignature;
+                var firstKey = measures.First().KeySignature;
                 var tMarks = marks.Where(m => m.BeatNumber >= beatNum).ToList();
-                var chord = GetChordRun(firstMesNum, tMarks);
+                var chord = GetChordRun(firstKey, tMarks);
                 if (chord == null)
                 {
                     // With no chord at this beat, jump to the next later beat that has marks; the
@@ -66,7 +66,7 @@ namespace Veldetro.Core.Skills.Patterns
 
                 // Resume one past the last beat the chord took, so marks already grouped are not
                 // read twice.
-                beatNum = (long)(chord.Marks.Max(m => m.BeatNumber)+1);
+                beatNum = chord.Marks.Max(m => m.BeatNumber)+1;
             }
 
             return chords;
@@ -222,32 +222,32 @@ namespace Veldetro.Core.Skills.Patterns
             return partMatches;
         }
 
-        internal static ChordMarks GetChordRun(KeySignature mode, List<Mark> marks)
+        internal static ChordMarks GetChordRun(KeySignature key, List<Mark> marks)
         {
             // group marks by beat
-            Dictionary<long,List<Mark>> chord = marks.GroupBy(m => m.BeatNumber)
+            Dictionary<long,List<Mark>> marksByBeat = marks.GroupBy(m => m.BeatNumber)
                 .ToDictionary(m =>m.Key,m=> m.ToList());
             // order them by beat
-            var pivots = chord.Keys.ToList();
+            var pivots = marksByBeat.Keys.ToList();
             pivots.Sort();
             // back off if score is better
             int max = Math.Min(6, pivots.Count - 1);
             int prv = 0;
             // Returns null as soon as the first beat alone holds no chord; the following beats are
             // never tried on their own.
-            var exactChord = ChordMarks.ExactChord(mode, chord[pivots[0]].ToArray());
+            var exactChord = ChordMarks.ExactChord(key, marksByBeat[pivots[0]].ToArray());
             if(exactChord == null)
                 return null;
 
             while (max >= 1)
             {
                 // the marks of the first beat
-                var macroMarks = chord[pivots[0]].ToList();
+                var macroMarks = marksByBeat[pivots[0]].ToList();
                 // add the marks of the following beats
                 for(int i=1;i <= max;i++)
-                    macroMarks.AddRange(chord[pivots[i]]);
+                    macroMarks.AddRange(marksByBeat[pivots[i]]);
 
-                var macroChord = ChordMarks.ExactChord(mode, macroMarks.ToArray());
+                var macroChord = ChordMarks.ExactChord(key, macroMarks.ToArray());
                 // use the chord with the higher score
                 if (macroChord != null && macroChord.Score > exactChord.Score)
                 {
@@ -261,7 +261,7 @@ namespace Veldetro.Core.Skills.Patterns
             // After the best run, later beats are added one by one until the first that does not
             // fit.
             for (int i = prv+1; i < pivots.Count; i++)
-                if (!exactChord.ExtendChord(chord[pivots[i]].ToArray()))
+                if (!exactChord.ExtendChord(marksByBeat[pivots[i]].ToArray()))
                     break;
 
             return exactChord;
@@ -277,11 +277,11 @@ namespace Veldetro.Core.Skills.Patterns
             var availableMeasures = new List<Measure>( new []{measure});
             availableMeasures.AddRange(staff.Measures.Where(m => m.Id > curMeasureIdx));
                 
-            var mode = measure.KeySignature;
-            var patterns = SkillsSeed.PatternsForKey(mode);
+            var key = measure.KeySignature;
+            var patterns = SkillsSeed.PatternsForKey(key);
             // the marks to play
             var notes = availableMeasures.SelectMany(m => m.Marks.Where(a => a.BeatNumber >= curBeatNum)).ToList();
-            var exactChord = GetChordRun(mode, notes);
+            var exactChord = GetChordRun(key, notes);
             
             if (exactChord == null)
                 return null;

@@ -66,14 +66,14 @@ namespace Veldetro.Core.Skills.Patterns
         /// <returns></returns>
         public double ScoreMarks(NoteName rootNote, List<Mark> marks)
         {
-            var ix = marks.FirstOrDefault();
-            if (ix == null)
+            var first = marks.FirstOrDefault();
+            if (first == null)
                 return 0;
             
             // A first mark with no notes, or only notes tied to the prior note, scores zero.
             if(
-                ! ix.Notes.Any() || 
-                ix.Notes.All(n => NoteFlags.IsTiedToPriorNote(n.Flags))
+                ! first.Notes.Any() || 
+                first.Notes.All(n => NoteFlags.IsTiedToPriorNote(n.Flags))
               )
             {
                 return 0;

@@ -173,44 +173,43 @@ namespace Veldetro.Core.Engraving.Engravings.Outline
             NoteFrames.Sort((a, b) => a.Steps.CompareTo(b.Steps));
 
             AnnotateBelow = mark.MeasureStaffId != 0;
-            // The flag is named above but holds AnnotateBelow: staff 0 gets false, and every other
-            // staff gets true.
-            var above = AnnotateBelow;
-            if (Mark.HasOrnament(OrnamentType.TrillMark)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Trill,            above));
-            if (Mark.HasOrnament(OrnamentType.Shake)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tr,              above));
-            if (Mark.HasOrnament(OrnamentType.WavyLine)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tr,          above));
-            if (Mark.HasOrnament(OrnamentType.Turn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto,         above));
-            if (Mark.HasOrnament(OrnamentType.DelayedTurn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto, above).WithRightJustify());
-            if (Mark.HasOrnament(OrnamentType.InvertedTurn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto, above, true));
-            if (Mark.HasOrnament(OrnamentType.DelayedInvertedTurn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto, above, true).WithRightJustify());
-            if (Mark.HasOrnament(OrnamentType.Mordent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.MordentUpper,    above));
-            if (Mark.HasOrnament(OrnamentType.InvertedMordent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.MordentLower,    above));
-            if (Mark.HasOrnament(OrnamentType.Tremolo)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tremolo,              above).WithStaffAlign());
-            if (Mark.HasArticulation(ArticulationSymbol.StrongAccentUp)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.StrongAccentUp, above));
-            if (Mark.HasArticulation(ArticulationSymbol.StrongAccentDown)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.StrongAccentUp, above, false, true));
-            if (Mark.Flags.HasFlag(MarkFlag.Fermata)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Fermata, above));
-            if (Mark.Flags.HasFlag(MarkFlag.FermataInverted)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Fermata, above, false, true));
-            if (Mark.HasArticulation(ArticulationSymbol.Staccato)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.NoteDot, above));
-            if (Mark.HasArticulation(ArticulationSymbol.Accent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, above));
-            if (Mark.HasArticulation(ArticulationSymbol.Stress)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, above));
-            if (Mark.HasArticulation(ArticulationSymbol.UnStress)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, above, true));
-            if (Mark.HasArticulation(ArticulationSymbol.SoftAccent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, above));
-            if (Mark.HasArticulation(ArticulationSymbol.Staccatissimo)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Staccatissimo, above));
-            if (Mark.HasArticulation(ArticulationSymbol.Spiccato)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Staccatissimo, above));
-            if (Mark.HasArticulation(ArticulationSymbol.Tenuto)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tenuto,           above));
+            // Staff 0 gets false, and every other staff gets true.
+            var below = AnnotateBelow;
+            if (Mark.HasOrnament(OrnamentType.TrillMark)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Trill,            below));
+            if (Mark.HasOrnament(OrnamentType.Shake)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tr,              below));
+            if (Mark.HasOrnament(OrnamentType.WavyLine)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tr,          below));
+            if (Mark.HasOrnament(OrnamentType.Turn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto,         below));
+            if (Mark.HasOrnament(OrnamentType.DelayedTurn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto, below).WithRightJustify());
+            if (Mark.HasOrnament(OrnamentType.InvertedTurn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto, below, true));
+            if (Mark.HasOrnament(OrnamentType.DelayedInvertedTurn)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Grupetto, below, true).WithRightJustify());
+            if (Mark.HasOrnament(OrnamentType.Mordent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.MordentUpper,    below));
+            if (Mark.HasOrnament(OrnamentType.InvertedMordent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.MordentLower,    below));
+            if (Mark.HasOrnament(OrnamentType.Tremolo)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tremolo,              below).WithStaffAlign());
+            if (Mark.HasArticulation(ArticulationSymbol.StrongAccentUp)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.StrongAccentUp, below));
+            if (Mark.HasArticulation(ArticulationSymbol.StrongAccentDown)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.StrongAccentUp, below, false, true));
+            if (Mark.Flags.HasFlag(MarkFlag.Fermata)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Fermata, below));
+            if (Mark.Flags.HasFlag(MarkFlag.FermataInverted)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Fermata, below, false, true));
+            if (Mark.HasArticulation(ArticulationSymbol.Staccato)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.NoteDot, below));
+            if (Mark.HasArticulation(ArticulationSymbol.Accent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, below));
+            if (Mark.HasArticulation(ArticulationSymbol.Stress)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, below));
+            if (Mark.HasArticulation(ArticulationSymbol.UnStress)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, below, true));
+            if (Mark.HasArticulation(ArticulationSymbol.SoftAccent)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Accent, below));
+            if (Mark.HasArticulation(ArticulationSymbol.Staccatissimo)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Staccatissimo, below));
+            if (Mark.HasArticulation(ArticulationSymbol.Spiccato)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Staccatissimo, below));
+            if (Mark.HasArticulation(ArticulationSymbol.Tenuto)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tenuto,           below));
             if (Mark.HasArticulation(ArticulationSymbol.DetachedLegato))
             {
-                AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.NoteDot, above));
-                AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tenuto, above));
+                AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.NoteDot, below));
+                AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Tenuto, below));
             }
-            if (Mark.HasArticulation(ArticulationSymbol.BreathMark)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Breath, above));
-            if (Mark.HasArticulation(ArticulationSymbol.Caesura)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Caesura, above));
+            if (Mark.HasArticulation(ArticulationSymbol.BreathMark)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Breath, below));
+            if (Mark.HasArticulation(ArticulationSymbol.Caesura)) AnnotationFrames.Add(new MarkAnnotationFrame(this, GlyphName.Caesura, below));
 
             var fingers = Mark.Notes.Where(n => n.Fingering > 0).Select(n => n.Fingering).ToList();
             var leftMargin = Options.GlyphNoteSize.Width;
             foreach (FingerNumber finger in fingers)
             {
-                AnnotationFrames.Add(new MarkAnnotationFrame(this, FingerNumbers.ToFingerInt(finger)?.ToString() ?? "?", 100 * Options.Scale, above, 
+                AnnotationFrames.Add(new MarkAnnotationFrame(this, FingerNumbers.ToFingerInt(finger)?.ToString() ?? "?", 100 * Options.Scale, below, 
                     EngravingFontFace.Bold | EngravingFontFace.Italic)
                     .WithPadding(8 * Options.Scale)
                     .Center(leftMargin));
@@ -222,7 +221,7 @@ namespace Veldetro.Core.Engraving.Engravings.Outline
             // Chord names appear only for staff 0 even when a harmonic change is given.
             if (HarmonicChange != null && Mark.MeasureStaffId == 0)
             {
-                AnnotationFrames.Add(new MarkAnnotationFrame(this, Harmonies.GetHarmonyChordName(HarmonicChange, "/"), 120 * Options.Scale, above, EngravingFontFace.Music)
+                AnnotationFrames.Add(new MarkAnnotationFrame(this, Harmonies.GetHarmonyChordName(HarmonicChange, "/"), 120 * Options.Scale, below, EngravingFontFace.Music)
                     .Center(leftMargin));
             }
 

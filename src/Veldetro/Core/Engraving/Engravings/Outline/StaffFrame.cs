@@ -103,9 +103,9 @@ internal class StaffFrame : IBeatSpan
         Height = Options.MeasureHeight - ((UnderflowY < 0) ? UnderflowY : 0) + OverflowY;
     }
 
-    public SpanFrame AddSpan(ScorePartSpan span, SpanBreak realBeatRange)
+    public SpanFrame AddSpan(ScorePartSpan span, SpanBreak spanBreak)
     {
-        var frame = new SpanFrame(_outline, span, realBeatRange);
+        var frame = new SpanFrame(_outline, span, spanBreak);
         SpanFrames.Add(frame);
         return frame;
     }

@@ -108,14 +108,14 @@ namespace Veldetro.Core.Grading.Training.Trainers.PlayableTrainers
                 var levels = playable.PracticeScorePart.IntroLevels.ToList();
                 if (!levels.Contains(skill))
                 {
-                    var @lower = levels.FindIndex(l => l > skill);
-                    return @lower < 0 ? SkillLevel.TotalBeginner : levels[lower];
+                    var index = levels.FindIndex(l => l > skill);
+                    return index < 0 ? SkillLevel.TotalBeginner : levels[index];
                 }
 
                 if (skill.IsNew() && playable is not ScoreChunk)
                 {
-                    var @lower = levels.FindIndex(l => !l.IsNew());
-                    return @lower < 0 ? SkillLevel.TotalBeginner : levels[lower];
+                    var index = levels.FindIndex(l => !l.IsNew());
+                    return index < 0 ? SkillLevel.TotalBeginner : levels[index];
                 }
             }
 

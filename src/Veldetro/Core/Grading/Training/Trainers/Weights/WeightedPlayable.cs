@@ -57,7 +57,7 @@ namespace Veldetro.Core.Grading.Training.Trainers.Weights
                 // Target is one level above the current skill; a score of 5000 adds 0.5 to the
                 // relative difficulty.
                 AppropriateDifficulty = ((SkillLevel) ((int) Skill.Skill + 1)).ToDifficultyFraction();
-                RelativeDifficulty = Skill.Skill.ToDifficultyFraction() + Skill.Score / 10000.0;
+                RelativeDifficulty = Skill.Skill.ToDifficultyFraction() + Skill.Score.ToFraction();
             }
             else
             {
