@@ -90,7 +90,7 @@ namespace Pages
             {
                 if (Play.isActiveAndEnabled) return Play;
 
-                return Screens.CurrentScreen as MonoBehaviour;
+                return Screens.CurrentScreen;
             }
         }
 

@@ -206,7 +206,7 @@ namespace Pages.Jams
             await ForceGuestState(memberId, state);
             var session = await ZContexts
                 .BeginRequest<JamMutation>(Context)
-                .UpdateJamSessionMember(Session.Key, memberId, state, (int)(ping ?? -1))
+                .UpdateJamSessionMember(Session.Key, memberId, state, ping ?? -1)
                 .Execute();
             return await UpdateSession(session);
         }

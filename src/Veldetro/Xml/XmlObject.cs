@@ -120,9 +120,8 @@ namespace Veldetro.Xml
 					var list = property.GetValue(this) ?? Activator.CreateInstance(property.PropertyType);
 					if (list == null)
 						throw new InternalZException(Context, $"Failed to create {property.PropertyType}");
-					object objList = list;
-					((MethodBase)objList.GetType().GetMethod("Add")).Invoke(objList, new[] { parsed });
-					parsed = objList;
+					list.GetType().GetMethod("Add").Invoke(list, new[] { parsed });
+					parsed = list;
 				}
 
 				property.SetValue(this, parsed);
@@ -217,7 +216,7 @@ namespace Veldetro.Xml
 						var add = val.GetType().GetMethod("Add");
 						foreach (XmlObject item in list)
 						{
-							((MethodBase) add).Invoke(c, new object[] { item });
+							add.Invoke(c, new object[] { item });
 						}
 
 						val = c;
@@ -261,11 +260,10 @@ namespace Veldetro.Xml
 			// Merging into a fresh node leaves every input node unchanged.
 			TMXml base_node = new TMXml();
 			base_node.Context = elements.First().Context;
-			XmlObject root = base_node;
 			foreach (var node in elements) 
-				root.CopyFrom(node);
+				base_node.CopyFrom(node);
 
-			return (TMXml)root;
+			return base_node;
 		}
 	}
 }

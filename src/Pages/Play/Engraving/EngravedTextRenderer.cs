@@ -41,8 +41,7 @@ namespace Pages.Play.Engraving
             rect.localScale = new Vector3(1, 1, 1);
             rect.SetRectSize(new Vector2(opts.Size.Width, opts.Size.Height));
 
-            var color = EngravingStyles.ToZColor(opts.Style, opts.Grade).ToUnityColor();
-            text.color = color;
+            text.color = EngravingStyles.ToZColor(opts.Style, opts.Grade).ToUnityColor();
 
             text.font = GetFontAsset(opts.FontMetrics.FontName);
             // The font size is always opts.FontSize times 7; the font asset and units-per-em

@@ -34,8 +34,7 @@ public class MyMusicController : TuneUiController
     /// </summary>
     public async UniTask LoadMyScores()
     {
-        var results = await Context.BeginRequest<SongsQuery>().MyScores().Execute().AsUniTask();
-        _myScores = results;
+        _myScores = await Context.BeginRequest<SongsQuery>().MyScores().Execute().AsUniTask();
         RenderData();
     }
 

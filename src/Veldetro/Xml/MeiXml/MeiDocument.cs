@@ -46,7 +46,6 @@ public class MeiDocument : MeiXml
     public static Task<MeiDocument> FromFile(IZContext context, string filePath)
     {
         var document = Xml.FromFile(filePath);
-        var mxd = FromXmlDocument(context, document);
-        return Task.FromResult(mxd);
+        return Task.FromResult(FromXmlDocument(context, document));
     }
 }

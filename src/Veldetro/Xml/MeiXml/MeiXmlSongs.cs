@@ -85,7 +85,7 @@ public static class MeiXmlSongs
         {
             if (!File.Exists(fpOut))
             {
-                ZContexts.Error(((IHaveLogger)context).Log, "[MEI] '{cmd}' error '{err}' (output: '{out}')", $"{python} {args}", pErr, output);
+                ZContexts.Error(context.Log, "[MEI] '{cmd}' error '{err}' (output: '{out}')", $"{python} {args}", pErr, output);
                 throw new System.ArgumentException($"failed to convert {fpIn} to {fpOut}");
             }
             musicXml = await MusicXmlDocument.FromFile(context, fpOut);

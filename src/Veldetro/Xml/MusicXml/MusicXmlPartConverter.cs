@@ -340,7 +340,7 @@ namespace Veldetro.Xml.MusicXml {
             }
             if (ws == null) {
                 ws = ScorePart.Spans
-                    .LastOrDefault(s => s is TS ts && !((ScorePartSpan)ts).Flags.HasFlag(SpanFlag.Stop) && (predicate?.Invoke(ts) ?? true)) as TS;
+                    .LastOrDefault(s => s is TS ts && !ts.Flags.HasFlag(SpanFlag.Stop) && (predicate?.Invoke(ts) ?? true)) as TS;
                 if (ws != null && ws.BeatNumber > toBeat) {
                     Import.AddDetails(ws.TypeName, "Invalid durations; inverted");
                     (ws.BeatNumber, toBeat) = (toBeat, ws.BeatNumber);
@@ -961,7 +961,7 @@ namespace Veldetro.Xml.MusicXml {
         private void SetMeasureStyle(MeasureStyle style) {
             if (style.MultipleRest != null) {
                 var span = AddMeasureSpan(MeasureStyleType.MultipleRest);
-                span.Val1 = (long)style.MultipleRest.Value;
+                span.Val1 = style.MultipleRest.Value;
                 span.Val2 = style.MultipleRest.UseSymbols == true ? 1 : 0;
             }
             if (style.MeasureRepeat != null) {

@@ -291,11 +291,10 @@ namespace Veldetro.Xml.MusicXml {
             bool isChord = xmlNote.Chord != null;
             // A chord note joins the mark of the previous note rather than opening a new one at
             // the current beat.
-            var NoteMark = isChord ? CurrentMark : null;
+            var mark = isChord ? CurrentMark : null;
                 
-            NoteMark ??= AddMark(EnsureCurrentMeasure(), CurrentBeat, (ushort?) (xmlNote.Voice?.Value ?? _defaultVoice));
+            mark ??= AddMark(EnsureCurrentMeasure(), CurrentBeat, xmlNote.Voice?.Value ?? _defaultVoice);
 
-            var mark = NoteMark;
             long duration = 0;
 
             // Divisions come from the tempo at the current beat, so a mid-part change in divisions

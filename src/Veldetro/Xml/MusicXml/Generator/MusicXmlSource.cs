@@ -157,9 +157,7 @@ namespace Veldetro.Xml.MusicXml.Generator
 
             // Content properties come before attributes. WriteToFile relies on this order when
             // renaming clashes.
-            var p1 = props.Union(attributes).Where(p => !string.IsNullOrWhiteSpace(p.Name)).Distinct().ToList();
-
-            Properties = p1;
+            Properties = props.Union(attributes).Where(p => !string.IsNullOrWhiteSpace(p.Name)).Distinct().ToList();
         }
 
         /// <summary>
