@@ -63,7 +63,7 @@ namespace Audio.Instruments
             {
                 var reg = input.ToInstrumentRegistration();
                 var known = _devices.TryGetValue(reg.DeviceKey, out var device);
-                if (!known && reg.Flags.HasFlag(UserInstrumentFlags.IsConnected) && input.DeviceState >= 0)
+                if (!known && reg.Flags.HasFlag(UserInstrumentFlags.IsConnected) && input.DeviceState >= DeviceState.Available)
                 {
                     device = new InstrumentDevice(new UserInstrument
                     {

@@ -35,7 +35,7 @@ namespace Audio.Midi
                                                          .ToList();
         public List<TDevice> AllDevices => _devices.Values.ToList();
 
-        public List<TDevice> AvailableDevices => _devices.Values.Where(i => i.DeviceState >= 0).ToList();
+        public List<TDevice> AvailableDevices => _devices.Values.Where(i => i.DeviceState >= DeviceState.Available).ToList();
 
         protected MidiIO(MidiManager mgr) : base(mgr.Context)
         {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cysharp.Threading.Tasks;
+using IZ.Core.Auth;
 using IZ.Core.Contexts;
 using Pages.Play;
 using Pages.WebPages;
@@ -32,11 +33,11 @@ public abstract class TuneScreen : TuneUiBehaviour, IPlayBehaviourDelegate, IWeb
   
   public abstract TuneSitePage Page { get; }
   
-  public bool LoginRequired => Page.MinimumRoleRequired > 0;
+  public bool LoginRequired => Page.MinimumRoleRequired > ZUserRole.Visitor;
   /// <summary>
-  /// Any role value of 99 or above counts as admin, so higher roles pass this check too.
+  /// Any role of Admin or above counts as admin, so higher roles pass this check too.
   /// </summary>
-  public bool AdminRequired => (int)Page.MinimumRoleRequired >= 99;
+  public bool AdminRequired => Page.MinimumRoleRequired >= ZUserRole.Admin;
 
   public TuneSiteCategory Category => Page.Category;
   

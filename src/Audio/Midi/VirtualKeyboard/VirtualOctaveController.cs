@@ -23,7 +23,7 @@ namespace Audio.Midi.VirtualKeyboard
 
             // One button per pitch class, C through the twelfth, each found by the note's enum
             // name.
-            for (var i = (int)NoteName.C; i < 12; i++)
+            for (var i = (int)NoteName.C; i < (int)NoteName.NumNotes; i++)
             {
                 var name = (NoteName)i;
 
