@@ -71,6 +71,8 @@ public class ShellTests(ITestOutputHelper output)
         ShellScene.RunUntil(() => UIHost.Find("First Scales") != null);
         UIHost.Click("First Scales");
         ShellScene.RunUntil(() => UIHost.Find("start") != null);
+        var lessons = ShellScene.Screen<LessonsScreen>().LessonsPage;
+        Assert.Same(lessons.GetLessonPreview("first-scales").Steps[1], lessons.GetLessonPlayStep("first-scales/g-major-scale"));
         UIHost.Click("start");
         ShellScene.RunUntil(() => UIHost.Find("Thumb Under") != null);
         UIHost.Click("nextBtn");

@@ -11,7 +11,7 @@ namespace Veldetro.Core.Sitemap.Lessons
     {
         private readonly Dictionary<string, PreviewLessonsPage> _previewLessons = new Dictionary<string, PreviewLessonsPage>();
         /// <summary>
-        /// Nothing in this class adds to this dictionary.
+        /// Step pages by step id, filled as each lesson's preview is built.
         /// </summary>
         private readonly Dictionary<string, PlayStepLessonsPage> _playStepLessonsPages = new Dictionary<string, PlayStepLessonsPage>();
         
@@ -35,6 +35,7 @@ namespace Veldetro.Core.Sitemap.Lessons
 
             var newPreview = new PreviewLessonsPage(this, fullLesson);
             _previewLessons[fullLesson.Id] = newPreview;
+            foreach (var stepPage in newPreview.Steps) _playStepLessonsPages[stepPage.Data.Id] = stepPage;
             AddSubPage(newPreview);
         }
     }
