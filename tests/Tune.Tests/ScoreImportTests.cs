@@ -1,3 +1,4 @@
+using Veldetro.Core.Engraving;
 using Veldetro.Core.Songs;
 using Veldetro.Core.Songs.Scores;
 using Veldetro.Core.Songs.Scores.Notations;
@@ -51,6 +52,10 @@ public class ScoreImportTests
         var violin = score.Parts[1];
         Assert.Equal(new long[] { 0, 3 }, violin.PrimaryStaff.Measures.Select(m => m.BeatNumber));
         Assert.True(violin.PrimaryStaff.Measures[1].Marks.Last().Notes.Single().Flags.HasFlag(NoteFlag.Rest));
+        // Bold words stay bold and below; "D.S. al Fine" is that jump, not "al Fine".
+        var espressivo = violin.Spans.OfType<WordsSpan>().Single(w => w.Text == "espressivo");
+        Assert.Equal((EngravingFontFace.Bold, SpanFlag.Below), (espressivo.FontFace, espressivo.Flags & (SpanFlag.Above | SpanFlag.Below)));
+        Assert.Equal(JumpType.DsAlFine, violin.Spans.OfType<JumpSpan>().Single().JumpType);
         // Every technical mark and articulation is kept, a fingering keeps each finger, and filled="no" is hollow.
         var d = violin.PrimaryStaff.Measures[0].Marks[0].Notes.Single();
         Assert.Equal((ArticulationSymbol.Staccato | ArticulationSymbol.StrongAccentUp, TechnicalSymbol.UpBow, FingerNumbers.FromInts(1, 3), true),

@@ -670,7 +670,7 @@ namespace Veldetro.Xml.MusicXml {
         }
 
         private SpanFlag GetFontFlags(IScoreFontXml xml, SpanFlag flags = SpanFlag.None) {
-            if (xml.FontWeight?.ToLowerInvariant() == "bold") flags |= SpanFlag.Above;
+            if (xml.FontWeight?.ToLowerInvariant() == "bold") flags |= SpanFlag.Bold;
             if (xml.FontStyle?.ToLowerInvariant() == "italic") flags |= SpanFlag.Italic;
             if (xml.Overline.GetValueOrDefault() > 0) flags |= SpanFlag.Overline;
             if (xml.Underline.GetValueOrDefault() > 0) flags |= SpanFlag.Underline;
@@ -787,6 +787,8 @@ namespace Veldetro.Xml.MusicXml {
                 AddJump(JumpType.DcAlCoda, CurrentBeat + offset, text);
             } else if (t.Contains("dcalfine")) {
                 AddJump(JumpType.DcAlFine, CurrentBeat + offset, text);
+            } else if (t.Contains("dsalfine")) {
+                AddJump(JumpType.DsAlFine, CurrentBeat + offset, text);
             } else if (t.EndsWith("alfine")) {
                 AddJump(JumpType.AlFine, CurrentBeat + offset, text);
             } else if (t == "fine" || text == "{fine}fine") {
@@ -795,8 +797,6 @@ namespace Veldetro.Xml.MusicXml {
                 AddJump(JumpType.ToCoda, CurrentBeat + offset, text);
             } else if (t.Contains("dsalcoda")) {
                 AddJump(JumpType.DsAlCoda, CurrentBeat + offset, text);
-            } else if (t.Contains("dsalfine")) {
-                AddJump(JumpType.DsAlFine, CurrentBeat + offset, text);
             } else if (t == "coda" || t == "{coda}coda") {
                 AddJump(JumpType.Coda, CurrentBeat + offset, text);
             } else if (t == "segno" || t == "{segno}segno") {

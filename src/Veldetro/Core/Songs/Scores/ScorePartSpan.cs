@@ -47,7 +47,8 @@ public enum SpanFlag : long
     Dashed = 1L << 35,
     Dotted = 1L << 36,
     Wavy = 1L << 37,
-    Heading = 1L << 38
+    Heading = 1L << 38,
+    Bold = 1L << 39
 }
 
 /// <summary>A span that starts and stops at notes, named by their score ids.</summary>
@@ -80,7 +81,8 @@ public abstract class ScorePartSpan : ApiObject, IHaveId<long>, IBeatSpan
 
     public string TypeName => GetType().Name;
 
-    [JsonIgnore] public EngravingFontFace FontFace => Flags.HasFlag(SpanFlag.Italic) ? EngravingFontFace.Italic : EngravingFontFace.Normal;
+    [JsonIgnore] public EngravingFontFace FontFace => (Flags.HasFlag(SpanFlag.Italic) ? EngravingFontFace.Italic : EngravingFontFace.Normal)
+        | (Flags.HasFlag(SpanFlag.Bold) ? EngravingFontFace.Bold : EngravingFontFace.Normal);
 
     public override void SetParent(ApiObject parent) => Part = parent as ScorePart;
 
