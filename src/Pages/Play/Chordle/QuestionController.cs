@@ -64,9 +64,10 @@ namespace Pages.Play.Chordle
 
         public override void RenderData()
         {
-            // Rebuilds the views, but _notes keeps growing, so a repeated render appends to it
-            // again.
+            // Rebuilds the views; the controllers of an earlier render are released first.
             Root.RemoveAllChildren();
+            foreach (var note in _notes) RemoveController(note);
+            _notes.Clear();
             for (var i = 0; i < _attempt.Chords.Count; ++i)
             {
                 var chord = _attempt.Chords[i];
